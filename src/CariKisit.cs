@@ -1,0 +1,28 @@
+namespace PriveVio
+{
+    public class CariKisit
+    {
+        public CariKisit()
+        {
+        }
+        public static string Sorgu()
+        {
+
+            ObredexCommon.Obredex.Kisit.Controls Kisit = new ObredexCommon.Obredex.Kisit.Controls(ObredexCommon.Islemler.KulInfo.KULKISITKOD, ObredexCommon.Islemler.Command);
+            int KisitKontrol;
+            KisitKontrol = Kisit.ModulKontrol(ObredexCommon.Obredex.Enums.Moduller.CariFisModul, 1);
+
+            return KisitKontrol.ToString();
+
+        }
+        /// <summary>
+        /// cariKodAlan is inserted into the SQL text unquoted, so pass a column expression. The
+        /// fragment starts with AND and must follow an existing WHERE condition.
+        /// </summary>
+        public static string ExistsSorgu(string cariKodAlan)
+        {
+            return $" AND EXISTS (SELECT 1 FROM {ObredexCommon.Islemler.SirketName}..CARKART" +
+                   $" WITH(NOLOCK) WHERE CARKOD={cariKodAlan} {Sorgu()})";
+        }
+    }
+}

@@ -1,0 +1,247 @@
+using DevExpress.Data.Mask;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ObredexCommon;
+using ObredexCommon.Obredex.Editors;
+using ObredexCommon.Obredex.Enums;
+using ObredexCommon.Obredex.Helper.Business;
+
+namespace PriveVio
+{
+   public partial class FrmFatura : RibbonForm
+   {
+      private void txtFatFisCARKOD_KeyDown(object sender, KeyEventArgs e)
+      {
+         try
+         {
+            if (e.KeyCode == Keys.Return)
+            {
+               if (Operators.CompareString(txtFatFisCarKod.Text.Trim(), "", false) == 0)
+               {
+                  txtFatFisCarUnvan.Text = "";
+               }
+               else
+               {
+                  if (Baglan.State == ConnectionState.Open)
+                  {
+                     Baglan.Close();
+                  }
+                  Baglan.Open();
+                  var cmm = new SqlCommand
+                  {
+                     Connection = Baglan
+                  };
+                  cmm.Parameters.Clear();
+                  cmm.CommandText = "Select COUNT(*) FROM " + Islemler.SirketName + "..CARKART WHERE 1=1 " + CariKisit.Sorgu() + " AND UPPER(CARKOD) + ' '+ UPPER(CARUNVAN) +' ' +  UPPER(CARYETKILI) LIKE '%' + @carkod + '%'";
+                  cmm.Parameters.AddWithValue("carkod", Strings.Replace(txtFatFisCarKod.Text.Trim().ToUpper(), "*", "%", 1, -1, CompareMethod.Binary));
+                  int sayi = Conversions.ToInteger(cmm.ExecuteScalar());
+                  if ((sayi > 1) | (sayi == 0))
+                  {
+                     if (Baglan.State == ConnectionState.Open)
+                     {
+                        Baglan.Close();
+                     }
+                     var frm = new ObredexCariForms.FrmListCarKart(true);
+                     frm.txtAra.Text = txtFatFisCarKod.Text.Trim().ToUpper();
+                     if (frm.ShowDialog() == DialogResult.OK)
+                     {
+                        CariGetir(frm.Result[0].CarKod);
+                     }
+                  }
+                  else
+                  {
+                     cmm.CommandText = "SELECT TOP 1 CARKOD FROM " + Islemler.SirketName + "..CARKART WHERE 1=1 " + CariKisit.Sorgu() + " AND UPPER(CARKOD) + ' '+  UPPER(CARUNVAN) +' ' +   UPPER(CARYETKILI) LIKE '%' + @carkod + '%'";
+                     var reader = cmm.ExecuteReader();
+                     if (reader.Read())
+                     {
+                        string KARTKOD = reader["CARKOD"].ToString().Trim();
+                        reader.Close();
+                        if (Baglan.State == ConnectionState.Open)
+                        {
+                           Baglan.Close();
+                        }
+
+                        CariGetir(KARTKOD);
+                     }
+                     else
+                     {
+                        reader.Close();
+                        if (Baglan.State == ConnectionState.Open)
+                        {
+                           Baglan.Close();
+                        }
+                     }
+                  }
+               }
+            }
+         }
+         catch (Exception ex)
+         {
+            ProjectData.SetProjectError(ex);
+            Exception exx = ex;
+            if (Baglan.State == ConnectionState.Open)
+            {
+               Baglan.Close();
+            }
+            Msg.Hata(exx);
+            ProjectData.ClearProjectError();
+         }
+      }
+      public void CariGetir(string carkod)
+      {
+         try
+         {
+            if (Baglan.State == ConnectionState.Open)
+            {
+               Baglan.Close();
+            }
+            Baglan.Open();
+            var cmm = new SqlCommand
+            {
+               Connection = Baglan,
+               CommandText = "SELECT TOP 1 CARKOD,CARUNVAN,CARYETKILI,CARIRSADRNO,CARFATADRNO,CARYAZADRNO,CAREFATFLAG,CARCALFLAG,\r\nCARKARALISTEFLAG,CARKARALISTEACK,CARUYARI,CARVERDAIRE,CARVERHESNO,CARSTKALISFIYNO,CARLISFIYNO,CARMUAFGUN,CARSTKSATISFIYNO,\r\nISNULL((SELECT TOP 1 KIMMERNISNO FROM KIMLIKLER WHERE KIMKOD=CARKOD AND KIMMODUL='" + Conversions.ToString(2) + "' AND KIMITEMNO=1),'') AS TC,CARMUAFGUN FROM " + Islemler.SirketName + "..CARKART with(nolock) WHERE 1=1 " + CariKisit.Sorgu() + " AND CARKOD=@carkod"
+            };
+            cmm.Parameters.AddWithValue("carkod", carkod.ToUpper());
+            var reader = cmm.ExecuteReader();
+            if (reader.Read())
+            {
+               string KARALISTEACK = reader["CARKARALISTEACK"].ToString().Trim();
+               string CARUYARI = reader["CARUYARI"].ToString().Trim();
+               string FiyatNo = Operators.CompareString(txtFatFisGCFLAG.Text, "1", false) == 0? reader["CARSTKALISFIYNO"].ToString() : reader["CARSTKSATISFIYNO"].ToString();
+
+
+               if (Operators.CompareString(reader["CARCALFLAG"].ToString().Trim(), "0", false) == 0)
+               {
+                  Msg.Mesaj("Seçmiş Olduğunuz Cari Kart Çalışma Durumu Kapalı Olarak İşaretlenmiş ...", true);
+                  if (Baglan.State == ConnectionState.Open)
+                  {
+                     Baglan.Close();
+                  }
+                  reader.Close();
+                  return;
+               }
+               if (Operators.CompareString(reader["CARKARALISTEFLAG"].ToString().Trim(), "1", false) == 0)
+               {
+                  if (Operators.CompareString(KARALISTEACK.ToString().Trim(), "", false) != 0)
+                  {
+                     Msg.Mesaj(KARALISTEACK.ToString().Trim(), true);
+                     if (Baglan.State == ConnectionState.Open)
+                     {
+                        Baglan.Close();
+                     }
+                     reader.Close();
+                     return;
+                  }
+                  Msg.Mesaj("Dikkat Seçmiş Olduğunuz Cari Kart Kara Liste Olarak İşaretlenmiş ...", true);
+                  if (Baglan.State == ConnectionState.Open)
+                  {
+                     Baglan.Close();
+                  }
+                  reader.Close();
+                  return;
+               }
+               if (Operators.CompareString(CARUYARI.Trim(), "", false) != 0)
+               {
+                  Msg.Mesaj(CARUYARI.ToString().Trim(), false);
+               }
+               txtFatFisCarKod.Text = reader["CARKOD"].ToString().Trim();
+               txtFatFisCarUnvan.Text = reader["CARUNVAN"].ToString().Trim();
+               txtFatFisVerDaire.Text = reader["CARVERDAIRE"].ToString().Trim();
+               txtFatFisVerHesNo.Text = reader["CARVERHESNO"].ToString().Trim();
+               txtFatFisTcKimlikNo.Text = reader["TC"].ToString().Trim();
+               txtCarFiyList.Text = reader["CARLISFIYNO"].ToString().Trim();
+               txtFatFisVadeTar.EditValue = DateAndTime.Now.AddDays(Conversions.ToDouble(reader["CARMUAFGUN"]));
+               txtCarFiyNo.Text = FiyatNo;
+               txtFatFisEFatFlag.EditValue = 0;
+               int IRSADRKOD = Conversions.ToInteger(reader["CARIRSADRNO"].ToString().Trim());
+               int FATADRKOD = Conversions.ToInteger(reader["CARFATADRNO"].ToString().Trim());
+               int YAZADRKOD = Conversions.ToInteger(reader["CARYAZADRNO"].ToString().Trim());
+               reader.Close();
+               if (Baglan.State == ConnectionState.Open)
+               {
+                  Baglan.Close();
+               }
+               SevkAdresGetir(carkod, IRSADRKOD);
+               FatAdresGetir(carkod, FATADRKOD);
+            }
+            else
+            {
+               reader.Close();
+               if (Baglan.State == ConnectionState.Open)
+               {
+                  Baglan.Close();
+               }
+               var frm = new ObredexCariForms.FrmListCarKart(true);
+               frm.txtAra.Text = txtFatFisCarKod.Text.Trim().ToUpper();
+               if (frm.ShowDialog() == DialogResult.OK)
+               {
+                  CariGetir(frm.Result[0].CarKod);
+               }
+            }
+            try
+            {
+               if (Baglan.State == ConnectionState.Open)
+               {
+                  Baglan.Close();
+               }
+               Baglan.Open();
+               cmm.Connection = Baglan;
+               cmm.Parameters.Clear();
+               cmm.CommandText = "SELECT TOP 1 RESIMDETAY FROM " + Islemler.SirketName + "..RESIMLER WHERE RESIMMODUL='" + Conversions.ToString(2) + "' AND RESIMKONU=1 AND RESIMTIP=1 AND RESIMKOD=@resimkod AND RESIMITEMNO=1";
+               cmm.Parameters.AddWithValue("resimkod", carkod);
+               reader = cmm.ExecuteReader();
+               if (reader.Read())
+               {
+                  var imgBytes = (byte[])reader["RESIMDETAY"];
+                  using var Stream = new MemoryStream(imgBytes);
+                  var img = Image.FromStream(Stream);
+                  PictureLogo.Image = img;
+               }
+               else
+               {
+                  PictureLogo.Image = ObredexResources.My.Resources.Resources.ResimYok;
+               }
+               reader.Close();
+               if (Baglan.State == ConnectionState.Open)
+               {
+                  Baglan.Close();
+               }
+            }
+            catch (Exception ex)
+            {
+               ProjectData.SetProjectError(ex);
+               Exception exx = ex;
+               Msg.Hata(exx);
+               ProjectData.ClearProjectError();
+            }
+            CariMuhasebeBilgiGetir(txtFatFisCarKod.Text.Trim(), Moduller.STK);
+            UserCariBakiye1.Getir(carkod);
+         }
+         catch (Exception ex)
+         {
+            ProjectData.SetProjectError(ex);
+            Exception exx = ex;
+            if (Baglan.State == ConnectionState.Open)
+            {
+               Baglan.Close();
+            }
+            Msg.Hata(exx);
+            ProjectData.ClearProjectError();
+         }
+      }
+   }
+}
