@@ -5,6 +5,7 @@ namespace PriveVio
         public CariKisit()
         {
         }
+        // "" when the user's restriction code does not restrict customers, else " AND ..." keeping those KISITCARI allows it (an int code).
         public static string Sorgu()
         {
 
@@ -12,7 +13,7 @@ namespace PriveVio
             int KisitKontrol;
             KisitKontrol = Kisit.ModulKontrol(ObredexCommon.Obredex.Enums.Moduller.CariFisModul, 1);
 
-            return KisitKontrol.ToString();
+            return KisitKontrol == 0 ? "" : $" AND CARKOD IN (SELECT KCCARKOD FROM {ObredexCommon.Islemler.SirketName}..KISITCARI WHERE KCKISITKOD={ObredexCommon.Islemler.KulInfo.KULKISITKOD})";
 
         }
         /// <summary>

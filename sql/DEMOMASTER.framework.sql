@@ -1,0 +1,23 @@
+-- Users and their permissions (ObredexCommon.Islemler.Ayarla, Obredex.Yetki.Controls).
+-- KULSEVNO: the user's security level; a record saved at a lower level can't be changed by this user.
+CREATE TABLE KULLANICI (
+    KULKOD VARCHAR(40) NOT NULL PRIMARY KEY,
+    KULADI VARCHAR(100) NOT NULL DEFAULT '',
+    KULYETKIKOD INT NOT NULL DEFAULT 0,
+    KULKISITKOD INT NOT NULL DEFAULT 0,
+    KULSEVNO INT NOT NULL DEFAULT 0
+);
+
+-- The operations a permission code may not do: YYMODUL Fatura or Cari, YYISLEM a member of Yetki.Fatura or Yetki.Cari.
+CREATE TABLE YETKIYASAK (
+    YYKOD INT NOT NULL,
+    YYMODUL VARCHAR(20) NOT NULL,
+    YYISLEM VARCHAR(30) NOT NULL,
+    PRIMARY KEY (YYKOD, YYMODUL, YYISLEM)
+);
+
+INSERT INTO KULLANICI (KULKOD, KULADI, KULYETKIKOD, KULKISITKOD, KULSEVNO) VALUES ('ADMIN', 'Yönetici', 1, 1, 1);
+INSERT INTO KULLANICI (KULKOD, KULADI, KULYETKIKOD, KULKISITKOD, KULSEVNO) VALUES ('SATIS', 'Satış Temsilcisi', 2, 2, 5);
+INSERT INTO YETKIYASAK (YYKOD, YYMODUL, YYISLEM) VALUES (2, 'Fatura', 'Degistir');
+INSERT INTO YETKIYASAK (YYKOD, YYMODUL, YYISLEM) VALUES (2, 'Fatura', 'ekleme');
+INSERT INTO YETKIYASAK (YYKOD, YYMODUL, YYISLEM) VALUES (2, 'Cari', 'teklif');

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObredexCommon;
+
+namespace PriveVio.Tests
+{
+    // Sets the program up on the demo databases and drives its forms as a user would.
+    static class Demo
+    {
+        // Every message box is answered (with Cancel unless a test says otherwise), so none can stall a test.
+        public static void Ayarla(string kulKod = "ADMIN", bool fresh = false)
+        {
+            Cevapla();
+            Islemler.Ayarla(fresh ? SqlServerFixture.FreshDatabase() : SqlServerFixture.ConnectionString,
+                new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", kulKod }, { "MdlFatura", "1" }, { "MdlEFatura", "1" } });
+        }
+
+        // Shows the form modally and, once its message loop runs, delivers a key press to the given control the
+        // way the loop does (pre-processing, then the window procedure of the control that has the focus inside
+        // it); a key that doesn't close the form leaves it with Abort.
+        public static DialogResult Tus(Form f, Control hedef, Keys tus)
+        {
+            f.Shown += (s, e) => f.BeginInvoke((Action)(() =>
+            {
+                hedef.Focus();
+                var c = hedef;
+                while (c.Controls.Count > 0) c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus) ?? c.Controls[0];
+                var m = Message.Create(c.Handle, 0x100, (IntPtr)tus, IntPtr.Zero);
+                if (!c.PreProcessMessage(ref m))
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+                if (!f.IsDisposed && f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Abort;
+            }));
+            return f.ShowDialog();
+        }
+
+        static Timer kutular;
+
+        // Answers the message boxes the program shows from now on, in order, with the given results (Cancel once
+        // they run out), and returns the list their texts are added to.
+        public static List<string> Cevapla(params DialogResult[] cevaplar)
+        {
+            var metinler = new List<string>();
+            kutular?.Dispose();
+            kutular = new Timer { Interval = 30 };
+            kutular.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    metinler.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    f.DialogResult = metinler.Count <= cevaplar.Length ? cevaplar[metinler.Count - 1] : DialogResult.Cancel;
+                }
+            };
+            kutular.Start();
+            return metinler;
+        }
+    }
+}
