@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
     public class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue, NewItemRowHandle = int.MinValue + 1;
-        internal readonly DataGridView Dgv = new DataGridView
+        internal readonly DataGridView Dgv = new KeyDgv
         {
             Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             BackgroundColor = SystemColors.Window, SelectionMode = DataGridViewSelectionMode.CellSelect, MultiSelect = false,
@@ -76,6 +76,18 @@ namespace DevExpress.XtraGrid
             Dgv.MouseUp += (s, e) => OnMouseUp(e);
             Dgv.EditingControlShowing += (s, e) => { e.Control.KeyDown -= EditorKey; e.Control.KeyDown += EditorKey; };
             ViewCollection.Changed += () => { foreach (var v in ViewCollection) v.GridControl = this; };
+        }
+
+        // Enter and Escape outside a cell editor reach KeyDown, as on the grid this stands in for, instead of
+        // DataGridView's own row move.
+        class KeyDgv : DataGridView
+        {
+            protected override bool ProcessDialogKey(Keys k)
+            {
+                if (IsCurrentCellInEditMode || ((k & Keys.KeyCode) != Keys.Enter && (k & Keys.KeyCode) != Keys.Escape)) return base.ProcessDialogKey(k);
+                OnKeyDown(new KeyEventArgs(k));
+                return true;
+            }
         }
 
         void EditorKey(object s, KeyEventArgs e) => OnEditorKeyDown(e);
