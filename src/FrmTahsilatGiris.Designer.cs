@@ -2554,6 +2554,8 @@ namespace PriveVio
                     var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter((System.Data.SqlClient.SqlCommand)withBlock);
                     var DsFaturaTar = new System.Data.DataTable();
                     oDataAdapter1.Fill(DsFaturaTar);
+                    // The invoice's own values (addresses, discount share, ...) in FATFISTOPLAM have no payment type.
+                    foreach (var r in DsFaturaTar.Select("ISNULL(FFTBASLIK, '') = ''")) DsFaturaTar.Rows.Remove(r);
                     GridControl1.DataSource = DsFaturaTar;
                     if (Baglan.State == System.Data.ConnectionState.Open)
                         Baglan.Close();
@@ -2767,11 +2769,11 @@ namespace PriveVio
                 {
                     if (Msg.Sor("Banka Hesap Kodu Belirtilmemiştir\r\nBu Durumda Banka Fişi Kaydı Yapılmaz\r\nFatura Kaydı İşlemine Devam Etmek İstiyor musunuz ?", true) == DialogResult.OK)
                     {
-                        FatFisToplam.Clear();
-                        Hide();
                     }
                     else
                     {
+                        FatFisToplam.Clear();
+                        return;
                     }
                 }
 
@@ -2816,9 +2818,11 @@ namespace PriveVio
                         if (((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString().Trim().Length > 0)
                         {
                             var oEntryFatFis1 = new ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFISTOPLAM();
+                            // A saved row that did not merge with its payment type (ODETIPSIRANO 0) takes the type's number, not the header's 2000.
+                            string sira = Conversions.ToString(((System.Data.DataTable)GridControl1.DataSource).Compute("MAX(ODETIPSIRANO)", "FFTBASLIK = '" + withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString().Replace("'", "''") + "'"));
                             oEntryFatFis1.FFTTUTAR = ((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString().Trim().Length == 0 ? 0 : con.StringToDecimal(((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString());
                             oEntryFatFis1.FFTKAYNAK = 3;
-                            oEntryFatFis1.FFTKONU = ((object)withBlock.GetRowCellValue(sy, GridODETIPSIRANO.FieldName)).ToString().Length == 1 ? Conversions.ToInteger("200" + ((object)withBlock.GetRowCellValue(sy, GridODETIPSIRANO.FieldName)).ToString()) : Conversions.ToInteger("20" + ((object)withBlock.GetRowCellValue(sy, GridODETIPSIRANO.FieldName)).ToString());
+                            oEntryFatFis1.FFTKONU = sira.Length == 1 ? Conversions.ToInteger("200" + sira) : Conversions.ToInteger("20" + sira);
                             oEntryFatFis1.FFTBASLIK = ((object)withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName)).ToString();
                             oEntryFatFis1.FFTONCELIK = ((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString());
                             oEntryFatFis1.FFTFORMUL = ((object)withBlock.GetRowCellValue(sy, GridFFTFORMULL.FieldName)).ToString();
@@ -2830,7 +2834,7 @@ namespace PriveVio
                             oEntryFatFis1.FFTTAMSAYI2 = ((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName)).ToString());
                             oEntryFatFis1.FFTKOSUL = ((object)withBlock.GetRowCellValue(sy, GridFFTKOSUL.FieldName)).ToString();
                             oEntryFatFis1.FFTSAYI1 = con.StringToDecimal(Conversions.ToString(txtParaUstu.EditValue));
-                            oEntryFatFis1.FFTVADESAYI = ((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString());
+                            oEntryFatFis1.FFTVADESAYI = ((object)withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName)).ToString());
                             oEntryFatFis1.FFTKARTKOD = ((object)withBlock.GetRowCellValue(sy, GridFFTKARTKOD.FieldName)).ToString();
                             FatFisToplam.Add(oEntryFatFis1);
                         }
@@ -2858,6 +2862,7 @@ namespace PriveVio
         public FrmTahsilatGiris()
         {
             Load += FrmTahsilatGiris_Load;
+            VisibleChanged += (s, e) => { if (Visible) AltToplam(); };
             Baglan = new System.Data.SqlClient.SqlConnection(ObredexCommon.Islemler.Command.Connection.ConnectionString);
             Msg = new ObredexCommon.Obredex.Editors.Messages();
             Lay = new ObredexCommon.Obredex.Editors.SaveRestore(ObredexCommon.Islemler.LayoutPath, ObredexCommon.Islemler.KulKod);
