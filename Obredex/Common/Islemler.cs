@@ -25,7 +25,7 @@ namespace ObredexCommon
         public static DataTable DtPlasiyerler = new DataTable();
 
         // Fills everything from App.config: the connection string and appSettings SirketName, MasterName,
-        // KulKod, LayoutPath, ApplicationName, Uygulama, IsyeriKodu, MdlFatura, MdlEFatura and the Hane* digit
+        // KulKod, LayoutPath, ApplicationName, Uygulama, IsyeriKodu, EFaturaAdres, MdlFatura, MdlEFatura and the Hane* digit
         // counts; the user's codes and level come from MasterName..KULLANICI, the salespeople from SATPLASIYER.
         public static void Ayarla(string connectionString, NameValueCollection ayar)
         {
@@ -35,6 +35,7 @@ namespace ObredexCommon
             LayoutPath = A("LayoutPath", "Layout"); ApplicationName = A("ApplicationName", "PriveVio");
             Uygulama = (Uygulama)Enum.Parse(typeof(Uygulama), A("Uygulama", "Standart"));
             Ozellikler.IsyeriKodu = A("IsyeriKodu");
+            ObredexEntegratorUyumsoft.SFatura.Adres = A("EFaturaAdres");
             Config[0] = new Moduls { MdlFatura = A("MdlFatura") == "1", MdlEFatura = A("MdlEFatura") == "1" };
             HaneBoy.Miktar = H("Miktar", 2); HaneBoy.Fiyat = H("Fiyat", 2); HaneBoy.Tutar = H("Tutar", 2);
             HaneBoy.DovizFiyat = H("DovizFiyat", 4); HaneBoy.DovizTutar = H("DovizTutar", 2); HaneBoy.DovizKur = H("DovizKur", 4);
