@@ -433,7 +433,7 @@ namespace PriveVio
                 // The search text is trimmed and every '*' becomes the SQL '%' wildcard, so
                 // "AB*12" is sent as "AB%12" and matches as "%AB%12%". An empty box matches every
                 // approved row the other filters allow.
-                command.Parameters.AddWithValue("@Ara", Strings.Replace(this.txtara.Text.Trim(), "*", "%", 1, -1, CompareMethod.Binary));
+                command.Parameters.AddWithValue("@Ara", Strings.Replace(this.txtara.Text.Trim(), "*", "%", 1, -1, CompareMethod.Binary) ?? "");
                 System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter(command);
                 System.Data.DataTable dataTable = new System.Data.DataTable();
                 sqlDataAdapter.Fill(dataTable);

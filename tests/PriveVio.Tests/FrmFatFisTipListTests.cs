@@ -12,6 +12,7 @@ namespace PriveVio.Tests
         {
             Demo.Ayarla();
             var frm = new FrmFatFisTipList();
+            Assert.Equal(4, frm.GridView1.DataRowCount);
             frm.txtara.Text = "sat*fat";
             var satirlar = ((DataTable)frm.GridControl1.DataSource).Rows.Cast<DataRow>().Select(r => r["FATFTKOD"].ToString()).ToArray();
             Assert.Equal(new[] { "SF", "SIF" }, satirlar);
