@@ -21,8 +21,6 @@ namespace PriveVio.Tests
     public class CardTests
     {
         // A fresh company database as the program opens it.
-        static void Ayarla() =>
-            Islemler.Ayarla(SqlServerFixture.FreshDatabase(), new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", "ADMIN" } });
 
         static void Yaz(string sql, params object[] p)
         {
@@ -77,7 +75,7 @@ namespace PriveVio.Tests
         [Fact]
         public void CustomerCardShowsTheCustomerAndSavesChanges()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var frm = new FrmCariKart(Moduller.Teklifler, FrmCariKart.PotType.Cari);
             frm.Eski_carkart("120.001");
             Assert.Equal(new[] { "ANADOLU GIDA TİC. LTD. ŞTİ.", "KADIKÖY", "0680012345", "0680012345" },
@@ -96,7 +94,7 @@ namespace PriveVio.Tests
         [Fact]
         public void NewCustomerFromAnEInvoiceIsSavedAndItsCodeReturned()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var frm = new FrmCariKart(Moduller.Fatura, FrmCariKart.PotType.Fatura);
             frm.Yeni_carkart();
             frm.Gib = true;
@@ -116,7 +114,7 @@ namespace PriveVio.Tests
         [Fact]
         public void NewStockCardSavesTheItem()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var frm = new FrmStkKart();
             frm.Yeni_stok();
             var e = Bul<BaseEdit>(frm).ToList();
@@ -130,7 +128,7 @@ namespace PriveVio.Tests
         [Fact]
         public void StatementListsTheCustomersMovementsByDateWithRunningBalance()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             CariFis("120.001", "SF000003", (new DateTime(2026, 3, 5), 250, 0));
             CariFis("120.001", "SF000002", (new DateTime(2026, 3, 1), 1000, 0), (new DateTime(2026, 3, 1), 0, 400));
             CariFis("120.002", "SF000004", (new DateTime(2026, 3, 2), 90, 0));
@@ -147,7 +145,7 @@ namespace PriveVio.Tests
         [Fact]
         public void LinkedSlipsShowTheirHeaderAndLines()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             int stk = StokFis(2, ("STK001", "01", 5), ("STK002", "02", 3));
             CariFis("120.001", "SF000009", (new DateTime(2026, 3, 2), 1200, 0), (new DateTime(2026, 3, 2), 0, 500));
 
@@ -164,7 +162,7 @@ namespace PriveVio.Tests
         [Fact]
         public void BalancesOfStockByWarehouseAndOfCustomer()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             StokFis(1, ("STK001", "01", 10), ("STK001", "02", 5));
             StokFis(2, ("STK001", "01", 3), ("STK002", "01", 4));
             CariFis("120.001", "SF000002", (new DateTime(2026, 3, 1), 1000, 0), (new DateTime(2026, 3, 1), 0, 400));
@@ -184,7 +182,7 @@ namespace PriveVio.Tests
         [Fact]
         public void LastPricesOfTheItemToTheCustomerArePickedLatestFirst()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             void Fatura(string car, int gc, DateTime tar, decimal fiyat, string dov, int iptal = 0)
             {
                 Yaz("INSERT INTO DEMO..FATFIS (FATFISTIPI, FATFISTAR, FATFISCARKOD, FATFISGCFLAG, FATFISIPTALFLAG) VALUES (@G, @T, @C, @G, @I)", "@G", gc, "@T", tar, "@C", car, "@I", iptal);
@@ -207,7 +205,7 @@ namespace PriveVio.Tests
         [Fact]
         public void DetailFieldsAreSavedInsideTheCallersTransaction()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var u = new userDetayTan();
             void Kaydet(bool onayla)
             {

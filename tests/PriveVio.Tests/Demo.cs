@@ -19,15 +19,15 @@ namespace PriveVio.Tests
                 new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", kulKod }, { "MdlFatura", "1" }, { "MdlEFatura", "1" } });
         }
 
-        // Shows the form modally and, once its message loop runs, delivers a key press to the given control the
-        // way the loop does (pre-processing, then the window procedure of the control that has the focus inside
+        // Shows the form modally and, once its message loop runs, delivers a key press to the given control (null:
+        // the form's active control) the way the loop does (pre-processing, then the window procedure of the control that has the focus inside
         // it); a key that doesn't close the form leaves it with Abort.
         public static DialogResult Tus(Form f, Control hedef, Keys tus)
         {
             f.Shown += (s, e) => f.BeginInvoke((Action)(() =>
             {
-                hedef.Focus();
-                var c = hedef;
+                var c = hedef ?? f.ActiveControl;
+                c.Focus();
                 while (c.Controls.Count > 0) c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus) ?? c.Controls[0];
                 var m = Message.Create(c.Handle, 0x100, (IntPtr)tus, IntPtr.Zero);
                 if (!c.PreProcessMessage(ref m))

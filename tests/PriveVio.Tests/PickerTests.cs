@@ -16,22 +16,6 @@ namespace PriveVio.Tests
 {
     public class PickerTests
     {
-        static void Ayarla(string kulKod = "ADMIN") =>
-            Islemler.Ayarla(SqlServerFixture.ConnectionString, new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", kulKod } });
-
-        // Shows the picker modally and sends a key to its focused control the way the message loop does; a key
-        // that doesn't close the form leaves it with Abort.
-        static DialogResult Tus(Form f, Keys tus)
-        {
-            f.Shown += (s, e) =>
-            {
-                var m = Message.Create(f.ActiveControl.Handle, 0x100, (IntPtr)tus, IntPtr.Zero);
-                f.ActiveControl.PreProcessMessage(ref m);
-                if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Abort;
-            };
-            return f.ShowDialog();
-        }
-
         // The first column of the rows the picker shows.
         static string[] Satirlar(Form f) =>
             ((DataTable)f.Controls.OfType<GridControl>().Single().DataSource).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
@@ -39,36 +23,36 @@ namespace PriveVio.Tests
         [Fact]
         public void SearchTextNarrowsTheRowsAndEnterPicksTheFocusedOne()
         {
-            Ayarla();
+            Demo.Ayarla();
             var frm = new FrmListStk(true);
             frm.txtAra.Text = "TOZ*5 KG";
             Assert.Equal(new[] { "STK002" }, Satirlar(frm));
-            Assert.Equal(DialogResult.OK, Tus(frm, Keys.Enter));
+            Assert.Equal(DialogResult.OK, Demo.Tus(frm, null, Keys.Enter));
             Assert.Equal("STK002", frm.Result[0].StkKod);
 
             var iptal = new FrmListStk(true);
-            Assert.Equal(DialogResult.Cancel, Tus(iptal, Keys.Escape));
+            Assert.Equal(DialogResult.Cancel, Demo.Tus(iptal, null, Keys.Escape));
             Assert.Empty(iptal.Result);
         }
 
         [Fact]
         public void StockListsWithAStockCodeShowThatItemsRowsOnly()
         {
-            Ayarla();
+            Demo.Ayarla();
             Assert.Equal(new[] { "LOT2024A", "LOT2024B" }, Satirlar(new FrmListParti(true)));
             Assert.Equal(new[] { "LOT2024B" }, Satirlar(new FrmListParti("STK002", true)));
             Assert.Equal(4, Satirlar(new FrmListStkBarkod(true)).Length);
             Assert.Equal(new[] { "8690000000035" }, Satirlar(new FrmListStkBarkod("STK003", true)));
             var fiyat = new FrmListStkFiyat("STK006");
             Assert.Equal(new[] { "1", "2" }, Satirlar(fiyat));
-            Assert.Equal(DialogResult.OK, Tus(fiyat, Keys.Enter));
+            Assert.Equal(DialogResult.OK, Demo.Tus(fiyat, null, Keys.Enter));
             Assert.Equal(1, fiyat.Result[0].StkFiyNo);
         }
 
         [Fact]
         public void DetailCodesAreThoseOfTheGivenType()
         {
-            Ayarla();
+            Demo.Ayarla();
             Assert.Equal(new[] { "BANT45", "CAY-OZEL" }, Satirlar(new FrmListStkDet(StokDetayTip.ÖzelKod, true)));
             Assert.Equal(new[] { "CAY1000", "DET-3L" }, Satirlar(new FrmListStkDet(StokDetayTip.Benzerkodlar, true)));
             Assert.Equal(new[] { "CAY1000" }, Satirlar(new FrmListStkDet("STK001", StokDetayTip.Benzerkodlar, true)));
@@ -77,12 +61,12 @@ namespace PriveVio.Tests
         [Fact]
         public void RateHistoryListsBuyingAndSellingRatesUpToTheDateLatestFirst()
         {
-            Ayarla();
+            Demo.Ayarla();
             Assert.Equal(4, Satirlar(new FrmListDovKurGecmis(new DateTime(2026, 1, 4))).Length);
             Assert.Empty(Satirlar(new FrmListDovKurGecmis(new DateTime(2026, 1, 1))));
             var frm = new FrmListDovKurGecmis(new DateTime(2026, 1, 5));
             Assert.Equal(8, Satirlar(frm).Length);
-            Assert.Equal(DialogResult.OK, Tus(frm, Keys.Enter));
+            Assert.Equal(DialogResult.OK, Demo.Tus(frm, null, Keys.Enter));
             var k = frm.Result[0];
             Assert.Equal((new DateTime(2026, 1, 5), "EURO", 50.4m, "A"), (k.DovTar, k.DovKod, k.DovKur, k.DovTur));
         }
@@ -90,7 +74,7 @@ namespace PriveVio.Tests
         [Fact]
         public void SpecialCodesAreThoseOfTheModulesField()
         {
-            Ayarla();
+            Demo.Ayarla();
             Assert.Equal(new[] { "HEDIYE", "NUMUNE" }, Satirlar(new FrmListOzkod(9, Moduller.Fatura)));
             Assert.Equal(new[] { "RAF-A" }, Satirlar(new FrmListOzkod(9, Moduller.STK)));
             Assert.Equal(new[] { "KAMPANYA", "PROJE" }, Satirlar(new FrmListOzkod(1, Moduller.Fatura)));
@@ -99,9 +83,9 @@ namespace PriveVio.Tests
         [Fact]
         public void ARestrictedUserSeesOnlyTheCustomersAllowedToIt()
         {
-            Ayarla("SATIS");
+            Demo.Ayarla("SATIS");
             Assert.Equal(new[] { "120.001", "120.002" }, Satirlar(new FrmListCarKart(true)));
-            Ayarla();
+            Demo.Ayarla();
             Assert.Equal(6, Satirlar(new FrmListCarKart(true)).Length);
         }
     }

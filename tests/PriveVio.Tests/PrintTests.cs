@@ -23,9 +23,6 @@ namespace PriveVio.Tests
     // Printing, record history, export/import, the invoice list and sending e-invoices.
     public class PrintTests
     {
-        static void Ayarla() =>
-            Islemler.Ayarla(SqlServerFixture.FreshDatabase(), new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", "ADMIN" } });
-
         static T Bos<T>() where T : new()
         {
             var m = new T();
@@ -82,7 +79,7 @@ namespace PriveVio.Tests
         [Fact]
         public void PrintPreviewPagesCarryTheInvoiceNumberAndItsLines()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var s = Kaydet(Fatura(70));
             List<List<string>> sayfalar = null;
             using (var frm = new FrmListDizaynTip(ObredexCommon.Obredex.Enums.Design.Moduller.FaturaMaster, s.RefNo.ToString(), "", "0"))
@@ -108,7 +105,7 @@ namespace PriveVio.Tests
         [Fact]
         public void RecordHistoryShowsWhoSavedAndWhoChangedTheInvoice()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var f = Fatura(1);
             f.FATFISREFNO = Kaydet(f, "ADMIN").RefNo;
             using (var frm = new FrmKayitBilgi(Moduller.Fatura, f.FATFISREFNO, ""))
@@ -182,7 +179,7 @@ namespace PriveVio.Tests
         [Fact]
         public void InvoiceListPicksTheInvoiceFoundBySearch()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             Kaydet(Fatura(1));
             var s = Kaydet(Fatura(2));
             var frm = new FrmListFatura(true, FrmListFatura.Tip.Tumu);
@@ -197,7 +194,7 @@ namespace PriveVio.Tests
         [Fact]
         public void EInvoiceIsAcceptedWithANewNumberAndRefusedWithoutATaxNumber()
         {
-            Ayarla();
+            Demo.Ayarla(fresh: true);
             var servis = Uyumsoft.Servis.Start(0);
             try
             {
