@@ -37,25 +37,38 @@ namespace PriveVio.Tests
             return f.ShowDialog();
         }
 
-        static Timer kutular;
+        static Timer zamanlayici;
+        static readonly List<Func<Form, bool>> acilinca = new List<Func<Form, bool>>();
+        static readonly HashSet<Form> gorulen = new HashSet<Form>();
 
         // Answers the message boxes the program shows from now on, in order, with the given results (Cancel once
-        // they run out), and returns the list their texts are added to.
+        // they run out), and returns the list their texts are added to; forgets the forms waited for with Acilinca.
         public static List<string> Cevapla(params DialogResult[] cevaplar)
         {
             var metinler = new List<string>();
-            kutular?.Dispose();
-            kutular = new Timer { Interval = 30 };
-            kutular.Tick += (s, e) =>
+            acilinca.Clear();
+            acilinca.Add(f =>
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToArray())
+                if (f.GetType().Name != "MessageBoxForm") return false;
+                metinler.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                f.DialogResult = metinler.Count <= cevaplar.Length ? cevaplar[metinler.Count - 1] : DialogResult.Cancel;
+                return true;
+            });
+            if (zamanlayici == null)
+            {
+                zamanlayici = new Timer { Interval = 30 };
+                zamanlayici.Tick += (s, e) =>
                 {
-                    metinler.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                    f.DialogResult = metinler.Count <= cevaplar.Length ? cevaplar[metinler.Count - 1] : DialogResult.Cancel;
-                }
-            };
-            kutular.Start();
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !gorulen.Contains(f)).ToArray())
+                        if (acilinca.ToArray().Any(islem => islem(f))) gorulen.Add(f);
+                };
+                zamanlayici.Start();
+            }
             return metinler;
         }
+
+        // Once a form of type T shows (a dialog the program opens by itself), does what the user would do on it.
+        public static void Acilinca<T>(Action<T> islem) where T : Form =>
+            acilinca.Add(f => { if (!(f is T t)) return false; islem(t); return true; });
     }
 }
