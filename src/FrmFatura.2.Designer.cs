@@ -18,7 +18,6 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace PriveVio;
 
-[global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
 public partial class FrmFatura : RibbonForm
 {
     internal virtual LabelControl LabelControl83

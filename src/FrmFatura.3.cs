@@ -6,17 +6,8 @@ using System.Windows.Forms;
 
 namespace PriveVio
 {
-    [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
     public partial class FrmFatura : DevExpress.XtraBars.Ribbon.RibbonForm
     {
-        private bool indicatorIcon;
-
-        public bool bekle;
-
-        private ObredexCommon.Obredex.Editors.Messages Msg;
-
-        private ObredexCommon.Obredex.Yetki.Controls Yetki;
-
         internal virtual DevExpress.XtraGrid.GridControl GridControl1 { get; set; }
 
         internal virtual DevExpress.XtraGrid.Views.Grid.GridView GridViewFaturaKalem { get; set; }

@@ -1,4 +1,5 @@
 #pragma warning disable CS0109
+using Microsoft.VisualBasic.CompilerServices;
 namespace PriveVio
 {
     public partial class FrmFatura
@@ -8,7 +9,7 @@ namespace PriveVio
             try
             {
                 if (bekle)
-                    if (ObredexCommon.Islemler.Msg.Sor(ObredexCommon.Islemler.Msg.AskAdd) == System.Windows.Forms.DialogResult.OK)
+                    if (Msg.Sor(Msg.AskAdd) == System.Windows.Forms.DialogResult.OK)
                     {
                     }
                     else
@@ -28,17 +29,17 @@ namespace PriveVio
                 System.Data.SqlClient.SqlDataReader dr;
                 string sName = e.Item.Name.ToString().Trim();
                 if (sName == btnSonra.Name)
-                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + Obredex.Connections.CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISREFNO>@REFNO AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO ASC";
+                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISREFNO>@REFNO AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO ASC";
                 else if (sName == btnOnce.Name)
-                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + Obredex.Connections.CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISREFNO<@REFNO AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO DESC";
+                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISREFNO<@REFNO AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO DESC";
                 else if (sName == btnIlkFatura.Name)
-                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + Obredex.Connections.CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO ASC";
+                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO ASC";
                 else if (sName == btnSonFatura.Name)
-                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + Obredex.Connections.CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO DESC";
+                    cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO DESC";
                 dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
-                    int iFATFISREFNO = ObredexCommon.Islemler.Conversions.ToInteger(dr["FATFISREFNO"].ToString().Trim());
+                    int iFATFISREFNO = Conversions.ToInteger(dr["FATFISREFNO"].ToString().Trim());
                     dr.Close();
                     EskiFatura(iFATFISREFNO);
                     XtraTabControl1.SelectedTabPage = XtraTabFisBilgileri;
@@ -50,14 +51,14 @@ namespace PriveVio
                     dr.Close();
                     if (Baglan.State == System.Data.ConnectionState.Open)
                         Baglan.Close();
-                    ObredexCommon.Islemler.Msg.Mesaj("Kayıt Bulunamadı ...");
+                    Msg.Mesaj("Kayıt Bulunamadı ...");
                 }
             }
             catch (System.Exception ex)
             {
                 if (Baglan.State == System.Data.ConnectionState.Open)
                     Baglan.Close();
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnCariEkstre_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -66,7 +67,7 @@ namespace PriveVio
             {
                 if (txtFatFisCarKod.Text.Trim() != "")
                 {
-                    if (ObredexCommon.Islemler.Yetki.Cari(ObredexCommon.Obredex.Yetki.Cari.teklif) == false)
+                    if (Yetki.Cari(ObredexCommon.Obredex.Yetki.Cari.teklif) == false)
                         return;
                     var frmCarEkstre = new ObredexCariForms.FrmRprCarEkstre();
                     frmCarEkstre.Yeni();
@@ -76,7 +77,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnSeciliCariKarti_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -92,7 +93,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnYeniCariKarti_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -105,13 +106,13 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
                 try
                 {
                 }
                 catch (System.Exception ex1)
                 {
-                    ObredexCommon.Islemler.Msg.Hata(ex1);
+                    Msg.Hata(ex1);
                 }
             }
         }
@@ -126,13 +127,13 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
                 try
                 {
                 }
                 catch (System.Exception ex1)
                 {
-                    ObredexCommon.Islemler.Msg.Hata(ex1);
+                    Msg.Hata(ex1);
                 }
             }
         }
@@ -141,10 +142,10 @@ namespace PriveVio
         {
             try
             {
-                if (ObredexCommon.Islemler.Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.yazdirma) == false)
+                if (Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.yazdirma) == false)
                     return;
                 if (bekle)
-                    if (ObredexCommon.Islemler.Msg.Sor("Ekrandaki Bilgi Kayıt Edilmemiş" + "\r\n" + "Yinede Devam Etmek İster Misiniz ...") == System.Windows.Forms.DialogResult.OK)
+                    if (Msg.Sor("Ekrandaki Bilgi Kayıt Edilmemiş" + "\r\n" + "Yinede Devam Etmek İster Misiniz ...") == System.Windows.Forms.DialogResult.OK)
                     {
                     }
                     else
@@ -157,7 +158,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void BarButtonItem19_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -174,7 +175,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void txtFatFisSTKREFNO_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -183,14 +184,14 @@ namespace PriveVio
             {
                 if (txtFatFisSTKREFNO.Text.Trim() == "" | txtFatFisSTKREFNO.Text.Trim() == "0")
                 {
-                    ObredexCommon.Islemler.Msg.Mesaj("Ürün Fiş Bağlantısı Bulunamadı ...");
+                    Msg.Mesaj("Ürün Fiş Bağlantısı Bulunamadı ...");
                     return;
                 }
 
                 if (e.Button.Index == 0)
                 {
                     var frm = new ObredexStokForms.FrmStkFis();
-                    frm.EskiStkFis(ObredexCommon.Islemler.Conversions.ToInteger(txtFatFisSTKREFNO.Text.Trim()));
+                    frm.EskiStkFis(Conversions.ToInteger(txtFatFisSTKREFNO.Text.Trim()));
                     frm.ShowDialog();
                 }
                 else
@@ -201,7 +202,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void txtFatFisFATREFNO_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -210,14 +211,14 @@ namespace PriveVio
             {
                 if (txtFatFiscarREFNO.Text.Trim() == "" | txtFatFiscarREFNO.Text.Trim() == "0")
                 {
-                    ObredexCommon.Islemler.Msg.Mesaj("Fatura Bağlantısı Bulunamadı ...");
+                    Msg.Mesaj("Fatura Bağlantısı Bulunamadı ...");
                     return;
                 }
 
                 if (e.Button.Index == 0)
                 {
                     var frm = new ObredexCariForms.FrmCarFis();
-                    frm.EskiCariFis(ObredexCommon.Islemler.Conversions.ToInteger(txtFatFiscarREFNO.Text.Trim()));
+                    frm.EskiCariFis(Conversions.ToInteger(txtFatFiscarREFNO.Text.Trim()));
                     frm.ShowDialog();
                 }
                 else
@@ -228,16 +229,16 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void txtFatFisKAPFLAG_CheckedChanged(object sender, System.EventArgs e)
         {
-            btnTahsilat.Enabled = ObredexCommon.Islemler.Conversions.ToBoolean(txtFatFisKapFlag.EditValue);
+            btnTahsilat.Enabled = Conversions.ToBoolean(txtFatFisKapFlag.EditValue);
         }
         private void btnTahsilat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (ObredexCommon.Islemler.Conversions.ToBoolean(txtFatFisKapFlag.EditValue))
+            if (Conversions.ToBoolean(txtFatFisKapFlag.EditValue))
             {
                 FormTahsilat.txtCariKod.Text = txtFatFisCarKod.Text;
                 FormTahsilat.txtCariUnvan.Text = txtFatFisCarUnvan.Text;
@@ -246,7 +247,7 @@ namespace PriveVio
                 FormTahsilat.txtDovKod.Text = txtFatFisDOVKOD.Text;
                 FormTahsilat.txtDovTur.Text = txtFatFisDOVTUR.Text;
                 FormTahsilat.txtDovizTutari.EditValue = txtFatFisGENTOPLAM2Dov.EditValue;
-                FormTahsilat.FaturaRefNo = txtFatFiscarREFNO.Text.Trim().Length == 0 ? -1 : ObredexCommon.Islemler.Conversions.ToInteger(txtFatFiscarREFNO.Text);
+                FormTahsilat.FaturaRefNo = txtFatFiscarREFNO.Text.Trim().Length == 0 ? -1 : Conversions.ToInteger(txtFatFiscarREFNO.Text);
                 FormTahsilat.ShowDialog();
                 FaturafisToplam.Clear();
                 FaturafisToplam = FormTahsilat.FatFisToplam;
@@ -261,7 +262,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnYukari_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -273,7 +274,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnAsagi_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -285,7 +286,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void SecFiyatTipi_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -299,7 +300,7 @@ namespace PriveVio
                     string sStkCins = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKCINS").ToString().Trim();
                     if (sStkKod == "")
                     {
-                        ObredexCommon.Islemler.Msg.Mesaj("Lütfen Önce Ürün Seçimi Yapınız ...");
+                        Msg.Mesaj("Lütfen Önce Ürün Seçimi Yapınız ...");
                         return;
                     }
 
@@ -308,7 +309,7 @@ namespace PriveVio
                     }
                     else
                     {
-                        int iFisGC = txtFatFisGCFLAG.Text.Length == 0 ? 1 : ObredexCommon.Islemler.Conversions.ToInteger(txtFatFisGCFLAG.EditValue);
+                        int iFisGC = txtFatFisGCFLAG.Text.Length == 0 ? 1 : Conversions.ToInteger(txtFatFisGCFLAG.EditValue);
                         var frm = new ObredexStokForms.FrmStkSonFiyat(iFisGC, sCarKod, sStkKod);
                         if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
@@ -320,7 +321,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void benzer_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -333,24 +334,24 @@ namespace PriveVio
                 sFieldName = GridViewFaturaKalem.FocusedColumn.FieldName;
                 sStkKod = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim();
                 if (sFieldName == "FATHAROZDESKOD")
-                    stdTip = ObredexCommon.Obredex.Enums.Eta.StokDetayTip.Ozel;
+                    stdTip = ObredexCommon.Obredex.Enums.Eta.StokDetayTip.ÖzelKod;
                 else if (sFieldName == "FATHARBENZERKOD")
-                    stdTip = ObredexCommon.Obredex.Enums.Eta.StokDetayTip.Benzer;
+                    stdTip = ObredexCommon.Obredex.Enums.Eta.StokDetayTip.Benzerkodlar;
                 var frmDet = new ObredexStokForms.FrmListStkDet(sStkKod, stdTip, true);
                 if (frmDet.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     GridViewFaturaKalem.SetFocusedRowCellValue(sFieldName, frmDet.Result[0].DetayKod.ToString());
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void txtGenelIndirimTutari_Leave(object sender, System.EventArgs e)
         {
             try
             {
-                decimal G_INDTUTAR = ObredexCommon.Islemler.Conversions.ToDecimal(txtGenelIndirimTutari.Text.Trim().Length == 0 ? 0 : txtGenelIndirimTutari.EditValue);
-                decimal ALTTUTAR = ObredexCommon.Islemler.Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - ObredexCommon.Islemler.Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
+                decimal G_INDTUTAR = Conversions.ToDecimal(txtGenelIndirimTutari.Text.Trim().Length == 0 ? 0 : txtGenelIndirimTutari.EditValue);
+                decimal ALTTUTAR = Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
                 if (G_INDTUTAR != 0 & ALTTUTAR != 0)
                 {
                     txtGenelIndirimOrani.EditValue = G_INDTUTAR / ALTTUTAR * 100;
@@ -359,15 +360,15 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void txtGenelIndirimOrani_Leave(object sender, System.EventArgs e)
         {
             try
             {
-                decimal G_INDORAN = ObredexCommon.Islemler.Conversions.ToDecimal(txtGenelIndirimOrani.Text.Trim().Length == 0 ? 0 : txtGenelIndirimOrani.EditValue);
-                decimal ALTTUTAR = ObredexCommon.Islemler.Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - ObredexCommon.Islemler.Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
+                decimal G_INDORAN = Conversions.ToDecimal(txtGenelIndirimOrani.Text.Trim().Length == 0 ? 0 : txtGenelIndirimOrani.EditValue);
+                decimal ALTTUTAR = Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
                 if (G_INDORAN != 0 & ALTTUTAR != 0)
                 {
                     txtGenelIndirimTutari.EditValue = ALTTUTAR * G_INDORAN / 100;
@@ -376,7 +377,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnKapat_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -387,18 +388,19 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnKopyala_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             try
             {
+                KopyaSatir = GridViewFaturaKalem.GetDataRow(GridViewFaturaKalem.FocusedRowHandle)?.ItemArray;
                 ObredexCommon.Obredex.Views.Grid.CopyRow(GridViewFaturaKalem);
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnDisardanAl_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -410,7 +412,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnDisaVer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -422,7 +424,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnSutunSecimi_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -433,17 +435,17 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnYeniFatura_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             try
             {
-                if (ObredexCommon.Islemler.Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.ekleme) == false)
+                if (Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.ekleme) == false)
                     return;
                 if (bekle)
-                    if (ObredexCommon.Islemler.Msg.Sor(ObredexCommon.Islemler.Msg.AskNew) == System.Windows.Forms.DialogResult.OK)
+                    if (Msg.Sor(Msg.AskNew) == System.Windows.Forms.DialogResult.OK)
                     {
                     }
                     else
@@ -460,7 +462,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnSatirEkle_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -480,7 +482,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnSatirSil_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -491,7 +493,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
         private void btnOtoGenislik_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -502,7 +504,7 @@ namespace PriveVio
             }
             catch (System.Exception ex)
             {
-                ObredexCommon.Islemler.Msg.Hata(ex);
+                Msg.Hata(ex);
             }
         }
     }

@@ -18,7 +18,6 @@ using System.Windows.Forms;
 using ObredexCommon;
 using ObredexCommon.Obredex.Editors;
 using ObredexCommon.Obredex.Enums;
-using ObredexCommon.Obredex.Helper.Business;
 
 namespace PriveVio
 {
@@ -241,6 +240,99 @@ namespace PriveVio
             }
             Msg.Hata(exx);
             ProjectData.ClearProjectError();
+         }
+      }
+      // The customer's address of that number (KIMLIKLER, module 2); an empty row when there is none.
+      private DataRow AdresGetir(string carkod, int adrNo)
+      {
+         if (Baglan.State == ConnectionState.Open)
+         {
+            Baglan.Close();
+         }
+         var cmm = new SqlCommand("SELECT KIMADRES1,KIMADRES2,KIMADRES3,KIMIL,KIMILCE,KIMULKE,KIMPOSTAKOD,KIMYETKILI,KIMTELEFON FROM " + Islemler.SirketName + "..KIMLIKLER WITH(NOLOCK) WHERE KIMKOD=@carkod AND KIMMODUL=2 AND KIMITEMNO=@adrno", Baglan);
+         cmm.Parameters.AddWithValue("@carkod", carkod);
+         cmm.Parameters.AddWithValue("@adrno", adrNo);
+         var dt = new DataTable();
+         new SqlDataAdapter(cmm).Fill(dt);
+         return dt.Rows.Count > 0 ? dt.Rows[0] : dt.NewRow();
+      }
+      public void SevkAdresGetir(string carkod, int adrNo)
+      {
+         try
+         {
+            var adr = AdresGetir(carkod, adrNo);
+            txtSevkAdresNo.EditValue = adrNo;
+            txtSevkAdres.Text = adr["KIMADRES1"].ToString().Trim();
+            txtSevkAdres2.Text = adr["KIMADRES2"].ToString().Trim();
+            txtSevkAdres3.Text = adr["KIMADRES3"].ToString().Trim();
+            txtSevkIl.Text = adr["KIMIL"].ToString().Trim();
+            txtSevkIlce.Text = adr["KIMILCE"].ToString().Trim();
+            txtSevkUlke.Text = adr["KIMULKE"].ToString().Trim();
+            txtSevkPostaKodu.Text = adr["KIMPOSTAKOD"].ToString().Trim();
+            txtSevkYetkili.Text = adr["KIMYETKILI"].ToString().Trim();
+            txtSevkAdrTelNo.Text = adr["KIMTELEFON"].ToString().Trim();
+         }
+         catch (Exception ex)
+         {
+            Msg.Hata(ex);
+         }
+      }
+      public void FatAdresGetir(string carkod, int adrNo)
+      {
+         try
+         {
+            var adr = AdresGetir(carkod, adrNo);
+            txtFatAdresNo.EditValue = adrNo;
+            txtFatAdr1.Text = adr["KIMADRES1"].ToString().Trim();
+            txtFatAdr2.Text = adr["KIMADRES2"].ToString().Trim();
+            txtFatAdr3.Text = adr["KIMADRES3"].ToString().Trim();
+            txtFatAdrIl.Text = adr["KIMIL"].ToString().Trim();
+            txtFatAdrIlce.Text = adr["KIMILCE"].ToString().Trim();
+            txtFatAdrUlke.Text = adr["KIMULKE"].ToString().Trim();
+            txtFatPostaKodu.Text = adr["KIMPOSTAKOD"].ToString().Trim();
+            txtFatAdrYetkili.Text = adr["KIMYETKILI"].ToString().Trim();
+            txtFatAdrTelNo.Text = adr["KIMTELEFON"].ToString().Trim();
+         }
+         catch (Exception ex)
+         {
+            Msg.Hata(ex);
+         }
+      }
+      // Payment days (from the invoice date), payment method and delivery method kept for the
+      // customer and module in CARMUHBILGI, one row per CariMuhasebeBilgi.
+      public void CariMuhasebeBilgiGetir(string carkod, Moduller modul)
+      {
+         try
+         {
+            if (Baglan.State == ConnectionState.Open)
+            {
+               Baglan.Close();
+            }
+            var cmm = new SqlCommand("SELECT CMBKONU,CMBDEGER FROM " + Islemler.SirketName + "..CARMUHBILGI WITH(NOLOCK) WHERE CMBCARKOD=@carkod AND CMBMODUL=@modul", Baglan);
+            cmm.Parameters.AddWithValue("@carkod", carkod);
+            cmm.Parameters.AddWithValue("@modul", (int)modul);
+            var dt = new DataTable();
+            new SqlDataAdapter(cmm).Fill(dt);
+            foreach (DataRow dr in dt.Rows)
+            {
+               string deger = dr["CMBDEGER"].ToString().Trim();
+               switch ((CariMuhasebeBilgi)Conversions.ToInteger(dr["CMBKONU"]))
+               {
+                  case CariMuhasebeBilgi.OdemeGun:
+                     txtFatFisVadeTar.EditValue = (txtFatFisTAR.EditValue is DateTime tarih ? tarih : DateTime.Today).AddDays(Conversions.ToDouble(deger));
+                     break;
+                  case CariMuhasebeBilgi.OdemeSekli:
+                     txtodemesekli.Text = deger;
+                     break;
+                  case CariMuhasebeBilgi.TeslimatSekli:
+                     txtteslimatsekli.EditValue = Conversions.ToInteger(deger);
+                     break;
+               }
+            }
+         }
+         catch (Exception ex)
+         {
+            Msg.Hata(ex);
          }
       }
    }

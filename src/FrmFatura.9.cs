@@ -15,6 +15,8 @@ using ObredexCommon.Obredex;
 using ObredexCommon.Obredex.Data;
 using ObredexCommon.Obredex.Data.Eta.Manage;
 using ObredexCommon.Obredex.Data.Eta.Models;
+using Enums = ObredexCommon.Obredex.Enums;
+using Params = ObredexCommon.Obredex.Params;
 
 namespace PriveVio
 {
@@ -845,6 +847,7 @@ namespace PriveVio
                         Fisler.FATFISSTKREFNO = (txtFatFisSTKREFNO.Text.Trim().Length == 0) ? 0 : Conversions.ToInteger(txtFatFisSTKREFNO.Text.Trim());
                         Fisler.FATFISCARREFNO = (txtFatFiscarREFNO.Text.Trim().Length == 0) ? 0 : Conversions.ToInteger(txtFatFiscarREFNO.Text.Trim());
                         Fisler.FATHAREKET = Hareket;
+                        Fisler.FATFISTOPLAMLAR = this.FaturafisToplam;
                         Fisler.FATFISARATOPLAM = Conversions.ToDecimal(txtFatFisARATOPLAM.Text.Trim());
                         Fisler.FATFISBRUTTOPLAM = Conversions.ToDecimal(txtFatFisBRUTTOPLAM.Text.Trim());
                         Fisler.FATFISBASFLAG = txtFatFisBasFlag.Checked ? 1 : 0;

@@ -14,6 +14,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Controls;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace PriveVio
 {
@@ -553,5 +556,640 @@ namespace PriveVio
         private ObredexCommon.Obredex.Data.Eta.Models.MdlFisTip.Fatura TipFis;
         private ObredexCommon.Obredex.Data.Eta.Models.MdlFisTip.FaturaGenel TipGenel;
         private bool AdrBekle;
+        private object[] KopyaSatir;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+            // Bars: the main bar over the form, the line bar over the grid, the row popup menu.
+            _BarManager1 = new BarManager(components);
+            _BarManager1.BeginInit();
+            Bar1 = new Bar { BarName = "Ana Menü", DockStyle = BarDockStyle.Top };
+            _Bar2 = new Bar { BarName = "Kalemler", DockStyle = BarDockStyle.Standalone };
+            _StandaloneBarDockControl1 = new StandaloneBarDockControl { Dock = DockStyle.Top, Manager = _BarManager1 };
+            _Bar2.StandaloneBarDockControl = _StandaloneBarDockControl1;
+            _btnYeniFatura = new BarButtonItem { Name = "btnYeniFatura", Caption = "Yeni Fatura" };
+            btnYeni = new BarButtonItem { Name = nameof(btnYeni), Caption = "Yeni" };
+            _btnKaydet = new BarButtonItem { Name = "btnKaydet", Caption = "Kaydet" };
+            btnKaydetYeni = new BarButtonItem { Name = nameof(btnKaydetYeni), Caption = "Kaydet ve Yeni" };
+            _btnListe = new BarButtonItem { Name = "btnListe", Caption = "Fatura Listesi" };
+            btnIlkFatura = new BarButtonItem { Name = nameof(btnIlkFatura), Caption = "İlk" };
+            btnOnce = new BarLargeButtonItem { Name = nameof(btnOnce), Caption = "Önceki" };
+            btnSonra = new BarButtonItem { Name = nameof(btnSonra), Caption = "Sonraki" };
+            btnSonFatura = new BarButtonItem { Name = nameof(btnSonFatura), Caption = "Son" };
+            btnYazdir = new BarButtonItem { Name = nameof(btnYazdir), Caption = "Yazdır" };
+            btnIptal = new BarButtonItem { Name = nameof(btnIptal), Caption = "İptal" };
+            btnTahsilat = new BarButtonItem { Name = nameof(btnTahsilat), Caption = "Tahsilat", Enabled = false };
+            btnkayitbil = new BarButtonItem { Name = nameof(btnkayitbil), Caption = "Kayıt Bilgisi" };
+            _BarButtonItem12 = new BarButtonItem { Name = "BarButtonItem12", Caption = "Kayıt Bilgisi" };
+            _btnDetayBilgi = new BarSubItem { Name = "btnDetayBilgi", Caption = "Kartlar" };
+            _btnSeciliCariKarti = new BarButtonItem { Name = "btnSeciliCariKarti", Caption = "Seçili Cari Kartı" };
+            _btnYeniCariKarti = new BarButtonItem { Name = "btnYeniCariKarti", Caption = "Yeni Cari Kartı" };
+            _btnCariEkstre = new BarButtonItem { Name = "btnCariEkstre", Caption = "Cari Ekstre" };
+            _btnYeniStokKarti = new BarButtonItem { Name = "btnYeniStokKarti", Caption = "Yeni Stok Kartı" };
+            _BarButtonItem18 = new BarButtonItem { Name = "BarButtonItem18", Caption = "Stok Detayı" };
+            _btnKapat = new BarButtonItem { Name = "btnKapat", Caption = "Kapat" };
+            _btnSatirEkle = new BarButtonItem { Name = "btnSatirEkle", Caption = "Satır Ekle" };
+            _btnSatirSil = new BarButtonItem { Name = "btnSatirSil", Caption = "Satır Sil" };
+            btnYukari = new BarButtonItem { Name = nameof(btnYukari), Caption = "Yukarı" };
+            btnAsagi = new BarButtonItem { Name = nameof(btnAsagi), Caption = "Aşağı" };
+            _btnKopyala = new BarButtonItem { Name = "btnKopyala", Caption = "Kopyala" };
+            btnYapistir = new BarButtonItem { Name = nameof(btnYapistir), Caption = "Yapıştır" };
+            _BarButtonItem14 = new BarButtonItem { Name = "BarButtonItem14", Caption = "Stok Seç" };
+            _btnOtoGenislik = new BarButtonItem { Name = "btnOtoGenislik", Caption = "Otomatik Genişlik" };
+            _btnSutunSecimi = new BarButtonItem { Name = "btnSutunSecimi", Caption = "Sütun Seçimi" };
+            _btnDisardanAl = new BarButtonItem { Name = "btnDisardanAl", Caption = "Dışarıdan Al" };
+            _btnDisaVer = new BarButtonItem { Name = "btnDisaVer", Caption = "Dışa Ver" };
+            _BarButtonItem11 = new BarButtonItem { Name = "BarButtonItem11", Caption = "Excel" };
+            _btnDetayBilgi.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(_btnSeciliCariKarti), new LinkPersistInfo(_btnYeniCariKarti), new LinkPersistInfo(_btnCariEkstre), new LinkPersistInfo(_btnYeniStokKarti, true), new LinkPersistInfo(_BarButtonItem18) });
+            Bar1.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(_btnYeniFatura), new LinkPersistInfo(_btnKaydet), new LinkPersistInfo(btnKaydetYeni), new LinkPersistInfo(_btnListe), new LinkPersistInfo(btnIlkFatura, true), new LinkPersistInfo(btnOnce), new LinkPersistInfo(btnSonra), new LinkPersistInfo(btnSonFatura), new LinkPersistInfo(btnYazdir, true), new LinkPersistInfo(btnTahsilat), new LinkPersistInfo(_BarButtonItem12), new LinkPersistInfo(_btnDetayBilgi), new LinkPersistInfo(_btnKapat, true) });
+            _Bar2.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(_btnSatirEkle), new LinkPersistInfo(_btnSatirSil), new LinkPersistInfo(btnYukari), new LinkPersistInfo(btnAsagi), new LinkPersistInfo(_btnKopyala), new LinkPersistInfo(btnYapistir), new LinkPersistInfo(_BarButtonItem14, true), new LinkPersistInfo(_btnOtoGenislik, true), new LinkPersistInfo(_btnSutunSecimi), new LinkPersistInfo(_btnDisardanAl, true), new LinkPersistInfo(_btnDisaVer), new LinkPersistInfo(_BarButtonItem11) });
+            PopupMenu1 = new PopupMenu(components) { Manager = _BarManager1, Name = nameof(PopupMenu1) };
+            PopupMenu1.LinksPersistInfo.AddRange(new[] { new LinkPersistInfo(_btnSatirEkle), new LinkPersistInfo(_btnSatirSil), new LinkPersistInfo(_btnKopyala, true), new LinkPersistInfo(btnYapistir), new LinkPersistInfo(_BarButtonItem18, true) });
+            _BarManager1.Bars.AddRange(new[] { Bar1, _Bar2 });
+            _BarManager1.Items.AddRange(new BarItem[] { _btnYeniFatura, btnYeni, _btnKaydet, btnKaydetYeni, _btnListe, btnIlkFatura, btnOnce, btnSonra, btnSonFatura, btnYazdir, btnIptal, btnTahsilat, btnkayitbil, _BarButtonItem12, _btnDetayBilgi, _btnSeciliCariKarti, _btnYeniCariKarti, _btnCariEkstre, _btnYeniStokKarti, _BarButtonItem18, _btnKapat, _btnSatirEkle, _btnSatirSil, btnYukari, btnAsagi, _btnKopyala, btnYapistir, _BarButtonItem14, _btnOtoGenislik, _btnSutunSecimi, _btnDisardanAl, _btnDisaVer, _BarButtonItem11 });
+            _BarManager1.DockControls.Add(_StandaloneBarDockControl1);
+            _BarManager1.Form = this;
+
+            // Header editors.
+            txtFatFisCarKod = new ButtonEdit { Name = nameof(txtFatFisCarKod) };
+            txtFatFisCarUnvan = new TextEdit { Name = nameof(txtFatFisCarUnvan) };
+            txtFatFisTAR = new DateEdit { Name = nameof(txtFatFisTAR) };
+            txtFatFisSaat = new TimeEdit { Name = nameof(txtFatFisSaat) };
+            txtFatFisVadeTar = new DateEdit { Name = nameof(txtFatFisVadeTar) };
+            txtFatFisEvrakNo = new TextEdit { Name = nameof(txtFatFisEvrakNo) };
+            txtFatFisEvrakNo2 = new TextEdit { Name = nameof(txtFatFisEvrakNo2) };
+            txtFatFisEvrakNo3 = new TextEdit { Name = nameof(txtFatFisEvrakNo3) };
+            txtFatFisIrsNo = new ButtonEdit { Name = nameof(txtFatFisIrsNo) };
+            txtFatFisIrsTar = new DateEdit { Name = nameof(txtFatFisIrsTar) };
+            txtFatFisANADEPO = new ButtonEdit { Name = nameof(txtFatFisANADEPO) };
+            txtFatFisSATKOD = new ButtonEdit { Name = nameof(txtFatFisSATKOD) };
+            txtFatFisODEMEKOD = new ButtonEdit { Name = nameof(txtFatFisODEMEKOD) };
+            txtFatFisMASMER = new ButtonEdit { Name = nameof(txtFatFisMASMER) };
+            txtFatFisPARTIKOD = new ButtonEdit { Name = nameof(txtFatFisPARTIKOD) };
+            txtFatFisKAYNAK = new LookUpEdit { Name = nameof(txtFatFisKAYNAK) };
+            txtodemesekli = new ComboBoxEdit { Name = nameof(txtodemesekli) };
+            txtteslimatsekli = new LookUpEdit { Name = nameof(txtteslimatsekli) };
+            txtFatFisEFatFlag = new LookUpEdit { Name = nameof(txtFatFisEFatFlag) };
+            txtGonderimSekli = new LookUpEdit { Name = nameof(txtGonderimSekli) };
+            txtFatFisFATREFNO = new TextEdit { Name = nameof(txtFatFisFATREFNO) };
+            txtFatFisKdvDahilFlag = new CheckEdit { Name = nameof(txtFatFisKdvDahilFlag) };
+            txtFatFisKapFlag = new CheckEdit { Name = nameof(txtFatFisKapFlag) };
+            checkHizliGiris = new CheckEdit { Name = nameof(checkHizliGiris) };
+            txtFatFisBasFlag = new CheckEdit { Name = nameof(txtFatFisBasFlag) };
+            txtFatFisIptalFlag = new CheckEdit { Name = nameof(txtFatFisIptalFlag) };
+            PictureLogo = new PictureEdit { Name = nameof(PictureLogo), Location = new Point(1110, 8), Size = new Size(150, 150) };
+            lblozkod1 = new LabelControl { Name = nameof(lblozkod1), Text = "Özel Kod 1" };
+            lblozkod2 = new LabelControl { Name = nameof(lblozkod2), Text = "Özel Kod 2" };
+            lblozkod3 = new LabelControl { Name = nameof(lblozkod3), Text = "Özel Kod 3" };
+            txtFatFisOZKOD1 = new ButtonEdit { Name = nameof(txtFatFisOZKOD1), Tag = 1 };
+            txtFatFisOZKOD2 = new ButtonEdit { Name = nameof(txtFatFisOZKOD2), Tag = 2 };
+            txtFatFisOZKOD3 = new ButtonEdit { Name = nameof(txtFatFisOZKOD3), Tag = 3 };
+            txtFatFisVerDaire = new TextEdit { Name = nameof(txtFatFisVerDaire) };
+            txtFatFisVerHesNo = new TextEdit { Name = nameof(txtFatFisVerHesNo) };
+            txtFatFisTcKimlikNo = new TextEdit { Name = nameof(txtFatFisTcKimlikNo) };
+            txtEFatEposta = new TextEdit { Name = nameof(txtEFatEposta) };
+            txtFatFisISYKOD = new ButtonEdit { Name = nameof(txtFatFisISYKOD) };
+            txtFatFisDISTIP = new ComboBoxEdit { Name = nameof(txtFatFisDISTIP) };
+            txtFatFisDISTIP.Properties.Items.AddRange(new object[] { "0", "1", "2" });
+            txtFatFisDISKOD = new ButtonEdit { Name = nameof(txtFatFisDISKOD) };
+            txtFatFisKDVORANI = new ButtonEdit { Name = nameof(txtFatFisKDVORANI) };
+            txtFatFisKDVVADETAR = new DateEdit { Name = nameof(txtFatFisKDVVADETAR) };
+            txtCarFiyList = new TextEdit { Name = nameof(txtCarFiyList) };
+            txtCarFiyNo = new TextEdit { Name = nameof(txtCarFiyNo) };
+            txtCarOtoCikFiyNo = new TextEdit { Name = nameof(txtCarOtoCikFiyNo) };
+            LabelControl13 = new LabelControl { Name = nameof(LabelControl13), Text = "Satır Sayısı" };
+            txtGrdiSatir = new TextEdit { Name = nameof(txtGrdiSatir) };
+            txtAdrTasKod = new TextEdit { Name = nameof(txtAdrTasKod) };
+            txtAdrTasYetkili = new TextEdit { Name = nameof(txtAdrTasYetkili) };
+            txtAdrTasVerHNo = new TextEdit { Name = nameof(txtAdrTasVerHNo) };
+            txtAdrTasTakipNo = new TextEdit { Name = nameof(txtAdrTasTakipNo) };
+            txtAdrTasTarih = new DateEdit { Name = nameof(txtAdrTasTarih) };
+            txtFatAdresNo = new LookUpEdit { Name = nameof(txtFatAdresNo) };
+            txtFatAdr1 = new TextEdit { Name = nameof(txtFatAdr1) };
+            txtFatAdr2 = new TextEdit { Name = nameof(txtFatAdr2) };
+            txtFatAdr3 = new TextEdit { Name = nameof(txtFatAdr3) };
+            txtFatAdrIl = new TextEdit { Name = nameof(txtFatAdrIl) };
+            txtFatAdrIlce = new TextEdit { Name = nameof(txtFatAdrIlce) };
+            txtFatAdrUlke = new TextEdit { Name = nameof(txtFatAdrUlke) };
+            txtFatPostaKodu = new TextEdit { Name = nameof(txtFatPostaKodu) };
+            txtFatAdrYetkili = new TextEdit { Name = nameof(txtFatAdrYetkili) };
+            txtFatAdrTelNo = new TextEdit { Name = nameof(txtFatAdrTelNo) };
+            txtSevkAdresNo = new LookUpEdit { Name = nameof(txtSevkAdresNo) };
+            txtSevkAdres = new TextEdit { Name = nameof(txtSevkAdres) };
+            txtSevkAdres2 = new TextEdit { Name = nameof(txtSevkAdres2) };
+            txtSevkAdres3 = new TextEdit { Name = nameof(txtSevkAdres3) };
+            txtSevkIl = new TextEdit { Name = nameof(txtSevkIl) };
+            txtSevkIlce = new TextEdit { Name = nameof(txtSevkIlce) };
+            txtSevkUlke = new TextEdit { Name = nameof(txtSevkUlke) };
+            txtSevkPostaKodu = new TextEdit { Name = nameof(txtSevkPostaKodu) };
+            txtSevkYetkili = new TextEdit { Name = nameof(txtSevkYetkili) };
+            txtSevkAdrTelNo = new TextEdit { Name = nameof(txtSevkAdrTelNo) };
+            txtFatFisDOVKOD = new ButtonEdit { Name = nameof(txtFatFisDOVKOD) };
+            txtFatFisDOVTUR = new ButtonEdit { Name = nameof(txtFatFisDOVTUR) };
+            txtFatFisDOVKUR = new ButtonEdit { Name = nameof(txtFatFisDOVKUR) };
+            txtFatFisDOVTAR = new DateEdit { Name = nameof(txtFatFisDOVTAR) };
+            txtFatFisGENDOVTOP = new TextEdit { Name = nameof(txtFatFisGENDOVTOP) };
+            txtFatFisHAZKOD = new ButtonEdit { Name = nameof(txtFatFisHAZKOD) };
+            txtFatFisHAZTAR = new DateEdit { Name = nameof(txtFatFisHAZTAR) };
+            txtFatFisHAZNOT = new TextEdit { Name = nameof(txtFatFisHAZNOT) };
+            txtFatFisKONTKOD = new ButtonEdit { Name = nameof(txtFatFisKONTKOD) };
+            txtFatFisKONTTAR = new DateEdit { Name = nameof(txtFatFisKONTTAR) };
+            txtFatFisKONTNOT = new TextEdit { Name = nameof(txtFatFisKONTNOT) };
+            txtFatFisONAYKOD = new ButtonEdit { Name = nameof(txtFatFisONAYKOD) };
+            txtFatFisONAYTAR = new DateEdit { Name = nameof(txtFatFisONAYTAR) };
+            txtFatFisONAYNOT = new TextEdit { Name = nameof(txtFatFisONAYNOT) };
+            txtFatFisOTVFLAG = new CheckEdit { Name = nameof(txtFatFisOTVFLAG) };
+            txtFatFisOTVKDVBLOKAJ = new CheckEdit { Name = nameof(txtFatFisOTVKDVBLOKAJ) };
+            txtFatFisTOPOTV = new TextEdit { Name = nameof(txtFatFisTOPOTV) };
+            txtFATFISTOPOTUT = new TextEdit { Name = nameof(txtFATFISTOPOTUT) };
+            txtFatFisEKVERGITOP = new TextEdit { Name = nameof(txtFatFisEKVERGITOP) };
+            txtodenecekvergi = new TextEdit { Name = nameof(txtodenecekvergi) };
+            txtFatFisTEVKIFATFLAG = new CheckEdit { Name = nameof(txtFatFisTEVKIFATFLAG) };
+            txtFatFisTEVNO = new ButtonEdit { Name = nameof(txtFatFisTEVNO), Enabled = false };
+            txtFatFisTEVORAN = new TextEdit { Name = nameof(txtFatFisTEVORAN) };
+            txtFatFisTEVTUTAR = new TextEdit { Name = nameof(txtFatFisTEVTUTAR) };
+            txtFatFisMALTOP = new TextEdit { Name = nameof(txtFatFisMALTOP) };
+            txtFatFisKALINDYTOP = new TextEdit { Name = nameof(txtFatFisKALINDYTOP) };
+            txtFatFisKALINDTTOP = new TextEdit { Name = nameof(txtFatFisKALINDTTOP) };
+            txtFatFisSATINDTOP = new TextEdit { Name = nameof(txtFatFisSATINDTOP) };
+            txtFatFisGENINDTOP = new TextEdit { Name = nameof(txtFatFisGENINDTOP) };
+            txtFatFisSATMASTOP = new TextEdit { Name = nameof(txtFatFisSATMASTOP) };
+            txtFatFisGENMASTOP = new TextEdit { Name = nameof(txtFatFisGENMASTOP) };
+            txtFatFisARATOPLAM = new TextEdit { Name = nameof(txtFatFisARATOPLAM) };
+            txtFatFisKDVMATRAHI = new TextEdit { Name = nameof(txtFatFisKDVMATRAHI) };
+            txtFatFisKDVTUTARI = new TextEdit { Name = nameof(txtFatFisKDVTUTARI) };
+            txtFatFisBRUTTOPLAM = new TextEdit { Name = nameof(txtFatFisBRUTTOPLAM) };
+            txtFatFisKDVALTIINDTOP = new TextEdit { Name = nameof(txtFatFisKDVALTIINDTOP) };
+            txtFatFisKDVALTIEKTOP = new TextEdit { Name = nameof(txtFatFisKDVALTIEKTOP) };
+            txtFatFisGENTOPLAM = new TextEdit { Name = nameof(txtFatFisGENTOPLAM) };
+            GroupControl3 = new GroupControl { Name = nameof(GroupControl3), Text = "Genel İndirim", Dock = DockStyle.Left, Width = 310 };
+            LabelControl14 = new LabelControl { Name = nameof(LabelControl14), Text = "İndirim Oranı (%)" };
+            LabelControl15 = new LabelControl { Name = nameof(LabelControl15), Text = "İndirim Tutarı" };
+            txtGenelIndirimOrani = new CalcEdit { Name = nameof(txtGenelIndirimOrani) };
+            txtGenelIndirimTutari = new CalcEdit { Name = nameof(txtGenelIndirimTutari) };
+            txtFatFisSTKREFNO = new ButtonEdit { Name = nameof(txtFatFisSTKREFNO) };
+            txtFatFiscarREFNO = new ButtonEdit { Name = nameof(txtFatFiscarREFNO) };
+            LabelControl8 = new LabelControl { Name = nameof(LabelControl8), Text = "Muhasebe Fiş Ref No" };
+            LabelControl9 = new LabelControl { Name = nameof(LabelControl9), Text = "Kasa Fiş Ref No" };
+            LabelControl10 = new LabelControl { Name = nameof(LabelControl10), Text = "Banka Fiş Ref No" };
+            txtFatFisMuhFisRefNo = new ButtonEdit { Name = nameof(txtFatFisMuhFisRefNo) };
+            txtFatFisKasaFisRefNo = new ButtonEdit { Name = nameof(txtFatFisKasaFisRefNo) };
+            txtFatFisBankafisRefNo = new ButtonEdit { Name = nameof(txtFatFisBankafisRefNo) };
+            txtFatFisTRNTIPI = new CheckEdit { Name = nameof(txtFatFisTRNTIPI) };
+            txtFatFisTRNREFNO = new TextEdit { Name = nameof(txtFatFisTRNREFNO) };
+            txtFatFisTRNTAR = new TextEdit { Name = nameof(txtFatFisTRNTAR) };
+            txtFatFisGCFLAG = new TextEdit { Name = nameof(txtFatFisGCFLAG) };
+            txtFatFisTIPI = new TextEdit { Name = nameof(txtFatFisTIPI) };
+            txtFatFisIADEFLAG = new TextEdit { Name = nameof(txtFatFisIADEFLAG) };
+            txtFatFisKAYONC = new TextEdit { Name = nameof(txtFatFisKAYONC) };
+            txtFatFisSEVNO = new TextEdit { Name = nameof(txtFatFisSEVNO) };
+            txtFatFisSTKFISFLAG = new TextEdit { Name = nameof(txtFatFisSTKFISFLAG) };
+            txtFatFisSTKTIPI = new TextEdit { Name = nameof(txtFatFisSTKTIPI) };
+            txtFatFisEVRAKTIPI = new TextEdit { Name = nameof(txtFatFisEVRAKTIPI) };
+            txtFatFisFATTIPI = new TextEdit { Name = nameof(txtFatFisFATTIPI) };
+            txtFatFisEEVRAKTIPI = new TextEdit { Name = nameof(txtFatFisEEVRAKTIPI) };
+            txtFatFisFATFLAG = new CheckEdit { Name = nameof(txtFatFisFATFLAG) };
+            txtFatFisFATTAR = new TextEdit { Name = nameof(txtFatFisFATTAR) };
+            UserDetayTan1 = new ObredexComponents.userDetayTan { Name = nameof(UserDetayTan1), Dock = DockStyle.Fill };
+            _btnEfaturaGonder = new SimpleButton { Name = "btnEfaturaGonder", Text = "E-Fatura Gönder", Location = new Point(8, 8), Size = new Size(150, 30) };
+            PictureEdit1 = new PictureEdit { Name = nameof(PictureEdit1), Location = new Point(170, 8), Size = new Size(200, 150), Visible = false };
+            foreach (var b in new[] { txtFatFisANADEPO, txtFatFisDOVKOD, txtFatFisDOVTUR, txtFatFisDOVKUR })
+                b.Properties.Buttons.AddRange(new[] { new EditorButton(), new EditorButton { Caption = "Satırlara", Width = 60 } });
+            foreach (var b in new[] { txtFatFisSTKREFNO, txtFatFiscarREFNO })
+                b.Properties.Buttons.AddRange(new[] { new EditorButton(), new EditorButton { Caption = "Yazdır", Width = 50 } });
+
+            // The tabs over the lines.
+            XtraTabControl1 = new XtraTabControl { Name = nameof(XtraTabControl1), Dock = DockStyle.Top, Height = 262 };
+            XtraTabFisBilgileri = new XtraTabPage { Name = nameof(XtraTabFisBilgileri), Text = "Fiş Bilgileri" };
+            XtraTabEkbilgiler = new XtraTabPage { Name = nameof(XtraTabEkbilgiler), Text = "Ek Bilgiler" };
+            _XtraTabIletisimBilgileri = new XtraTabPage { Name = "XtraTabIletisimBilgileri", Text = "Adres Bilgileri" };
+            _XtraTabDovizBilgileri = new XtraTabPage { Name = "XtraTabDovizBilgileri", Text = "Döviz Bilgileri" };
+            _XtraTabDuzunleme = new XtraTabPage { Name = "XtraTabDuzunleme", Text = "Düzenleme" };
+            _XtraTabVergi = new XtraTabPage { Name = "XtraTabVergi", Text = "Vergi" };
+            _XtraTabToplamlar = new XtraTabPage { Name = "XtraTabToplamlar", Text = "Toplamlar" };
+            XtraTabIndirim = new XtraTabPage { Name = nameof(XtraTabIndirim), Text = "İndirim" };
+            _XtraTabBaglantiBilgileri = new XtraTabPage { Name = "XtraTabBaglantiBilgileri", Text = "Bağlantı Bilgileri" };
+            _XtraTabDetayBilgileri = new XtraTabPage { Name = "XtraTabDetayBilgileri", Text = "Detay Bilgileri" };
+            tabEFatura = new XtraTabPage { Name = nameof(tabEFatura), Text = "E-Fatura" };
+            XtraTabControl1.TabPages.AddRange(new TabPage[] { XtraTabFisBilgileri, XtraTabEkbilgiler, _XtraTabIletisimBilgileri, _XtraTabDovizBilgileri, _XtraTabDuzunleme, _XtraTabVergi, _XtraTabToplamlar, XtraTabIndirim, _XtraTabBaglantiBilgileri, _XtraTabDetayBilgileri, tabEFatura });
+            tabEFatura.PageVisible = false;
+            Diz(XtraTabFisBilgileri, 8, "Cari Kodu", txtFatFisCarKod, "Cari Ünvanı", txtFatFisCarUnvan, "Fatura Tarihi", txtFatFisTAR, "Saat", txtFatFisSaat, "Vade Tarihi", txtFatFisVadeTar, "Evrak No", txtFatFisEvrakNo, "Evrak No 2", txtFatFisEvrakNo2, "Evrak No 3", txtFatFisEvrakNo3,
+                "İrsaliye No", txtFatFisIrsNo, "İrsaliye Tarihi", txtFatFisIrsTar, "Ana Depo", txtFatFisANADEPO, "Satıcı Kodu", txtFatFisSATKOD, "Ödeme Kodu", txtFatFisODEMEKOD, "Masraf Merkezi", txtFatFisMASMER, "Parti Kodu", txtFatFisPARTIKOD, "Kaynak", txtFatFisKAYNAK,
+                "Ödeme Şekli", txtodemesekli, "Teslimat Şekli", txtteslimatsekli, "E-Fatura Tipi", txtFatFisEFatFlag, "Gönderim Şekli", txtGonderimSekli, "Fatura Ref No", txtFatFisFATREFNO, "KDV Dahil", txtFatFisKdvDahilFlag, "Kapalı Fatura (Tahsilatlı)", txtFatFisKapFlag, "Hızlı Giriş", checkHizliGiris,
+                "Basıldı", txtFatFisBasFlag, "İptal Edildi", txtFatFisIptalFlag);
+            XtraTabFisBilgileri.Controls.Add(PictureLogo);
+            Diz(XtraTabEkbilgiler, 8, lblozkod1, txtFatFisOZKOD1, lblozkod2, txtFatFisOZKOD2, lblozkod3, txtFatFisOZKOD3, "Vergi Dairesi", txtFatFisVerDaire, "Vergi No", txtFatFisVerHesNo, "TC Kimlik No", txtFatFisTcKimlikNo, "E-Posta", txtEFatEposta, "İşyeri", txtFatFisISYKOD,
+                "Dış Ticaret Tipi", txtFatFisDISTIP, "Dış Ticaret Kodu", txtFatFisDISKOD, "KDV Oranı", txtFatFisKDVORANI, "KDV Vade Tarihi", txtFatFisKDVVADETAR, "Fiyat Listesi", txtCarFiyList, "Fiyat No", txtCarFiyNo, "Oto. Çıkış Fiyat No", txtCarOtoCikFiyNo, LabelControl13, txtGrdiSatir,
+                "Taşıyıcı Kodu", txtAdrTasKod, "Taşıyıcı Yetkili", txtAdrTasYetkili, "Taşıyıcı Vergi No", txtAdrTasVerHNo, "Takip No", txtAdrTasTakipNo, "Taşıma Tarihi", txtAdrTasTarih);
+            _grpFatAdr = new GroupControl { Name = "grpFatAdr", Text = "Fatura Adresi", Dock = DockStyle.Left, Width = 600 };
+            _grpSevkAdr = new GroupControl { Name = "grpSevkAdr", Text = "Sevk Adresi", Dock = DockStyle.Left, Width = 600 };
+            Diz(_grpFatAdr, 5, "Adres No", txtFatAdresNo, "Adres 1", txtFatAdr1, "Adres 2", txtFatAdr2, "Adres 3", txtFatAdr3, "İl", txtFatAdrIl, "İlçe", txtFatAdrIlce, "Ülke", txtFatAdrUlke, "Posta Kodu", txtFatPostaKodu, "Yetkili", txtFatAdrYetkili, "Telefon", txtFatAdrTelNo);
+            Diz(_grpSevkAdr, 5, "Adres No", txtSevkAdresNo, "Adres 1", txtSevkAdres, "Adres 2", txtSevkAdres2, "Adres 3", txtSevkAdres3, "İl", txtSevkIl, "İlçe", txtSevkIlce, "Ülke", txtSevkUlke, "Posta Kodu", txtSevkPostaKodu, "Yetkili", txtSevkYetkili, "Telefon", txtSevkAdrTelNo);
+            _XtraTabIletisimBilgileri.Controls.AddRange(new Control[] { _grpSevkAdr, _grpFatAdr });
+            Diz(_XtraTabDovizBilgileri, 8, "Döviz Kodu", txtFatFisDOVKOD, "Döviz Türü", txtFatFisDOVTUR, "Döviz Kuru", txtFatFisDOVKUR, "Kur Tarihi", txtFatFisDOVTAR, "Döviz Genel Toplam", txtFatFisGENDOVTOP);
+            Diz(_XtraTabDuzunleme, 3, "Hazırlayan", txtFatFisHAZKOD, "Hazırlama Tarihi", txtFatFisHAZTAR, "Hazırlama Notu", txtFatFisHAZNOT, "Kontrol Eden", txtFatFisKONTKOD, "Kontrol Tarihi", txtFatFisKONTTAR, "Kontrol Notu", txtFatFisKONTNOT, "Onaylayan", txtFatFisONAYKOD, "Onay Tarihi", txtFatFisONAYTAR, "Onay Notu", txtFatFisONAYNOT);
+            Diz(_XtraTabVergi, 6, "ÖTV Uygulanır", txtFatFisOTVFLAG, "ÖTV KDV Blokajı", txtFatFisOTVKDVBLOKAJ, "Toplam ÖTV", txtFatFisTOPOTV, "ÖTV Tutarı", txtFATFISTOPOTUT, "Ek Vergi Toplamı", txtFatFisEKVERGITOP, "Ödenecek Vergi", txtodenecekvergi,
+                "Tevkifat Uygulanır", txtFatFisTEVKIFATFLAG, "Tevkifat Kodu", txtFatFisTEVNO, "Tevkifat Oranı", txtFatFisTEVORAN, "Tevkifat Tutarı", txtFatFisTEVTUTAR);
+            Diz(_XtraTabToplamlar, 7, "Mal Toplamı", txtFatFisMALTOP, "Kalem İnd. (Yüzde)", txtFatFisKALINDYTOP, "Kalem İnd. (Tutar)", txtFatFisKALINDTTOP, "Satır İndirimi", txtFatFisSATINDTOP, "Genel İndirim", txtFatFisGENINDTOP, "Satır Masrafı", txtFatFisSATMASTOP, "Genel Masraf", txtFatFisGENMASTOP,
+                "Ara Toplam", txtFatFisARATOPLAM, "KDV Matrahı", txtFatFisKDVMATRAHI, "KDV Tutarı", txtFatFisKDVTUTARI, "Brüt Toplam", txtFatFisBRUTTOPLAM, "KDV Altı İndirim", txtFatFisKDVALTIINDTOP, "KDV Altı Ek Tutar", txtFatFisKDVALTIEKTOP, "Genel Toplam", txtFatFisGENTOPLAM);
+            Diz(GroupControl3, 2, LabelControl14, txtGenelIndirimOrani, LabelControl15, txtGenelIndirimTutari);
+            XtraTabIndirim.Controls.Add(GroupControl3);
+            Diz(_XtraTabBaglantiBilgileri, 7, "Ürün Fiş Ref No", txtFatFisSTKREFNO, "Cari Fiş Ref No", txtFatFiscarREFNO, LabelControl8, txtFatFisMuhFisRefNo, LabelControl9, txtFatFisKasaFisRefNo, LabelControl10, txtFatFisBankafisRefNo, "Transfer Fişi", txtFatFisTRNTIPI, "Transfer Ref No", txtFatFisTRNREFNO,
+                "Transfer Tarihi", txtFatFisTRNTAR, "Giriş/Çıkış", txtFatFisGCFLAG, "Fiş Tipi", txtFatFisTIPI, "İade", txtFatFisIADEFLAG, "Kayıt Önceliği", txtFatFisKAYONC, "Güvenlik Seviyesi", txtFatFisSEVNO, "Stok Fiş Bayrağı", txtFatFisSTKFISFLAG,
+                "Stok Fiş Tipi", txtFatFisSTKTIPI, "Evrak Tipi", txtFatFisEVRAKTIPI, "Fatura Tipi", txtFatFisFATTIPI, "E-Evrak Tipi", txtFatFisEEVRAKTIPI, "Faturalandı", txtFatFisFATFLAG, "Faturalanma Tarihi", txtFatFisFATTAR);
+            _XtraTabDetayBilgileri.Controls.Add(UserDetayTan1);
+            tabEFatura.Controls.AddRange(new Control[] { _btnEfaturaGonder, PictureEdit1 });
+
+            // The invoice lines: FATHAR columns with their in-cell editors.
+            GridControl1 = new GridControl { Name = nameof(GridControl1), Dock = DockStyle.Fill };
+            GridViewFaturaKalem = new GridView { Name = nameof(GridViewFaturaKalem) };
+            GridViewFaturaKalem.BeginInit();
+            GridControl1.MainView = GridViewFaturaKalem;
+            seckodtip = new RepositoryItemLookUpEdit { Name = nameof(seckodtip) };
+            secbirim = new RepositoryItemComboBox { Name = nameof(secbirim) };
+            SecFiyatTipi = new RepositoryItemButtonEdit { Name = nameof(SecFiyatTipi) };
+            _stkkod = new RepositoryItemButtonEdit { Name = "stkkod" };
+            _stkcinsi = new RepositoryItemButtonEdit { Name = "stkcinsi" };
+            _depokod = new RepositoryItemButtonEdit { Name = "depokod" };
+            _barkod = new RepositoryItemButtonEdit { Name = "barkod" };
+            _ozdes = new RepositoryItemButtonEdit { Name = "ozdes" };
+            _benzer = new RepositoryItemButtonEdit { Name = "benzer" };
+            _dovizkod = new RepositoryItemButtonEdit { Name = "dovizkod" };
+            _doviztur = new RepositoryItemButtonEdit { Name = "doviztur" };
+            _ozelkod = new RepositoryItemButtonEdit { Name = "ozelkod" };
+            _kdv = new RepositoryItemButtonEdit { Name = "kdv" };
+            _parti = new RepositoryItemButtonEdit { Name = "parti" };
+            _masmer = new RepositoryItemButtonEdit { Name = "masmer" };
+            _saticikod = new RepositoryItemButtonEdit { Name = "saticikod" };
+            _muhasebekod = new RepositoryItemButtonEdit { Name = "muhasebekod" };
+            _secfiyat = new RepositoryItemButtonEdit { Name = "secfiyat" };
+            GridControl1.RepositoryItems.AddRange(new RepositoryItem[] { seckodtip, secbirim, SecFiyatTipi, _stkkod, _stkcinsi, _depokod, _barkod, _ozdes, _benzer, _dovizkod, _doviztur, _ozelkod, _kdv, _parti, _masmer, _saticikod, _muhasebekod, _secfiyat });
+            GridViewFaturaKalem.Columns.AddRange(new[] {
+                _colFATHARKODTIP = Kolon("FATHARKODTIP", "Tip", seckodtip), _colFATHARSTKKOD = Kolon("FATHARSTKKOD", "Stok Kodu", _stkkod), _colFATHARSTKCINS = Kolon("FATHARSTKCINS", "Stok Adı", _stkcinsi),
+                colFATHARMIKTAR = Kolon("FATHARMIKTAR", "Miktar"), _colFATHARSTKBRM = Kolon("FATHARSTKBRM", "Birim", secbirim), _colFATHARFIYTIP = Kolon("FATHARFIYTIP", "Fiyat Tipi", _secfiyat),
+                colFATHARFIYAT = Kolon("FATHARFIYAT", "Fiyat", SecFiyatTipi), colFATHARISKYUZ1 = Kolon("FATHARISKYUZ1", "İsk. 1 %"), colFATHARISKYUZ2 = Kolon("FATHARISKYUZ2", "İsk. 2 %"), colFATHARISKYUZ3 = Kolon("FATHARISKYUZ3", "İsk. 3 %"),
+                colFATHARISKYUZ4 = Kolon("FATHARISKYUZ4", "İsk. 4 %"), colFATHARISKYUZ5 = Kolon("FATHARISKYUZ5", "İsk. 5 %"), colFATHARKDVYUZ = Kolon("FATHARKDVYUZ", "KDV %", _kdv), colFATHARTUTAR = Kolon("FATHARTUTAR", "Tutar"),
+                colFATHARNETFIYAT = Kolon("FATHARNETFIYAT", "Net Fiyat"), _colKalemNetTutari = Kolon("FATHARNETTUTAR", "Net Tutar"), _colFATHARDEPOKOD = Kolon("FATHARDEPOKOD", "Depo", _depokod), _colFATHARACIKLAMA = Kolon("FATHARACIKLAMA", "Açıklama"),
+                _colFATHARDOVKOD = Kolon("FATHARDOVKOD", "Döviz Kodu", _dovizkod), _colFATHARDOVTUR = Kolon("FATHARDOVTUR", "Döviz Türü", _doviztur), colFATHARDOVKUR = Kolon("FATHARDOVKUR", "Döviz Kuru"), colFATHARDOVFIYAT = Kolon("FATHARDOVFIYAT", "Döviz Fiyat"),
+                colFATHARDOVTUTAR = Kolon("FATHARDOVTUTAR", "Döviz Tutar"), _colFATHARBARKOD = Kolon("FATHARBARKOD", "Barkod", _barkod), _colFATHAROZDESKOD = Kolon("FATHAROZDESKOD", "Özdeş Kod", _ozdes), _colFATHARBENZERKOD = Kolon("FATHARBENZERKOD", "Benzer Kod", _benzer),
+                _colFATHAROZKOD = Kolon("FATHAROZKOD", "Özel Kod", _ozelkod), _colPartiNo = Kolon("FATHARPARTINO", "Parti No", _parti), Kolon("FATHARMASMER", "Masraf Merkezi", _masmer), _colFATHARSATKOD = Kolon("FATHARSATKOD", "Satıcı", _saticikod),
+                _colMuhasebeKodu = Kolon("FATHARMUHKOD", "Muhasebe Kodu", _muhasebekod),
+                colFATHARMIKTAR2 = Kolon("FATHARMIKTAR2", "Miktar 2", null, false), colFATHARMIKTAR3 = Kolon("FATHARMIKTAR3", "Miktar 3", null, false), colFATHARMIKTAR4 = Kolon("FATHARMIKTAR4", "Miktar 4", null, false), colFATHARMIKTAR5 = Kolon("FATHARMIKTAR5", "Miktar 5", null, false),
+                colFATHAREBTEN = Kolon("FATHAREBTEN", "En", null, false), colFATHAREBTBOY = Kolon("FATHAREBTBOY", "Boy", null, false), colFATHAREBTYUK = Kolon("FATHAREBTYUK", "Yükseklik", null, false), colFATHAREBTHCM = Kolon("FATHAREBTHCM", "Hacim", null, false), colFATHAREBTAGR = Kolon("FATHAREBTAGR", "Ağırlık", null, false),
+                _colIndirimTutari1 = Kolon("FATHARISKYTUT1", "İsk. 1 Tutarı", null, false), _colIndirimTutari2 = Kolon("FATHARISKYTUT2", "İsk. 2 Tutarı", null, false), _colIndirimTutari3 = Kolon("FATHARISKYTUT3", "İsk. 3 Tutarı", null, false),
+                _colIndirimTutari4 = Kolon("FATHARISKYTUT4", "İsk. 4 Tutarı", null, false), _colIndirimTutari5 = Kolon("FATHARISKYTUT5", "İsk. 5 Tutarı", null, false), _colFATHARTOPLAMIND = Kolon("FATHARTOPLAMIND", "İndirim Toplamı", null, false),
+                _colGenelIndirimTutari = Kolon("FATHARDIGERIND", "Genel İndirim Payı", null, false), _colMaliyetFiyat = Kolon("FATHARMALIYET", "Maliyet", null, false), _colAcik1 = Kolon("FATHARACIKLAMA1", "Açıklama 1", null, false),
+                _colAcik2 = Kolon("FATHARACIKLAMA2", "Açıklama 2", null, false), _colAcik3 = Kolon("FATHARACIKLAMA3", "Açıklama 3", null, false), _colSeriNo = Kolon("FATHARSERINO1", "Seri No 1", null, false), _colSeriNo2 = Kolon("FATHARSERINO2", "Seri No 2", null, false),
+                _colRenk = Kolon("FATHARRB1", "Renk", null, false), _colBeden = Kolon("FATHARRB2", "Beden", null, false), _colDesen = Kolon("FATHARRB3", "Desen", null, false), _colRenkBeden4 = Kolon("FATHARRB4", "Renk/Beden 4", null, false), _colRenkBeden5 = Kolon("FATHARRB5", "Renk/Beden 5", null, false),
+                _colFATHARODEMEKOD = Kolon("FATHARODEMEKOD", "Ödeme Kodu", null, false), _colFATHAROTVORAN = Kolon("FATHAROTVORAN", "ÖTV %", null, false), _colFATHAROTVFIYAT = Kolon("FATHAROTVFIYAT", "ÖTV Fiyat", null, false),
+                _colOtvVergiKodu = Kolon("FATHAROTVVERKOD", "ÖTV Vergi Kodu", null, false), _colFATHAREKVERGI = Kolon("FATHAREKVERGI", "Ek Vergi", null, false), _colTicaretDosyaKodu = Kolon("FATHARDISKOD", "Dış Ticaret Dosya Kodu", null, false),
+                _colFATHARKDVMATRAH = Kolon("FATHARKDVMATRAH", "KDV Matrahı", null, false), _colFATHARKDVTUTAR = Kolon("FATHARKDVTUTAR", "KDV Tutarı", null, false), _colFATHARTOPOTV = Kolon("FATHARTOPOTV", "Toplam ÖTV", null, false),
+                _colFATHAROTVMATRAH = Kolon("FATHAROTVMATRAH", "ÖTV Matrahı", null, false), _colFATHAROTVTUTAR = Kolon("FATHAROTVTUTAR", "ÖTV Tutarı", null, false) });
+            GridViewFaturaKalem.OptionsView.ColumnAutoWidth = false;
+            GridViewFaturaKalem.OptionsView.ShowGroupPanel = false;
+            GridViewFaturaKalem.EndInit();
+            GroupControl2 = new GroupControl { Name = nameof(GroupControl2), Text = "Fatura Kalemleri", Dock = DockStyle.Fill };
+            GroupControl2.CustomHeaderButtons.Add(new DevExpress.XtraEditors.ButtonsPanelControl.GroupBoxButton("Excel"));
+            GroupControl2.Controls.AddRange(new Control[] { GridControl1, _StandaloneBarDockControl1 });
+
+            // The footer: balances and note, VAT and currency breakdowns, totals.
+            _GroupControl4 = new GroupControl { Name = "GroupControl4", ShowCaption = false, Dock = DockStyle.Bottom, Height = 168 };
+            _XtraTabControl = new XtraTabControl { Name = "XtraTabControl", Dock = DockStyle.Left, Width = 300 };
+            _tabCari = new XtraTabPage { Name = "tabCari", Text = "Cari Bakiye" };
+            _tabUrun = new XtraTabPage { Name = "tabUrun", Text = "Ürün Bakiye" };
+            _tabNot = new XtraTabPage { Name = "tabNot", Text = "Not" };
+            UserCariBakiye1 = new ObredexComponents.userCariBakiye { Name = nameof(UserCariBakiye1), Dock = DockStyle.Fill };
+            UserStokBakiye1 = new ObredexComponents.userStokBakiye { Name = nameof(UserStokBakiye1), Dock = DockStyle.Fill };
+            txtNot = new MemoEdit { Name = nameof(txtNot), Dock = DockStyle.Fill };
+            _tabCari.Controls.Add(UserCariBakiye1);
+            _tabUrun.Controls.Add(UserStokBakiye1);
+            _tabNot.Controls.Add(txtNot);
+            _XtraTabControl.TabPages.AddRange(new TabPage[] { _tabCari, _tabUrun, _tabNot });
+            _GroupControl12 = new GroupControl { Name = "GroupControl12", Text = "KDV Detayları", Dock = DockStyle.Left, Width = 190 };
+            GridControl4 = new GridControl { Name = nameof(GridControl4), Dock = DockStyle.Fill };
+            GridViewKdvDetayları = new GridView { Name = nameof(GridViewKdvDetayları) };
+            GridControl4.MainView = GridViewKdvDetayları;
+            GridViewKdvDetayları.Columns.AddRange(new[] { _GridColumn62 = Kolon("KDVYUZ", "KDV %"), _GridColumn63 = Kolon("KDVMATRAH", "Matrah"), _GridColumn64 = Kolon("KDVTUTAR", "KDV") });
+            GridViewKdvDetayları.OptionsBehavior.Editable = false;
+            GridViewKdvDetayları.OptionsView.ShowGroupPanel = false;
+            _GroupControl12.Controls.Add(GridControl4);
+            GroupControl5 = new GroupControl { Name = nameof(GroupControl5), Text = "Döviz Detayları", Dock = DockStyle.Left, Width = 190 };
+            GridControl5 = new GridControl { Name = nameof(GridControl5), Dock = DockStyle.Fill };
+            GridView5 = new GridView { Name = nameof(GridView5) };
+            GridControl5.MainView = GridView5;
+            GridView5.Columns.AddRange(new[] { colDovKod = Kolon("DOVKOD", "Döviz"), colDovkur = Kolon("DOVKUR", "Kur"), colDovTutar = Kolon("DOVTUTAR", "Tutar") });
+            GridView5.OptionsBehavior.Editable = false;
+            GridView5.OptionsView.ShowGroupPanel = false;
+            GroupControl5.Controls.Add(GridControl5);
+            _GroupControl15 = new GroupControl { Name = "GroupControl15", Text = "Toplamlar", Dock = DockStyle.Right, Width = 300 };
+            _GroupControl16 = new GroupControl { Name = "GroupControl16", Text = "Döviz Toplamları", Dock = DockStyle.Right, Width = 300 };
+            txtFatFisMALTOP2 = new TextEdit { Name = nameof(txtFatFisMALTOP2) };
+            txtFatFisINDTOP = new TextEdit { Name = nameof(txtFatFisINDTOP) };
+            txtFatFisARATOPLAM2 = new TextEdit { Name = nameof(txtFatFisARATOPLAM2) };
+            txtFatFisKDVTUTARI2 = new TextEdit { Name = nameof(txtFatFisKDVTUTARI2) };
+            txtFatFisGENTOPLAM2 = new TextEdit { Name = nameof(txtFatFisGENTOPLAM2) };
+            txtFatFisMALTOP2Dov = new TextEdit { Name = nameof(txtFatFisMALTOP2Dov) };
+            txtFatFisINDTOPDov = new TextEdit { Name = nameof(txtFatFisINDTOPDov) };
+            txtFatFisARATOPLAM2Dov = new TextEdit { Name = nameof(txtFatFisARATOPLAM2Dov) };
+            txtFatFisKDVTUTARI2Dov = new TextEdit { Name = nameof(txtFatFisKDVTUTARI2Dov) };
+            txtFatFisGENTOPLAM2Dov = new TextEdit { Name = nameof(txtFatFisGENTOPLAM2Dov) };
+            Diz(_GroupControl15, 5, "Mal Toplamı", txtFatFisMALTOP2, "İndirim Toplamı", txtFatFisINDTOP, "Ara Toplam", txtFatFisARATOPLAM2, "KDV Toplamı", txtFatFisKDVTUTARI2, "Genel Toplam", txtFatFisGENTOPLAM2);
+            Diz(_GroupControl16, 5, "Mal Toplamı", txtFatFisMALTOP2Dov, "İndirim Toplamı", txtFatFisINDTOPDov, "Ara Toplam", txtFatFisARATOPLAM2Dov, "KDV Toplamı", txtFatFisKDVTUTARI2Dov, "Genel Toplam", txtFatFisGENTOPLAM2Dov);
+            foreach (var t in new TextEdit[] { txtFatFisMALTOP, txtFatFisKALINDYTOP, txtFatFisKALINDTTOP, txtFatFisSATINDTOP, txtFatFisGENINDTOP, txtFatFisSATMASTOP, txtFatFisGENMASTOP, txtFatFisARATOPLAM, txtFatFisKDVMATRAHI, txtFatFisKDVTUTARI, txtFatFisBRUTTOPLAM, txtFatFisKDVALTIINDTOP, txtFatFisKDVALTIEKTOP, txtFatFisGENTOPLAM,
+                txtFatFisTOPOTV, txtFATFISTOPOTUT, txtFatFisEKVERGITOP, txtodenecekvergi, txtFatFisTEVORAN, txtFatFisTEVTUTAR, txtFatFisGENDOVTOP, txtGenelIndirimOrani, txtGenelIndirimTutari, txtFatFisMALTOP2, txtFatFisINDTOP, txtFatFisARATOPLAM2, txtFatFisKDVTUTARI2, txtFatFisGENTOPLAM2,
+                txtFatFisMALTOP2Dov, txtFatFisINDTOPDov, txtFatFisARATOPLAM2Dov, txtFatFisKDVTUTARI2Dov, txtFatFisGENTOPLAM2Dov })
+                t.EditValue = 0m;
+            _GroupControl4.Controls.AddRange(new Control[] { GroupControl5, _GroupControl12, _XtraTabControl, _GroupControl16, _GroupControl15 });
+
+            // Handlers.
+            _btnKaydet.ItemClick += btnKaydet_ItemClick;
+            btnKaydetYeni.ItemClick += btnKaydet_ItemClick;
+            _btnYeniFatura.ItemClick += btnYeniFatura_ItemClick;
+            _btnListe.ItemClick += BarButtonItem5_ItemClick;
+            btnIlkFatura.ItemClick += btnson_ItemClick;
+            btnOnce.ItemClick += btnson_ItemClick;
+            btnSonra.ItemClick += btnson_ItemClick;
+            btnSonFatura.ItemClick += btnson_ItemClick;
+            btnYazdir.ItemClick += btnYazdir_ItemClick;
+            _BarButtonItem12.ItemClick += BarButtonItem12_ItemClick;
+            _btnSeciliCariKarti.ItemClick += btnSeciliCariKarti_ItemClick;
+            _btnYeniCariKarti.ItemClick += btnYeniCariKarti_ItemClick;
+            _btnCariEkstre.ItemClick += btnCariEkstre_ItemClick;
+            _btnYeniStokKarti.ItemClick += btnYeniStokKarti_ItemClick_1;
+            _BarButtonItem18.ItemClick += BarButtonItem18_ItemClick;
+            _btnKapat.ItemClick += btnKapat_ItemClick;
+            _btnSatirEkle.ItemClick += btnSatirEkle_ItemClick;
+            _btnSatirSil.ItemClick += btnSatirSil_ItemClick;
+            _btnKopyala.ItemClick += btnKopyala_ItemClick;
+            _BarButtonItem14.ItemClick += BarButtonItem14_ItemClick;
+            _btnOtoGenislik.ItemClick += btnOtoGenislik_ItemClick;
+            _btnSutunSecimi.ItemClick += btnSutunSecimi_ItemClick;
+            _btnDisardanAl.ItemClick += btnDisardanAl_ItemClick;
+            _btnDisaVer.ItemClick += btnDisaVer_ItemClick;
+            _BarButtonItem11.ItemClick += BarButtonItem11_ItemClick;
+            txtFatFisCarKod.ButtonClick += ButtonEdit2_ButtonClick;
+            txtFatFisCarKod.KeyDown += txtFatFisCARKOD_KeyDown;
+            txtFatFisCarKod.TextChanged += txtFatFisCARKOD_TextChanged;
+            txtFatFisANADEPO.ButtonClick += txtirsfisdepokod_ButtonClick;
+            txtFatFisSATKOD.ButtonClick += txtirsfissatkod_ButtonClick;
+            txtFatFisPARTIKOD.ButtonClick += txtirsfispartikod_ButtonClick;
+            txtFatFisMASMER.ButtonClick += txtirsfismasmer_ButtonClick;
+            txtFatFisOZKOD1.ButtonClick += txtFatFisOZKOD1_ButtonClick;
+            txtFatFisOZKOD2.ButtonClick += txtFatFisOZKOD1_ButtonClick;
+            txtFatFisOZKOD3.ButtonClick += txtFatFisOZKOD1_ButtonClick;
+            txtFatFisDOVKOD.ButtonClick += txtFatFisDOVKOD_ButtonClick;
+            txtFatFisDOVTUR.ButtonClick += txtFatFisDOVTUR_ButtonClick;
+            txtFatFisDOVKUR.ButtonClick += txtFatFisDOVKUR_ButtonClick;
+            txtFatFisKDVORANI.ButtonClick += txtFatFisKDVORANI_ButtonClick;
+            txtFatFisKDVVADETAR.Properties.ButtonClick += txtFatFisKDVVADETAR_ButtonClick;
+            txtFatFisVadeTar.Properties.ButtonClick += txtFatFisVADETAR_ButtonClick;
+            txtFatFisTAR.Properties.ButtonClick += txtFatFisFATURATAR_ButtonClick;
+            txtFatFisHAZKOD.ButtonClick += txtFatFisHAZKOD_ButtonClick;
+            txtFatFisKONTKOD.ButtonClick += txtFatFisKONTKOD_ButtonClick;
+            txtFatFisONAYKOD.ButtonClick += txtFatFisONAYKOD_ButtonClick;
+            txtFatFisTEVNO.ButtonClick += txtFatFisTEVNO_ButtonClick;
+            txtFatFisTEVKIFATFLAG.CheckedChanged += txtFatFisTEVKIFATFLAG_CheckedChanged;
+            txtFatFisISYKOD.ButtonClick += txtFatFisISYKOD_ButtonClick;
+            txtFatFisSTKREFNO.ButtonClick += txtFatFisSTKREFNO_ButtonClick;
+            txtFatFiscarREFNO.ButtonClick += txtFatFisFATREFNO_ButtonClick;
+            txtFatFisKapFlag.CheckedChanged += txtFatFisKAPFLAG_CheckedChanged;
+            txtGenelIndirimOrani.Leave += txtGenelIndirimOrani_Leave;
+            txtFatFisKdvDahilFlag.CheckedChanged += txtFatFisKDVDAHILFLAG_CheckedChanged;
+            txtFatFisTOPOTV.TextChanged += txtFatFisTOPOTV_TextChanged;
+            txtFatFisFATREFNO.TextChanged += txtFatFisREFNO_TextChanged;
+            txtFatFisEFatFlag.EditValueChanged += txtFatFisEFatFlag_EditValueChanged;
+            XtraTabControl1.SelectedPageChanged += XtraTabControl1_SelectedPageChanged;
+            PictureEdit1.ImageChanged += PictureEdit1_ImageChanged;
+            _btnEfaturaGonder.Click += btnEfaturaGonder_Click;
+            GridViewFaturaKalem.CellValueChanged += GridView1_CellValueChanged;
+            GridViewFaturaKalem.RowDeleted += GridView1_RowDeleted;
+            GridViewFaturaKalem.FocusedRowObjectChanged += GridView1_FocusedRowObjectChanged;
+            GridViewFaturaKalem.CustomDrawRowIndicator += gridView1_CustomDrawRowIndicator;
+            GridViewFaturaKalem.PopupMenuShowing += GridView1_PopupMenuShowing;
+            GridControl1.EditorKeyDown += GridControl1_EditorKeyDown;
+            _stkkod.ButtonClick += stkkod_ButtonClick;
+            _stkcinsi.ButtonClick += stkcinsi_ButtonClick;
+            _depokod.ButtonClick += depokod_ButtonClick;
+            _masmer.ButtonClick += masmer_ButtonClick;
+            _dovizkod.ButtonClick += dovizkod_ButtonClick;
+            _doviztur.ButtonClick += doviztur_ButtonClick;
+            _kdv.ButtonClick += kdv_ButtonClick;
+            _saticikod.ButtonClick += saticikod_ButtonClick;
+            _parti.ButtonClick += parti_ButtonClick;
+            _ozelkod.ButtonClick += ozelkod_ButtonClick;
+            _barkod.ButtonClick += barkod_ButtonClick;
+            _secfiyat.ButtonClick += secfiyat_ButtonClick;
+            _ozdes.ButtonClick += benzer_ButtonClick;
+            _benzer.ButtonClick += benzer_ButtonClick;
+            _muhasebekod.ButtonClick += muhasebekod_ButtonClick;
+
+            // The form: lines in the middle, tabs above, footer below, the main bar on top.
+            ClientSize = new Size(1280, 820);
+            Controls.AddRange(new Control[] { GroupControl2, _GroupControl4, XtraTabControl1 });
+            Name = "FrmFatura";
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Fatura";
+            _BarManager1.EndInit();
+        }
+
+        // Places caption/editor pairs in columns of 'satir' rows: a caption (a new LabelControl for a
+        // string) with its editor to the right; a CheckEdit carries its caption itself.
+        private static void Diz(Control kap, int satir, params object[] ciftler)
+        {
+            int y0 = kap is GroupControl ? 28 : 8;
+            for (int i = 0; i < ciftler.Length / 2; i++)
+            {
+                var c = (Control)ciftler[2 * i + 1];
+                var p = new Point(8 + i / satir * 300, y0 + i % satir * 26);
+                if (c is CheckEdit k)
+                {
+                    k.Properties.Caption = (string)ciftler[2 * i];
+                    c.SetBounds(p.X, p.Y, 285, 20);
+                }
+                else
+                {
+                    var l = ciftler[2 * i] as LabelControl ?? new LabelControl { Text = (string)ciftler[2 * i] };
+                    l.Location = new Point(p.X, p.Y + 3);
+                    kap.Controls.Add(l);
+                    c.SetBounds(p.X + 115, p.Y, 170, 20);
+                }
+                kap.Controls.Add(c);
+            }
+        }
+
+        // A grid column bound to a field, with its in-cell editor.
+        private static GridColumn Kolon(string alan, string baslik, RepositoryItem editor = null, bool gorunur = true) =>
+            new GridColumn { Name = alan, FieldName = alan, Caption = baslik, ColumnEdit = editor, Visible = gorunur, Width = 90 };
+
+        internal XtraTabControl XtraTabControl1 { get => _XtraTabControl1; set => _XtraTabControl1 = value; }
+        internal XtraTabPage XtraTabFisBilgileri { get => _XtraTabFisBilgileri; set => _XtraTabFisBilgileri = value; }
+        internal XtraTabPage XtraTabEkbilgiler { get => _XtraTabEkbilgiler; set => _XtraTabEkbilgiler = value; }
+        internal BarButtonItem btnIptal { get => _btnIptal; set => _btnIptal = value; }
+        internal BarLargeButtonItem btnOnce { get => _btnOnce; set => _btnOnce = value; }
+        internal BarButtonItem btnkayitbil { get => _btnkayitbil; set => _btnkayitbil = value; }
+        internal TextEdit txtFatFisGCFLAG { get => _txtFatFisGCFLAG; set => _txtFatFisGCFLAG = value; }
+        internal TextEdit txtFatFisTIPI { get => _txtFatFisTIPI; set => _txtFatFisTIPI = value; }
+        internal TextEdit txtFatFisVerDaire { get => _txtFatFisVerDaire; set => _txtFatFisVerDaire = value; }
+        internal TextEdit txtFatFisGENDOVTOP { get => _txtFatFisGENDOVTOP; set => _txtFatFisGENDOVTOP = value; }
+        internal CheckEdit txtFatFisTRNTIPI { get => _txtFatFisTRNTIPI; set => _txtFatFisTRNTIPI = value; }
+        internal TextEdit txtFatFisTRNREFNO { get => _txtFatFisTRNREFNO; set => _txtFatFisTRNREFNO = value; }
+        internal TextEdit txtFatFisSEVNO { get => _txtFatFisSEVNO; set => _txtFatFisSEVNO = value; }
+        internal TextEdit txtFatFisTRNTAR { get => _txtFatFisTRNTAR; set => _txtFatFisTRNTAR = value; }
+        internal GridColumn colFATHARMIKTAR { get => _colFATHARMIKTAR; set => _colFATHARMIKTAR = value; }
+        internal GridColumn colFATHARMIKTAR2 { get => _colFATHARMIKTAR2; set => _colFATHARMIKTAR2 = value; }
+        internal GridColumn colFATHARMIKTAR3 { get => _colFATHARMIKTAR3; set => _colFATHARMIKTAR3 = value; }
+        internal GridColumn colFATHARMIKTAR4 { get => _colFATHARMIKTAR4; set => _colFATHARMIKTAR4 = value; }
+        internal GridColumn colFATHARMIKTAR5 { get => _colFATHARMIKTAR5; set => _colFATHARMIKTAR5 = value; }
+        internal GridColumn colFATHARFIYAT { get => _colFATHARFIYAT; set => _colFATHARFIYAT = value; }
+        internal GridColumn colFATHARTUTAR { get => _colFATHARTUTAR; set => _colFATHARTUTAR = value; }
+        internal GridColumn colFATHARDOVTUTAR { get => _colFATHARDOVTUTAR; set => _colFATHARDOVTUTAR = value; }
+        internal GridColumn colFATHARKDVYUZ { get => _colFATHARKDVYUZ; set => _colFATHARKDVYUZ = value; }
+        internal GridColumn colFATHARISKYUZ1 { get => _colFATHARISKYUZ1; set => _colFATHARISKYUZ1 = value; }
+        internal GridColumn colFATHARISKYUZ2 { get => _colFATHARISKYUZ2; set => _colFATHARISKYUZ2 = value; }
+        internal GridColumn colFATHARISKYUZ3 { get => _colFATHARISKYUZ3; set => _colFATHARISKYUZ3 = value; }
+        internal GridColumn colFATHARISKYUZ4 { get => _colFATHARISKYUZ4; set => _colFATHARISKYUZ4 = value; }
+        internal GridColumn colFATHARISKYUZ5 { get => _colFATHARISKYUZ5; set => _colFATHARISKYUZ5 = value; }
+        internal GridColumn colFATHARDOVFIYAT { get => _colFATHARDOVFIYAT; set => _colFATHARDOVFIYAT = value; }
+        internal GridColumn colFATHAREBTEN { get => _colFATHAREBTEN; set => _colFATHAREBTEN = value; }
+        internal GridColumn colFATHAREBTBOY { get => _colFATHAREBTBOY; set => _colFATHAREBTBOY = value; }
+        internal GridColumn colFATHAREBTYUK { get => _colFATHAREBTYUK; set => _colFATHAREBTYUK = value; }
+        internal GridColumn colFATHAREBTHCM { get => _colFATHAREBTHCM; set => _colFATHAREBTHCM = value; }
+        internal GridColumn colFATHAREBTAGR { get => _colFATHAREBTAGR; set => _colFATHAREBTAGR = value; }
+        internal GridColumn colFATHARDOVKUR { get => _colFATHARDOVKUR; set => _colFATHARDOVKUR = value; }
+        internal CheckEdit txtFatFisFATFLAG { get => _txtFatFisFATFLAG; set => _txtFatFisFATFLAG = value; }
+        internal TextEdit txtFatFisFATTAR { get => _txtFatFisFATTAR; set => _txtFatFisFATTAR = value; }
+        internal TextEdit txtFatFisIADEFLAG { get => _txtFatFisIADEFLAG; set => _txtFatFisIADEFLAG = value; }
+        internal TextEdit txtFatFisONAYNOT { get => _txtFatFisONAYNOT; set => _txtFatFisONAYNOT = value; }
+        internal TextEdit txtFatFisKONTNOT { get => _txtFatFisKONTNOT; set => _txtFatFisKONTNOT = value; }
+        internal TextEdit txtFatFisHAZNOT { get => _txtFatFisHAZNOT; set => _txtFatFisHAZNOT = value; }
+        internal RepositoryItemLookUpEdit seckodtip { get => _seckodtip; set => _seckodtip = value; }
+        internal BarButtonItem btnKaydetYeni { get => _btnKaydetYeni; set => _btnKaydetYeni = value; }
+        internal PopupMenu PopupMenu1 { get => _PopupMenu1; set => _PopupMenu1 = value; }
+        internal RepositoryItemComboBox secbirim { get => _secbirim; set => _secbirim = value; }
+        internal BarButtonItem btnYazdir { get => _btnYazdir; set => _btnYazdir = value; }
+        internal BarButtonItem btnYeni { get => _btnYeni; set => _btnYeni = value; }
+        internal TextEdit txtFatFisKAYONC { get => _txtFatFisKAYONC; set => _txtFatFisKAYONC = value; }
+        internal TextEdit txtFatFisSTKFISFLAG { get => _txtFatFisSTKFISFLAG; set => _txtFatFisSTKFISFLAG = value; }
+        internal TextEdit txtFatFisSTKTIPI { get => _txtFatFisSTKTIPI; set => _txtFatFisSTKTIPI = value; }
+        internal TextEdit txtFatFisEVRAKTIPI { get => _txtFatFisEVRAKTIPI; set => _txtFatFisEVRAKTIPI = value; }
+        internal TextEdit txtFatFisFATTIPI { get => _txtFatFisFATTIPI; set => _txtFatFisFATTIPI = value; }
+        internal TextEdit txtFatFisEEVRAKTIPI { get => _txtFatFisEEVRAKTIPI; set => _txtFatFisEEVRAKTIPI = value; }
+        internal ButtonEdit txtFatFisSTKREFNO { get => _txtFatFisSTKREFNO; set => _txtFatFisSTKREFNO = value; }
+        internal ButtonEdit txtFatFiscarREFNO { get => _txtFatFiscarREFNO; set => _txtFatFiscarREFNO = value; }
+        internal LookUpEdit txtFatFisKAYNAK { get => _txtFatFisKAYNAK; set => _txtFatFisKAYNAK = value; }
+        internal TextEdit txtCarFiyNo { get => _txtCarFiyNo; set => _txtCarFiyNo = value; }
+        internal TextEdit txtFatFisGENTOPLAM2 { get => _txtFatFisGENTOPLAM2; set => _txtFatFisGENTOPLAM2 = value; }
+        internal TextEdit txtFatFisKDVTUTARI2 { get => _txtFatFisKDVTUTARI2; set => _txtFatFisKDVTUTARI2 = value; }
+        internal TextEdit txtFatFisMALTOP2 { get => _txtFatFisMALTOP2; set => _txtFatFisMALTOP2 = value; }
+        internal TextEdit txtFatFisARATOPLAM2 { get => _txtFatFisARATOPLAM2; set => _txtFatFisARATOPLAM2 = value; }
+        internal TextEdit txtFatFisINDTOP { get => _txtFatFisINDTOP; set => _txtFatFisINDTOP = value; }
+        internal CalcEdit txtGenelIndirimOrani { get => _txtGenelIndirimOrani; set => _txtGenelIndirimOrani = value; }
+        internal GridColumn colFATHARNETFIYAT { get => _colFATHARNETFIYAT; set => _colFATHARNETFIYAT = value; }
+        internal BarButtonItem btnSonra { get => _btnSonra; set => _btnSonra = value; }
+        internal BarButtonItem btnIlkFatura { get => _btnIlkFatura; set => _btnIlkFatura = value; }
+        internal BarButtonItem btnSonFatura { get => _btnSonFatura; set => _btnSonFatura = value; }
+        internal GridColumn colDovTutar { get => _colDovTutar; set => _colDovTutar = value; }
+        internal LookUpEdit txtFatFisEFatFlag { get => _txtFatFisEFatFlag; set => _txtFatFisEFatFlag = value; }
+        internal LookUpEdit txtGonderimSekli { get => _txtGonderimSekli; set => _txtGonderimSekli = value; }
+        internal PictureEdit PictureEdit1 { get => _PictureEdit1; set => _PictureEdit1 = value; }
+        internal CheckEdit txtFatFisIptalFlag { get => _txtFatFisIptalFlag; set => _txtFatFisIptalFlag = value; }
+        internal CheckEdit txtFatFisKdvDahilFlag { get => _txtFatFisKdvDahilFlag; set => _txtFatFisKdvDahilFlag = value; }
+        internal CheckEdit txtFatFisBasFlag { get => _txtFatFisBasFlag; set => _txtFatFisBasFlag = value; }
+        internal ButtonEdit txtFatFisCarKod { get => _txtFatFisCarKod; set => _txtFatFisCarKod = value; }
+        internal CheckEdit txtFatFisKapFlag { get => _txtFatFisKapFlag; set => _txtFatFisKapFlag = value; }
+        internal TextEdit txtFatFisEvrakNo3 { get => _txtFatFisEvrakNo3; set => _txtFatFisEvrakNo3 = value; }
+        internal TimeEdit txtFatFisSaat { get => _txtFatFisSaat; set => _txtFatFisSaat = value; }
+        internal TextEdit txtFatFisEvrakNo2 { get => _txtFatFisEvrakNo2; set => _txtFatFisEvrakNo2 = value; }
+        internal TextEdit txtFatFisEvrakNo { get => _txtFatFisEvrakNo; set => _txtFatFisEvrakNo = value; }
+        internal DateEdit txtFatFisTAR { get => _txtFatFisTAR; set => _txtFatFisTAR = value; }
+        internal DateEdit txtFatFisIrsTar { get => _txtFatFisIrsTar; set => _txtFatFisIrsTar = value; }
+        internal ComboBoxEdit txtFatFisDISTIP { get => _txtFatFisDISTIP; set => _txtFatFisDISTIP = value; }
+        internal ButtonEdit txtFatFisDISKOD { get => _txtFatFisDISKOD; set => _txtFatFisDISKOD = value; }
+        internal LabelControl lblozkod3 { get => _lblozkod3; set => _lblozkod3 = value; }
+        internal LabelControl lblozkod2 { get => _lblozkod2; set => _lblozkod2 = value; }
+        internal LabelControl lblozkod1 { get => _lblozkod1; set => _lblozkod1 = value; }
+        internal ButtonEdit txtFatFisOZKOD1 { get => _txtFatFisOZKOD1; set => _txtFatFisOZKOD1 = value; }
+        internal ButtonEdit txtFatFisOZKOD2 { get => _txtFatFisOZKOD2; set => _txtFatFisOZKOD2 = value; }
+        internal ButtonEdit txtFatFisOZKOD3 { get => _txtFatFisOZKOD3; set => _txtFatFisOZKOD3 = value; }
+        internal ButtonEdit txtFatFisMASMER { get => _txtFatFisMASMER; set => _txtFatFisMASMER = value; }
+        internal ButtonEdit txtFatFisPARTIKOD { get => _txtFatFisPARTIKOD; set => _txtFatFisPARTIKOD = value; }
+        internal ButtonEdit txtFatFisODEMEKOD { get => _txtFatFisODEMEKOD; set => _txtFatFisODEMEKOD = value; }
+        internal ButtonEdit txtFatFisSATKOD { get => _txtFatFisSATKOD; set => _txtFatFisSATKOD = value; }
+        internal ButtonEdit txtFatFisANADEPO { get => _txtFatFisANADEPO; set => _txtFatFisANADEPO = value; }
+        internal CheckEdit txtFatFisOTVFLAG { get => _txtFatFisOTVFLAG; set => _txtFatFisOTVFLAG = value; }
+        internal CheckEdit txtFatFisOTVKDVBLOKAJ { get => _txtFatFisOTVKDVBLOKAJ; set => _txtFatFisOTVKDVBLOKAJ = value; }
+        internal TextEdit txtFatFisTOPOTV { get => _txtFatFisTOPOTV; set => _txtFatFisTOPOTV = value; }
+        internal GridControl GridControl4 { get => _GridControl4; set => _GridControl4 = value; }
+        internal GridView GridViewKdvDetayları { get => _GridViewKdvDetayları; set => _GridViewKdvDetayları = value; }
+        internal TextEdit txtFatFisMALTOP { get => _txtFatFisMALTOP; set => _txtFatFisMALTOP = value; }
+        internal TextEdit txtFatFisKALINDYTOP { get => _txtFatFisKALINDYTOP; set => _txtFatFisKALINDYTOP = value; }
+        internal TextEdit txtFatFisKALINDTTOP { get => _txtFatFisKALINDTTOP; set => _txtFatFisKALINDTTOP = value; }
+        internal TextEdit txtFatFisSATINDTOP { get => _txtFatFisSATINDTOP; set => _txtFatFisSATINDTOP = value; }
+        internal TextEdit txtFatFisGENINDTOP { get => _txtFatFisGENINDTOP; set => _txtFatFisGENINDTOP = value; }
+        internal TextEdit txtFatFisSATMASTOP { get => _txtFatFisSATMASTOP; set => _txtFatFisSATMASTOP = value; }
+        internal TextEdit txtFatFisGENMASTOP { get => _txtFatFisGENMASTOP; set => _txtFatFisGENMASTOP = value; }
+        internal TextEdit txtFatFisARATOPLAM { get => _txtFatFisARATOPLAM; set => _txtFatFisARATOPLAM = value; }
+        internal TextEdit txtFatFisKDVMATRAHI { get => _txtFatFisKDVMATRAHI; set => _txtFatFisKDVMATRAHI = value; }
+        internal TextEdit txtFatFisKDVTUTARI { get => _txtFatFisKDVTUTARI; set => _txtFatFisKDVTUTARI = value; }
+        internal TextEdit txtFatFisBRUTTOPLAM { get => _txtFatFisBRUTTOPLAM; set => _txtFatFisBRUTTOPLAM = value; }
+        internal TextEdit txtFatFisKDVALTIINDTOP { get => _txtFatFisKDVALTIINDTOP; set => _txtFatFisKDVALTIINDTOP = value; }
+        internal TextEdit txtFatFisKDVALTIEKTOP { get => _txtFatFisKDVALTIEKTOP; set => _txtFatFisKDVALTIEKTOP = value; }
+        internal TextEdit txtFatFisGENTOPLAM { get => _txtFatFisGENTOPLAM; set => _txtFatFisGENTOPLAM = value; }
+        internal TextEdit txtFatFisEKVERGITOP { get => _txtFatFisEKVERGITOP; set => _txtFatFisEKVERGITOP = value; }
+        internal TextEdit txtodenecekvergi { get => _txtodenecekvergi; set => _txtodenecekvergi = value; }
+        internal TextEdit txtFATFISTOPOTUT { get => _txtFATFISTOPOTUT; set => _txtFATFISTOPOTUT = value; }
+        internal PictureEdit PictureLogo { get => _PictureLogo; set => _PictureLogo = value; }
+        internal DateEdit txtFatFisKDVVADETAR { get => _txtFatFisKDVVADETAR; set => _txtFatFisKDVVADETAR = value; }
+        internal DateEdit txtFatFisONAYTAR { get => _txtFatFisONAYTAR; set => _txtFatFisONAYTAR = value; }
+        internal DateEdit txtFatFisKONTTAR { get => _txtFatFisKONTTAR; set => _txtFatFisKONTTAR = value; }
+        internal DateEdit txtFatFisHAZTAR { get => _txtFatFisHAZTAR; set => _txtFatFisHAZTAR = value; }
+        internal TextEdit txtAdrTasTakipNo { get => _txtAdrTasTakipNo; set => _txtAdrTasTakipNo = value; }
+        internal TextEdit txtAdrTasVerHNo { get => _txtAdrTasVerHNo; set => _txtAdrTasVerHNo = value; }
+        internal TextEdit txtAdrTasYetkili { get => _txtAdrTasYetkili; set => _txtAdrTasYetkili = value; }
+        internal TextEdit txtAdrTasKod { get => _txtAdrTasKod; set => _txtAdrTasKod = value; }
+        internal DateEdit txtAdrTasTarih { get => _txtAdrTasTarih; set => _txtAdrTasTarih = value; }
+        internal TextEdit txtFatFisTcKimlikNo { get => _txtFatFisTcKimlikNo; set => _txtFatFisTcKimlikNo = value; }
+        internal TextEdit txtFatFisVerHesNo { get => _txtFatFisVerHesNo; set => _txtFatFisVerHesNo = value; }
+        internal TextEdit txtEFatEposta { get => _txtEFatEposta; set => _txtEFatEposta = value; }
+        internal ButtonEdit txtFatFisIrsNo { get => _txtFatFisIrsNo; set => _txtFatFisIrsNo = value; }
+        internal TextEdit txtFatFisCarUnvan { get => _txtFatFisCarUnvan; set => _txtFatFisCarUnvan = value; }
+        internal ComboBoxEdit txtodemesekli { get => _txtodemesekli; set => _txtodemesekli = value; }
+        internal LookUpEdit txtteslimatsekli { get => _txtteslimatsekli; set => _txtteslimatsekli = value; }
+        internal ObredexComponents.userStokBakiye UserStokBakiye1 { get => _UserStokBakiye1; set => _UserStokBakiye1 = value; }
+        internal MemoEdit txtNot { get => _txtNot; set => _txtNot = value; }
+        internal DateEdit txtFatFisVadeTar { get => _txtFatFisVadeTar; set => _txtFatFisVadeTar = value; }
+        internal ObredexComponents.userCariBakiye UserCariBakiye1 { get => _UserCariBakiye1; set => _UserCariBakiye1 = value; }
+        internal TextEdit txtFatAdrTelNo { get => _txtFatAdrTelNo; set => _txtFatAdrTelNo = value; }
+        internal LookUpEdit txtFatAdresNo { get => _txtFatAdresNo; set => _txtFatAdresNo = value; }
+        internal TextEdit txtFatAdrIl { get => _txtFatAdrIl; set => _txtFatAdrIl = value; }
+        internal TextEdit txtFatAdrYetkili { get => _txtFatAdrYetkili; set => _txtFatAdrYetkili = value; }
+        internal TextEdit txtFatAdr1 { get => _txtFatAdr1; set => _txtFatAdr1 = value; }
+        internal TextEdit txtFatAdr2 { get => _txtFatAdr2; set => _txtFatAdr2 = value; }
+        internal TextEdit txtFatAdr3 { get => _txtFatAdr3; set => _txtFatAdr3 = value; }
+        internal TextEdit txtFatAdrIlce { get => _txtFatAdrIlce; set => _txtFatAdrIlce = value; }
+        internal TextEdit txtFatAdrUlke { get => _txtFatAdrUlke; set => _txtFatAdrUlke = value; }
+        internal TextEdit txtFatPostaKodu { get => _txtFatPostaKodu; set => _txtFatPostaKodu = value; }
+        internal TextEdit txtSevkAdrTelNo { get => _txtSevkAdrTelNo; set => _txtSevkAdrTelNo = value; }
+        internal LookUpEdit txtSevkAdresNo { get => _txtSevkAdresNo; set => _txtSevkAdresNo = value; }
+        internal TextEdit txtSevkIl { get => _txtSevkIl; set => _txtSevkIl = value; }
+        internal TextEdit txtSevkYetkili { get => _txtSevkYetkili; set => _txtSevkYetkili = value; }
+        internal TextEdit txtSevkAdres { get => _txtSevkAdres; set => _txtSevkAdres = value; }
+        internal TextEdit txtSevkAdres2 { get => _txtSevkAdres2; set => _txtSevkAdres2 = value; }
+        internal TextEdit txtSevkAdres3 { get => _txtSevkAdres3; set => _txtSevkAdres3 = value; }
+        internal TextEdit txtSevkIlce { get => _txtSevkIlce; set => _txtSevkIlce = value; }
+        internal TextEdit txtSevkPostaKodu { get => _txtSevkPostaKodu; set => _txtSevkPostaKodu = value; }
+        internal TextEdit txtSevkUlke { get => _txtSevkUlke; set => _txtSevkUlke = value; }
+        internal TextEdit txtCarFiyList { get => _txtCarFiyList; set => _txtCarFiyList = value; }
+        internal TextEdit txtCarOtoCikFiyNo { get => _txtCarOtoCikFiyNo; set => _txtCarOtoCikFiyNo = value; }
+        internal ObredexComponents.userDetayTan UserDetayTan1 { get => _UserDetayTan1; set => _UserDetayTan1 = value; }
+        internal XtraTabPage tabEFatura { get => _tabEFatura; set => _tabEFatura = value; }
     }
 }

@@ -30,6 +30,7 @@ using ObredexForms;
 using ObredexKasaForms;
 using ObredexStokForms;
 using Editors = ObredexCommon.Obredex.Editors;
+using MdlFisTip = ObredexCommon.Obredex.Data.Eta.Models.MdlFisTip;
 
 namespace
 PriveVio

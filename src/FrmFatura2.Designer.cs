@@ -3,15 +3,10 @@ using System.Windows.Forms;
 using ObredexBankaForms;
 using ObredexCommon;
 using ObredexCommon.Obredex;
-using ObredexCommon.Obredex.Cari;
 using ObredexCommon.Obredex.Editors;
-using ObredexCommon.Obredex.Stok;
-using ObredexComponents.Helpers;
 using ObredexKasaForms;
 using ObredexMuhasebeForms;
 using ObredexStokForms;
-using Ticari;
-using ObredexResources.Properties;
 using ObredexEntegratorUyumsoft;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -73,6 +68,24 @@ namespace PriveVio
 			{
 				if (YanBekle)
 					yantopla(e);
+			}
+			catch (Exception ex)
+			{
+				Msg.Hata(ex);
+			}
+		}
+		// Writes the row that btnKopyala copied over the focused row.
+		private void btnYapistir_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			try
+			{
+				var satir = GridViewFaturaKalem.GetDataRow(GridViewFaturaKalem.FocusedRowHandle);
+				if (KopyaSatir == null || satir == null)
+					return;
+				foreach (System.Data.DataColumn c in satir.Table.Columns)
+					if (!c.ReadOnly && !c.AutoIncrement)
+						satir[c] = KopyaSatir[c.Ordinal];
+				Fatura_alttoplam();
 			}
 			catch (Exception ex)
 			{

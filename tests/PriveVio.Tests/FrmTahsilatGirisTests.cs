@@ -11,9 +11,6 @@ namespace PriveVio.Tests
 {
     public class FrmTahsilatGirisTests
     {
-        // The invoice as FrmFatura hands it to ManageFatura, with the collection rows of this form.
-        class FisTahsilatli : ModelFaturaGrup.FATFIS { public List<ModelFaturaGrup.FATFISTOPLAM> Tahsilat { get; set; } }
-
         // As FrmFatura does: one instance loaded with the payment types, then the invoice's boxes set before it is shown.
         static FrmTahsilatGiris Form(decimal toplam)
         {
@@ -74,9 +71,9 @@ namespace PriveVio.Tests
             // Saved with an invoice that has a general discount share, reopened on the same form and its total raised.
             var indirim = Bos<ModelFaturaGrup.FATHAR>();
             indirim.FATHARKODTIP = 2; indirim.FATHARSTKKOD = "HZM001"; indirim.FATHARDIGERIND = 20;
-            var fis = Bos<FisTahsilatli>();
+            var fis = Bos<ModelFaturaGrup.FATFIS>();
             fis.FATFISTIPI = 2; fis.FATFISGCFLAG = 2; fis.FATFISKAYNAK = 3; fis.FATFISTAR = new DateTime(2026, 3, 2); fis.FATFISCARKOD = "120.001";
-            fis.FATFISGENTOPLAM = 1180; fis.FATFISKAPFLAG = 1; fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { indirim }; fis.Tahsilat = frm.FatFisToplam;
+            fis.FATFISGENTOPLAM = 1180; fis.FATFISKAPFLAG = 1; fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { indirim }; fis.FATFISTOPLAMLAR = frm.FatFisToplam;
             frm.FaturaRefNo = new ManageFatura(Islemler.Command, "DEMOMASTER", "ADMIN").CreateFatura("DEMO", new List<ModelFaturaGrup.FATFIS> { fis })[0].RefNo;
             frm.ODemeTurleriniGetir();
             frm.FatFisToplam.Clear();

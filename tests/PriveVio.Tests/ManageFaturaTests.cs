@@ -11,9 +11,6 @@ namespace PriveVio.Tests
 {
     public class ManageFaturaTests
     {
-        // The invoice with the collection rows of FrmTahsilatGiris, which ModelFaturaGrup.FATFIS has no member for yet.
-        class FisTahsilatli : ModelFaturaGrup.FATFIS { public List<ModelFaturaGrup.FATFISTOPLAM> Tahsilat { get; set; } }
-
         static readonly DateTime Tarih = new DateTime(2026, 3, 2);
         SqlCommand komut;
 
@@ -52,9 +49,9 @@ namespace PriveVio.Tests
         }
 
         // A sales invoice of type 2 (counter SF, 6 digits) as FrmFatura's save builds it: two stock lines around a service line.
-        static FisTahsilatli Fatura()
+        static ModelFaturaGrup.FATFIS Fatura()
         {
-            var f = Bos<FisTahsilatli>();
+            var f = Bos<ModelFaturaGrup.FATFIS>();
             f.FATFISTIPI = 2; f.FATFISGCFLAG = 2; f.FATFISKAYNAK = 3; f.FATFISKAYONC = 2; f.FATFISTAR = Tarih; f.FATFISVADETAR = Tarih.AddDays(30);
             f.FATFISCARKOD = "120.001"; f.FATFISCARUNVAN = "ANADOLU GIDA TİC. LTD. ŞTİ."; f.FATFISANADEPO = "01"; f.FATFISSAAT = "10:30";
             f.FATFISSEVKADRNO = 2; f.FATFISSEVKADR1 = "Tuzla OSB 3. Cad. No:5"; f.FATFISEPOSTA = "fatura@anadolu.example"; f.FATFISGONDERIMSEKLI = "1";
@@ -63,7 +60,7 @@ namespace PriveVio.Tests
             f.FATFISKDVMATRAHI = f.FATHAREKET.Sum(h => h.FATHARKDVMATRAH); f.FATFISKDVTUTARI = f.FATHAREKET.Sum(h => h.FATHARKDVTUTAR);
             f.FATFISGENTOPLAM = f.FATFISKDVMATRAHI + f.FATFISKDVTUTARI;
             f.FATFISKAPFLAG = 1;
-            f.Tahsilat = new List<ModelFaturaGrup.FATFISTOPLAM>
+            f.FATFISTOPLAMLAR = new List<ModelFaturaGrup.FATFISTOPLAM>
             {
                 Tahsilat(2000, "TAHSİLAT", f.FATFISGENTOPLAM, 0, ""), Tahsilat(2001, "NAKIT", 500, 2, "K01"),
                 Tahsilat(2003, "HAVALE", 300, 6, "B01"), Tahsilat(2002, "KREDIKARTI", 200, 6, "")
@@ -138,7 +135,7 @@ namespace PriveVio.Tests
             f.FATHAREKET.RemoveAt(0);
             f.FATHAREKET[1].FATHARMIKTAR = 7;
             f.FATFISGENTOPLAM = 1000;
-            f.Tahsilat.RemoveAt(2);
+            f.FATFISTOPLAMLAR.RemoveAt(2);
             var s = Kaydet(f);
 
             Assert.Equal(new[] { ilk.RefNo, ilk.StkRefNo, ilk.CarRefNo, ilk.KasRefNo }, new[] { s.RefNo, s.StkRefNo, s.CarRefNo, s.KasRefNo });

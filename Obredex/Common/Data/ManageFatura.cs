@@ -91,8 +91,7 @@ namespace ObredexCommon.Obredex.Data.Eta.Manage
             Ekle("FATFISTOPLAM", D("FFTREFNO", r, "FFTKONU", 95, "FFTVADETAR", f.FATFISADRTARIH));
             Ekle("FATFISTOPLAM", D("FFTREFNO", r, "FFTKONU", 31, "FFTORAN", f.FATFISGENINDTOP, "FFTTUTAR", f.FATHAREKET.Sum(h => h.FATHARDIGERIND)));
             Ekle("FATFISTOPLAM", D("FFTREFNO", r, "FFTKONU", 6754, "FFTTAMSAYI1", gonderim));
-            var tahsilat = f.GetType().GetProperties().Select(p => p.GetValue(f)).OfType<List<ModelFaturaGrup.FATFISTOPLAM>>().FirstOrDefault()
-                ?? new List<ModelFaturaGrup.FATFISTOPLAM>();
+            var tahsilat = f.FATFISTOPLAMLAR ?? new List<ModelFaturaGrup.FATFISTOPLAM>();
             foreach (var t in tahsilat)
             {
                 var tv = Degerler(t);

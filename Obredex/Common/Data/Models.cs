@@ -52,6 +52,7 @@ namespace ObredexCommon.Obredex.Data.Eta.Models
             public DateTime FATFISKONTTAR { get; set; } public DateTime FATFISONAYTAR { get; set; } public DateTime FATFISTRNTAR { get; set; }
             public DateTime FATFISADRTARIH { get; set; }
             public List<FATHAR> FATHAREKET { get; set; }
+            public List<FATFISTOPLAM> FATFISTOPLAMLAR { get; set; }
         }
 
         public class FATHAR
