@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
 # bash run.sh test   builds PriveVio.sln and runs the tests under mono and xvfb-run
+# bash run.sh start  builds, starts the SQL Server and e-invoice stand-ins on the ports src/App.config names, runs the program
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -14,7 +15,7 @@ case "${1:-}" in
     runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
     out=$(mktemp)
     set +e
-    xvfb-run -a mono "$runner" tests/PriveVio.Tests/bin/Debug/net48/PriveVio.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
+    timeout 2400 xvfb-run -a mono "$runner" tests/PriveVio.Tests/bin/Debug/net48/PriveVio.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
     set -e
     line=$(grep -E '^=== TEST EXECUTION SUMMARY ===' -A 20 "$out" | grep -E 'Total: [0-9]+' | tail -1)
     total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
@@ -25,8 +26,21 @@ case "${1:-}" in
     echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
     [ "$failed" = 0 ] && [ "$total" -gt 0 ]
     ;;
+  start)
+    build
+    data="${PRIVEVIO_DATA:-$HOME/.privevio/sql}"
+    sqlport=$(grep -o '127\.0\.0\.1,[0-9]*' src/App.config | head -1 | cut -d, -f2)
+    efport=$(grep -o 'http://127\.0\.0\.1:[0-9]*' src/App.config | head -1 | sed 's/.*://')
+    mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe --port "$sqlport" --data "$data" & sqlpid=$!
+    mono stubs/Uyumsoft/bin/Debug/net48/Uyumsoft.exe --port "$efport" & efpid=$!
+    trap 'kill $sqlpid $efpid 2>/dev/null' EXIT
+    for port in "$sqlport" "$efport"; do
+      for _ in $(seq 150); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.2; done
+    done
+    (cd src/bin/Debug/net48 && mono PriveVio.exe)
+    ;;
   *)
-    echo "usage: bash run.sh test" >&2
+    echo "usage: bash run.sh test | start" >&2
     exit 2
     ;;
 esac
