@@ -812,7 +812,7 @@ namespace PriveVio
                         Fisler.FATFISANADEPO = txtFatFisANADEPO.Text.Trim();
                         Fisler.FATFISCARKOD = txtFatFisCarKod.Text.Trim();
                         Fisler.FATFISCARUNVAN = txtFatFisCarUnvan.Text.Trim();
-                        Fisler.FATFISEVRAKNO1 = txtFatFisEvrakNo.Text.Trim();
+                        Fisler.FATFISEVRAKNO1 = evraknoAyrac;
                         Fisler.FATFISEVRAKNO2 = txtFatFisEvrakNo2.Text.Trim();
                         Fisler.FATFISEVRAKNO3 = txtFatFisEvrakNo3.Text.Trim();
                         Fisler.FATFISIL = txtFatAdrIl.Text.Trim();
