@@ -19,22 +19,35 @@ namespace PriveVio.Tests
                 new NameValueCollection { { "SirketName", "DEMO" }, { "MasterName", "DEMOMASTER" }, { "KulKod", kulKod }, { "MdlFatura", "1" }, { "MdlEFatura", "1" } });
         }
 
-        // Shows the form modally and, once its message loop runs, delivers a key press to the given control (null:
-        // the form's active control) the way the loop does (pre-processing, then the window procedure of the control that has the focus inside
-        // it); a key that doesn't close the form leaves it with Abort.
+        // Shows the form modally and, once its message loop runs, presses the key on the given control (null: the
+        // form's active control); a key that doesn't close the form leaves it with Abort.
         public static DialogResult Tus(Form f, Control hedef, Keys tus)
         {
             f.Shown += (s, e) => f.BeginInvoke((Action)(() =>
             {
-                var c = hedef ?? f.ActiveControl;
-                c.Focus();
-                while (c.Controls.Count > 0) c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus) ?? c.Controls[0];
-                var m = Message.Create(c.Handle, 0x100, (IntPtr)tus, IntPtr.Zero);
-                if (!c.PreProcessMessage(ref m))
-                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+                Bas(hedef ?? f.ActiveControl, tus);
                 if (!f.IsDisposed && f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Abort;
             }));
             return f.ShowDialog();
+        }
+
+        // Delivers a key press to the control the way the message loop does: pre-processing, then the window
+        // procedure of the control that has the focus inside it.
+        public static void Bas(Control hedef, Keys tus)
+        {
+            hedef.Focus();
+            var c = hedef;
+            while (c.Controls.Count > 0) c = c.Controls.Cast<Control>().FirstOrDefault(k => k.ContainsFocus) ?? c.Controls[0];
+            var m = Message.Create(c.Handle, 0x100, (IntPtr)tus, IntPtr.Zero);
+            if (!c.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+        }
+
+        // Clicks the toolbar button with that caption on a shown form, as the user does.
+        public static void Tikla(Control c, string baslik)
+        {
+            foreach (Control k in c.Controls)
+                if (k is ToolStrip t) t.Items.OfType<ToolStripButton>().FirstOrDefault(i => i.Text == baslik)?.PerformClick(); else Tikla(k, baslik);
         }
 
         static Timer zamanlayici;
@@ -67,8 +80,13 @@ namespace PriveVio.Tests
             return metinler;
         }
 
-        // Once a form of type T shows (a dialog the program opens by itself), does what the user would do on it.
-        public static void Acilinca<T>(Action<T> islem) where T : Form =>
-            acilinca.Add(f => { if (!(f is T t)) return false; islem(t); return true; });
+        // When the next form of type T shows (a dialog the program opens by itself), does what the user would do on it,
+        // from the form's own message loop, so the boxes and dialogs that this opens are answered too.
+        public static void Acilinca<T>(Action<T> islem) where T : Form
+        {
+            Func<Form, bool> bir = null;
+            bir = f => { if (!(f is T t)) return false; acilinca.Remove(bir); t.BeginInvoke(islem, t); return true; };
+            acilinca.Add(bir);
+        }
     }
 }

@@ -46,13 +46,6 @@ namespace PriveVio.Tests
             return m;
         }
 
-        // Clicks the Kaydet bar item of a shown form (Demo.Tus can't show one form twice: Mono raises Shown on every show).
-        static void Kaydet(Control c)
-        {
-            foreach (Control k in c.Controls)
-                if (k is ToolStrip t) t.Items.OfType<ToolStripButton>().FirstOrDefault(i => i.Text == "Kaydet")?.PerformClick(); else Kaydet(k);
-        }
-
         static string Satirlar(FrmTahsilatGiris frm) =>
             string.Join("; ", frm.FatFisToplam.Select(t => $"{t.FFTKONU} {t.FFTBASLIK} {t.FFTTUTAR:0.##} {t.FFTKARTKOD} {t.FFTTAMSAYI2} {t.FFTVADETAR:yyyy-MM-dd} {t.FFTVADESAYI}"));
 
@@ -64,7 +57,7 @@ namespace PriveVio.Tests
             var frm = Form(1180m);
             Ode(frm, "B01");
             frm.Show();
-            Kaydet(frm);
+            Demo.Tikla(frm, "Kaydet");
             Assert.Empty(sorular);
             Assert.Equal("2000 TAHSİLAT 1180  0 1900-01-01 0; 2001 NAKIT 500 K01 2 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2", Satirlar(frm));
 
@@ -79,7 +72,7 @@ namespace PriveVio.Tests
             frm.FatFisToplam.Clear();
             frm.txtFaturaToplami.EditValue = 1500m;
             frm.Show();
-            Kaydet(frm);
+            Demo.Tikla(frm, "Kaydet");
             Assert.Equal(new[] { "Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? " }, sorular);
             Assert.Equal("2000 TAHSİLAT 1500  0 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2; 2001 NAKIT 500 K01 2 1900-01-01 0", Satirlar(frm));
         }
@@ -92,10 +85,10 @@ namespace PriveVio.Tests
             var frm = Form(1180m);
             Ode(frm, "");
             frm.Show();
-            Kaydet(frm);
+            Demo.Tikla(frm, "Kaydet");
             Assert.True(frm.Visible);
             Assert.Empty(frm.FatFisToplam);
-            Kaydet(frm);
+            Demo.Tikla(frm, "Kaydet");
             Assert.False(frm.Visible);
             Assert.Equal(2, sorular.Count);
             Assert.StartsWith("Banka Hesap Kodu Belirtilmemiştir", sorular[1]);

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 using ObredexCommon.Obredex.Enums;
 
 namespace ObredexCommon.Obredex.Data.Eta.Repository
@@ -41,6 +42,23 @@ namespace ObredexCommon.Obredex.Data.Eta.Repository
             editor.Properties.DisplayMember = "NAME";
             editor.Properties.NullText = "";
             editor.Properties.DataSource = dt;
+        }
+    }
+
+    // Grid editors of the invoice-line list: a line's code type (FATHARKODTIP) and its purchase or sales flag (FATHARGCFLAG) as text.
+    public class KodTipGrid : RepositoryItemLookUpEdit
+    {
+        public KodTipGrid() { DataSource = new Convert().EnumToDatatable(typeof(Enums.Eta.KodTipi)); ValueMember = "ID"; DisplayMember = "NAME"; }
+    }
+
+    public class GcFlagGrid : RepositoryItemLookUpEdit
+    {
+        public GcFlagGrid()
+        {
+            var dt = new Convert().EnumToDatatable(typeof(Enums.Eta.KodTipi)).Clone();
+            dt.Rows.Add(1, "Alış");
+            dt.Rows.Add(2, "Satış");
+            DataSource = dt; ValueMember = "ID"; DisplayMember = "NAME";
         }
     }
 }
