@@ -84,7 +84,9 @@ namespace DevExpress.XtraGrid
         {
             protected override bool ProcessDialogKey(Keys k)
             {
-                if (IsCurrentCellInEditMode || ((k & Keys.KeyCode) != Keys.Enter && (k & Keys.KeyCode) != Keys.Escape)) return base.ProcessDialogKey(k);
+                if ((k & Keys.KeyCode) != Keys.Enter && (k & Keys.KeyCode) != Keys.Escape) return base.ProcessDialogKey(k);
+                if (IsCurrentCellInEditMode) return base.ProcessDialogKey(k);
+                if (!Focused && ContainsFocus) return false; // an in-place editor of the view takes them as its KeyDown
                 OnKeyDown(new KeyEventArgs(k));
                 return true;
             }
@@ -339,6 +341,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             d.ColumnWidthChanged += (s, e) => { PlaceEditor(); g.Footer.Invalidate(); if (e.Column.Tag is GridColumn c) c.Resized(e.Column.Width); };
             d.RowPostPaint += PaintIndicator;
             d.KeyDown += (s, e) => { if (!e.Handled) KeyDown?.Invoke(this, e); };
+            // Typing on a cell opens its in-place editor with the typed character.
+            d.KeyPress += (s, e) =>
+            {
+                if (editor != null || char.IsControl(e.KeyChar) || FocusedColumn?.ColumnEdit == null) return;
+                ShowEditorFor(true);
+                if (editor?.Inner is TextBox t) { t.Text = e.KeyChar.ToString(); t.SelectionStart = 1; e.Handled = true; }
+            };
             d.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             d.MouseUp += (s, e) =>
             {
@@ -638,9 +647,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void EditorKeyDown(object s, KeyEventArgs e)
         {
+            var d = Dgv;
+            var once = d.CurrentCell;
             GridControl.OnEditorKeyDown(e);
             if (e.Handled) return;
-            var d = Dgv;
+            if (d.CurrentCell != once) { HideEditor(true); d.Focus(); e.Handled = true; return; } // the handler moved the focus itself
             int ci = d.CurrentCell.ColumnIndex, ri = d.CurrentCell.RowIndex;
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab) { PostEditor(); if (ci + 1 < d.ColumnCount) d.CurrentCell = d.Rows[ri].Cells[ci + 1]; else if (ri + 1 < d.RowCount) d.CurrentCell = d.Rows[ri + 1].Cells[FirstColumn()]; d.Focus(); e.Handled = true; }
             else if (e.KeyCode == Keys.Up && ri > 0 || e.KeyCode == Keys.Down && ri + 1 < d.RowCount) { PostEditor(); d.CurrentCell = d.Rows[ri + (e.KeyCode == Keys.Up ? -1 : 1)].Cells[ci]; d.Focus(); e.Handled = true; }
