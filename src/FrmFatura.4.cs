@@ -165,7 +165,7 @@ namespace PriveVio
                txtCarFiyList.Text = reader["CARLISFIYNO"].ToString().Trim();
                txtFatFisVadeTar.EditValue = DateAndTime.Now.AddDays(Conversions.ToDouble(reader["CARMUAFGUN"]));
                txtCarFiyNo.Text = FiyatNo;
-               txtFatFisEFatFlag.EditValue = 0;
+               txtFatFisEFatFlag.EditValue = Conversions.ToInteger(reader["CAREFATFLAG"]);
                int IRSADRKOD = Conversions.ToInteger(reader["CARIRSADRNO"].ToString().Trim());
                int FATADRKOD = Conversions.ToInteger(reader["CARFATADRNO"].ToString().Trim());
                int YAZADRKOD = Conversions.ToInteger(reader["CARYAZADRNO"].ToString().Trim());
