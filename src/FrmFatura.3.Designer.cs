@@ -728,7 +728,7 @@ namespace PriveVio
                 Tutar = decimal.Multiply(Miktar, Fiyat);
                 DovizTutar = decimal.Multiply(Miktar, DovizFiyat);
                 var tTop = new ObredexCommon.Obredex.Calculate.Toplamlar();
-                var vRsl = tTop.Calculate(new ObredexCommon.Obredex.Calculate.Toplamlar.Values() { Fiyat = Fiyat, IskYuz1 = IskYuz1, IskYuz2 = IskYuz2, IskYuz3 = IskYuz3, KdvYuz = KdvYuz, Miktar = Miktar, KdvDahil = true, IskYuz4 = IskYuz4, IskYuz5 = IskYuz5, OtvYuz = 0m, TevkifatYuz = 0 });
+                var vRsl = tTop.Calculate(new ObredexCommon.Obredex.Calculate.Toplamlar.Values() { Fiyat = Fiyat, IskYuz1 = IskYuz1, IskYuz2 = IskYuz2, IskYuz3 = IskYuz3, KdvYuz = KdvYuz, Miktar = Miktar, KdvDahil = txtFatFisKdvDahilFlag.Checked, IskYuz4 = IskYuz4, IskYuz5 = IskYuz5, OtvYuz = 0m, TevkifatYuz = 0 });
                 DovizTutar = Conversions.ToDecimal(decimal.Multiply(Miktar, DovizFiyat).ToString("N5"));
 
                 // ALANLARIN ATANMASI İÇİN YEREL DEĞİŞKEN BİLGİLERİ

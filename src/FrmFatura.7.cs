@@ -161,6 +161,8 @@ namespace PriveVio
                         {
                             kdvToplam = decimal.Add(kdvToplam, decimal.Multiply(satirMatrah, kdvOrani));
                             YanBekle = false;
+                            GridViewFaturaKalem.SetRowCellValue(satir, "FATHARKDVMATRAH", satirMatrah.ToString("n2"));
+                            GridViewFaturaKalem.SetRowCellValue(satir, "FATHARKDVTUTAR", decimal.Multiply(satirMatrah, kdvOrani).ToString("n2"));
                             YanBekle = true;
                         }
                         YanBekle = false;

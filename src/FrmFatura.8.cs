@@ -126,18 +126,11 @@ namespace PriveVio
                         YanBekle = true;
                         if (Conversions.ToBoolean(txtFatFisKdvDahilFlag.EditValue))
                         {
-                            // In the VAT-included mode the line VAT is written back into the grid
-                            // as "n2" text. The second loop reads FATHARKDVTUTAR back from these
-                            // cells.
-                            kdvToplam = satirNet - (kdvToplam + decimal.Divide(satirNet, kdvOran + 1.0M));
+                            // In the VAT-included mode the line VAT is taken out of the line net.
+                            kdvToplam = decimal.Add(kdvToplam, satirNet - decimal.Divide(satirNet, kdvOran + 1.0M));
                             // malToplam is the gross amount before discounts. The subtotal shown
                             // below is malToplam − iskontoToplam.
                             malToplam = decimal.Add(malToplam, dovTutar);
-                            // YanBekle is false only while the cell is being written and is set
-                            // back to true right after.
-                            YanBekle = false;
-                            GridViewFaturaKalem.SetRowCellValue(index, "FATHARKDVTUTAR", kdvToplam.ToString("n2"));
-                            YanBekle = true;
                         }
                         else
                         {
@@ -153,13 +146,12 @@ namespace PriveVio
                 txtFatFisKDVTUTARI2Dov.EditValue = kdvToplam.ToString("N2");
                 txtFatFisGENTOPLAM2Dov.EditValue = decimal.Add(netToplam, kdvToplam).ToString("n2");
                 txtFatFisGENDOVTOP.EditValue = txtFatFisGENTOPLAM2Dov.EditValue;
-                // In VAT-included mode the VAT and grand-total fields are overwritten with
-                // unformatted values. The grand total becomes netToplam alone, without kdvToplam
+                // In VAT-included mode the grand total is netToplam alone, without kdvToplam
                 // added on top.
                 if (Conversions.ToBoolean(txtFatFisKdvDahilFlag.EditValue))
                 {
-                    txtFatFisKDVTUTARI2Dov.EditValue = kdvToplam.ToString();
-                    txtFatFisGENTOPLAM2Dov.EditValue = netToplam.ToString();
+                    txtFatFisKDVTUTARI2Dov.EditValue = kdvToplam.ToString("n2");
+                    txtFatFisGENTOPLAM2Dov.EditValue = netToplam.ToString("n2");
                     txtFatFisGENDOVTOP.EditValue = txtFatFisGENTOPLAM2Dov.EditValue;
                 }
 

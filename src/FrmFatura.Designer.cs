@@ -906,7 +906,11 @@ namespace PriveVio
             foreach (var t in new TextEdit[] { txtFatFisMALTOP, txtFatFisKALINDYTOP, txtFatFisKALINDTTOP, txtFatFisSATINDTOP, txtFatFisGENINDTOP, txtFatFisSATMASTOP, txtFatFisGENMASTOP, txtFatFisARATOPLAM, txtFatFisKDVMATRAHI, txtFatFisKDVTUTARI, txtFatFisBRUTTOPLAM, txtFatFisKDVALTIINDTOP, txtFatFisKDVALTIEKTOP, txtFatFisGENTOPLAM,
                 txtFatFisTOPOTV, txtFATFISTOPOTUT, txtFatFisEKVERGITOP, txtodenecekvergi, txtFatFisTEVORAN, txtFatFisTEVTUTAR, txtFatFisGENDOVTOP, txtGenelIndirimOrani, txtGenelIndirimTutari, txtFatFisMALTOP2, txtFatFisINDTOP, txtFatFisARATOPLAM2, txtFatFisKDVTUTARI2, txtFatFisGENTOPLAM2,
                 txtFatFisMALTOP2Dov, txtFatFisINDTOPDov, txtFatFisARATOPLAM2Dov, txtFatFisKDVTUTARI2Dov, txtFatFisGENTOPLAM2Dov })
+            {
+                t.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                t.Properties.DisplayFormat.FormatString = "n2";
                 t.EditValue = 0m;
+            }
             _GroupControl4.Controls.AddRange(new Control[] { GroupControl5, _GroupControl12, _XtraTabControl, _GroupControl16, _GroupControl15 });
 
             // Handlers.
