@@ -55,8 +55,9 @@ END";
                 Gib = true;
                 YeniFatura(fistip);
                 var cod = VknTcToCarKod(fatura.FATFISVERHESNO);
-                CariGetir(cod);
-                if (Operators.CompareString(cod, "", false) == 0)
+                if (Operators.CompareString(cod, "", false) != 0)
+                    CariGetir(cod);
+                else
                 {
                     var frmCariKart = new ObredexCariForms.FrmCariKart(ObredexCommon.Obredex.Enums.Moduller.Fatura, ObredexCariForms.FrmCariKart.PotType.Fatura);
                     frmCariKart.Yeni_carkart();

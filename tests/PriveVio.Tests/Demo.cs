@@ -72,6 +72,7 @@ namespace PriveVio.Tests
                 zamanlayici = new Timer { Interval = 30 };
                 zamanlayici.Tick += (s, e) =>
                 {
+                    gorulen.RemoveWhere(f => !f.Visible); // a dialog shown again is acted on again
                     foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !gorulen.Contains(f)).ToArray())
                         if (acilinca.ToArray().Any(islem => islem(f))) gorulen.Add(f);
                 };

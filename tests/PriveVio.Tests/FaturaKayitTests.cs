@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using ObredexCommon;
+using ObredexCommon.Obredex.Data.Eta.Models;
+using Xunit;
+
+namespace PriveVio.Tests
+{
+    public class FaturaKayitTests
+    {
+        static string Sorgu(string sql) => Convert.ToString(new SqlCommand(sql, Islemler.Command.Connection).ExecuteScalar());
+
+        // A new sales invoice to the customer, its lines (code, quantity) entered through the grid's editors.
+        static FrmFatura Fatura(string carKod, params (string Kod, decimal Miktar)[] satirlar)
+        {
+            var frm = new FrmFatura();
+            frm.YeniFatura(2);
+            frm.CariGetir(carKod);
+            var gv = frm.GridViewFaturaKalem;
+            for (int i = 0; i < satirlar.Length; i++)
+            {
+                gv.FocusedRowHandle = i;
+                gv.SetRowCellValue(i, "FATHARKODTIP", satirlar[i].Kod.StartsWith("HZM") ? 2 : 1);
+                gv.SetRowCellValue(i, "FATHARSTKKOD", satirlar[i].Kod);
+                gv.SetRowCellValue(i, "FATHARMIKTAR", satirlar[i].Miktar);
+            }
+            return frm;
+        }
+
+        // Shows the form, does what the user does on it and returns the texts of the boxes, answered as given.
+        static List<string> Goster(FrmFatura frm, Action islem, params DialogResult[] cevaplar)
+        {
+            var metinler = Demo.Cevapla(cevaplar);
+            frm.Shown += (s, e) => islem();
+            Demo.Tus(frm, frm, Keys.None);
+            return metinler;
+        }
+
+        static List<string> Kaydet(FrmFatura frm, params DialogResult[] cevaplar) => Goster(frm, () => Demo.Tikla(frm, "Kaydet"), cevaplar);
+
+        static T Bos<T>() where T : new()
+        {
+            var m = new T();
+            foreach (var p in typeof(T).GetProperties())
+                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
+                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
+            return m;
+        }
+
+        [Fact]
+        public void SaveWritesTheInvoiceItsSlipsAndNumberAndSaveAndNewStartsAnother()
+        {
+            Demo.Ayarla(fresh: true);
+            var frm = Fatura("120.001", ("STK001", 2), ("HZM001", 1));
+            Assert.Equal(new[] { "Kayıt yapılsın mı?", "Kayıt tamamlandı." }, Kaydet(frm, DialogResult.OK));
+            Assert.Equal(new[] { "1", "SF000002", "1", "1" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisEvrakNo.Text, frm.txtFatFisSTKREFNO.Text, frm.txtFatFiscarREFNO.Text });
+            Assert.Equal("SF000002 120.001 2 1 1", Sorgu("SELECT FATFISEVRAKNO1 + ' ' + FATFISCARKOD FROM FATFIS WHERE FATFISREFNO=1") + " " +
+                Sorgu("SELECT COUNT(*) FROM FATHAR WHERE FATHARREFNO=1") + " " + Sorgu("SELECT COUNT(*) FROM STKFIS") + " " + Sorgu("SELECT COUNT(*) FROM CARFIS"));
+
+            frm = Fatura("120.001", ("STK002", 1));
+            Goster(frm, () => Demo.Tikla(frm, "Kaydet ve Yeni"), DialogResult.OK);
+            Assert.Equal("SF000003", Sorgu("SELECT FATFISEVRAKNO1 FROM FATFIS WHERE FATFISREFNO=2"));
+            Assert.Equal(new[] { "", "", "" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisEvrakNo.Text, frm.GridViewFaturaKalem.GetRowCellValue(0, "FATHARSTKKOD").ToString() });
+        }
+
+        [Fact]
+        public void SaveRefusesWhatItsHeaderAndLineChecksForbid()
+        {
+            Demo.Ayarla(fresh: true);
+            void Red(string beklenen, Action<FrmFatura> degistir, string kod = "STK001")
+            {
+                var frm = Fatura("120.001", (kod, 2));
+                degistir(frm);
+                Assert.Equal(beklenen, Kaydet(frm, DialogResult.OK, DialogResult.OK).First()); // the second OK: closing without saving
+            }
+            var gv = (Func<FrmFatura, DevExpress.XtraGrid.Views.Grid.GridView>)(f => f.GridViewFaturaKalem);
+            Red("10.2024 dönemi Fatura için kapalı.", f => f.txtFatFisTAR.EditValue = new DateTime(2024, 10, 15));
+            Red("Vade Tarihi Fatura Tarihinden Önce Olamaz ...", f => f.txtFatFisVadeTar.EditValue = DateTime.Today.AddDays(-1));
+            Red("Lütfen Ana Depo Seçiniz ...", f => f.txtFatFisANADEPO.Text = "");
+            Red("Belirtmiş Olduğunuz Depo Kodu Listede Kayıtlı Değil ...", f => gv(f).SetRowCellValue(0, "FATHARDEPOKOD", "99"));
+            Red("Geçersiz Miktar Girişi ...", f => gv(f).SetRowCellValue(0, "FATHARMIKTAR", 0));
+            Red("Geçersiz Fiyat Girişi ...", f => gv(f).SetRowCellValue(0, "FATHARFIYAT", 0));
+            Red("Seçmiş Olduğunuz Ürün Kartı Çalışma Durumu Kapalı Olarak İşaretlenmiş ...", f => { }, "STK005");
+            new SqlCommand("UPDATE PARAMETRE SET PARDEGER='1' WHERE PARAD='GFisOzelKodZorunlu1'", Islemler.Command.Connection).ExecuteNonQuery();
+            Red("Lütfen Özel Kod 1 Giriniz ...", f => { });
+            Assert.Equal("0", Sorgu("SELECT COUNT(*) FROM FATFIS"));
+        }
+
+        [Fact]
+        public void AStockLineWithAnUnknownCodeIsAskedAboutAndSavedWithoutAStockSlip()
+        {
+            Demo.Ayarla(fresh: true);
+            var frm = Fatura("120.001", ("STK001", 2), ("HZM001", 1));
+            frm.GridViewFaturaKalem.SetRowCellValue(1, "FATHARKODTIP", 1);
+            var sorular = Kaydet(frm, DialogResult.OK, DialogResult.OK);
+            Assert.StartsWith("2 Nolu Satırda Belirtmiş Olduğunuz Ürün Kartı Listede Kayıtlı Değil.", sorular[0]);
+            Assert.Equal(new[] { "1", "0", "0" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisSTKREFNO.Text, Sorgu("SELECT COUNT(*) FROM STKFIS") });
+        }
+
+        [Fact]
+        public void ChangingASavedInvoiceNeedsThePermissionAndTheLevel()
+        {
+            string Degistir(string kulKod)
+            {
+                Demo.Ayarla(kulKod, fresh: true);
+                Kaydet(Fatura("120.001", ("STK001", 2)), DialogResult.OK);
+                new SqlCommand("UPDATE FATFIS SET FATFISSEVNO=0", Islemler.Command.Connection).ExecuteNonQuery();
+                var frm = new FrmFatura();
+                frm.EskiFatura(1);
+                return string.Join("#", Kaydet(frm, DialogResult.OK));
+            }
+            Assert.Equal("Bu işlem için yetkiniz yok: Fatura / Degistir", Degistir("SATIS"));
+            Assert.Equal("Bu kaydı değiştirmek için güvenlik seviyeniz yetersiz.", Degistir("ADMIN"));
+        }
+
+        [Fact]
+        public void FirstPreviousNextLastAndTheListOpenSavedInvoices()
+        {
+            Demo.Ayarla(fresh: true);
+            Kaydet(Fatura("120.001", ("STK001", 2)), DialogResult.OK);
+            var ikinci = Fatura("120.005", ("STK002", 1));
+            Kaydet(ikinci, DialogResult.OK);
+            var frm = new FrmFatura();
+            frm.EskiFatura(1);
+            var sira = new List<string>();
+            Goster(frm, () => { foreach (var b in new[] { "Son", "Önceki", "Sonraki", "İlk" }) { Demo.Tikla(frm, b); sira.Add(frm.txtFatFisFATREFNO.Text + frm.txtFatFisCarKod.Text); } }, Enumerable.Repeat(DialogResult.OK, 5).ToArray());
+            Assert.Equal(new[] { "2120.005", "1120.001", "2120.005", "1120.001" }, sira);
+
+            frm = new FrmFatura();
+            frm.YeniFatura(2);
+            Goster(frm, () =>
+            {
+                Demo.Acilinca<FrmListFatura>(f =>
+                {
+                    f.txtara.Text = ikinci.txtFatFisEvrakNo.Text;
+                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.GridControl1, new object[] { EventArgs.Empty });
+                });
+                Demo.Tikla(frm, "Fatura Listesi");
+            }, DialogResult.OK, DialogResult.OK);
+            Assert.Equal(new[] { "2", "120.005" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisCarKod.Text });
+        }
+
+        [Fact]
+        public void TheCollectionEnteredWithTheTahsilatButtonIsSavedWithTheClosedInvoice()
+        {
+            Demo.Ayarla(fresh: true);
+            var frm = Fatura("120.001", ("STK001", 2));
+            frm.txtFatFisKapFlag.Checked = true;
+            var sorular = Goster(frm, () =>
+            {
+                Demo.Acilinca<FrmTahsilatGiris>(t => { t.GridView1.SetRowCellValue(0, "FFTTUTAR", 100m); Demo.Tikla(t, "Kaydet"); });
+                Demo.Tikla(frm, "Tahsilat");
+                Demo.Acilinca<FrmTahsilatGiris>(t => { Assert.Equal(100m, t.GridView1.GetRowCellValue(0, "FFTTUTAR")); Demo.Tikla(t, "Kaydet"); });
+                Demo.Tikla(frm, "Kaydet");
+            }, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.OK);
+            var eksik = "Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? ";
+            Assert.Equal(new[] { eksik, "Kayıt yapılsın mı?", eksik, "Kayıt tamamlandı." }, sorular);
+            Assert.Equal("1 100.0000", Sorgu("SELECT FATFISKAPFLAG FROM FATFIS") + " " + Sorgu("SELECT FFTTUTAR FROM FATFISTOPLAM WHERE FFTKONU=2001"));
+        }
+
+        [Fact]
+        public void TwoDeliveryNotesBecomeOneInvoiceThatTheyPointTo()
+        {
+            Demo.Ayarla(fresh: true);
+            var frm = new FrmFatura();
+            frm.IrsaliyeToFatura(new List<int> { 1, 2 }, 2);
+            var gv = frm.GridViewFaturaKalem;
+            Assert.Equal("120.001 STK001 14 STK002 5 HZM001 1", frm.txtFatFisCarKod.Text + string.Concat(Enumerable.Range(0, 3).Select(i => $" {gv.GetRowCellValue(i, "FATHARSTKKOD")} {Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARMIKTAR")):0}")));
+            Kaydet(frm, DialogResult.OK);
+            Assert.Equal("1 1 6", Sorgu("SELECT MIN(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT MAX(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT FATFISKAYNAK FROM FATFIS"));
+        }
+
+        [Fact]
+        public void AnEInvoiceFromAnUnknownTaxNumberGetsANewCustomerCard()
+        {
+            Demo.Ayarla(fresh: true);
+            var h = Bos<ModelFaturaGrup.FATHAR>();
+            h.FATHARKODTIP = 1; h.FATHARSTKKOD = "STK001"; h.FATHARMIKTAR = 3; h.FATHARFIYAT = 100; h.FATHARTUTAR = 300; h.FATHARKDVYUZ = 20; h.FATHARDEPOKOD = "01";
+            var fis = Bos<ModelFaturaGrup.FATFIS>();
+            fis.FATFISVERHESNO = "9990001112"; fis.FATFISCARUNVAN = "YENİ MÜŞTERİ A.Ş."; fis.FATFISEVRAKNO1 = "GIB2026000000001"; fis.FATFISTAR = DateTime.Today;
+            fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { h };
+            var frm = new FrmFatura();
+            var kutular = Demo.Cevapla();
+            Demo.Acilinca<ObredexCariForms.FrmCariKart>(f =>
+            {
+                Assert.Equal("9990001112", f.txtsatvergino.Text);
+                f.txtsatkod.Text = "120.006";
+                Dugmeler(f).First(b => b.Text == "Kaydet").PerformClick();
+            });
+            frm.GibToObredex(1, fis);
+            Assert.Empty(kutular);
+            Assert.Equal(new[] { "120.006", "YENİ MÜŞTERİ A.Ş.", "120.006" }, new[] { frm.txtFatFisCarKod.Text, frm.txtFatFisCarUnvan.Text, frm.VknTcToCarKod("9990001112") });
+            Demo.Cevapla(DialogResult.OK);
+            frm.Shown += (s, e) => Demo.Tikla(frm, "Kaydet");
+            Assert.Equal(DialogResult.OK, frm.ShowDialog());
+            Assert.Equal("GIB2026000000001 120.006", Sorgu("SELECT FATFISEVRAKNO1 + ' ' + FATFISCARKOD FROM FATFIS"));
+        }
+
+        static IEnumerable<Button> Dugmeler(Control c) => c.Controls.Cast<Control>().SelectMany(k => k is Button b ? new[] { b } : Dugmeler(k));
+
+        [Fact]
+        public void TheEInvoiceIsSentToTheIntegratorOrItsRefusalShown()
+        {
+            Demo.Ayarla(fresh: true);
+            var servis = Uyumsoft.Servis.Start(0);
+            try
+            {
+                ObredexEntegratorUyumsoft.SFatura.Adres = "http://127.0.0.1:" + servis.Port + "/";
+                string Gonder(FrmFatura f) => Goster(f, () =>
+                {
+                    Demo.Tikla(f, "Kaydet");
+                    f.XtraTabControl1.SelectedTabPage = f.tabEFatura;
+                    Dugmeler(f.tabEFatura).First(b => b.Text == "E-Fatura Gönder").PerformClick();
+                }, DialogResult.OK, DialogResult.OK, DialogResult.OK).Last();
+                Assert.Equal("SF000002 Numaralı Fatura Gönderildi ...", Gonder(Fatura("120.001", ("STK001", 2))));
+                Assert.StartsWith("SF000003 Numaralı Fatura Gönderilemedi ...", Gonder(Fatura("120.001")));
+            }
+            finally { servis.Stop(); ObredexEntegratorUyumsoft.SFatura.Adres = ""; }
+        }
+    }
+}
