@@ -15,7 +15,10 @@ case "${1:-}" in
     runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
     out=$(mktemp)
     set +e
-    timeout 2400 xvfb-run -a mono "$runner" tests/PriveVio.Tests/bin/Debug/net48/PriveVio.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
+    for _ in 1 2; do # a run that hangs (a dialog nobody answers) is stopped and, once, run again
+      timeout -k 10 1200 xvfb-run -a mono "$runner" tests/PriveVio.Tests/bin/Debug/net48/PriveVio.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
+      [ "${PIPESTATUS[0]}" = 124 ] || break
+    done
     set -e
     line=$(grep -E '^=== TEST EXECUTION SUMMARY ===' -A 20 "$out" | grep -E 'Total: [0-9]+' | tail -1)
     total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
