@@ -89,5 +89,15 @@ namespace PriveVio.Tests
             bir = f => { if (!(f is T t)) return false; acilinca.Remove(bir); t.BeginInvoke(islem, t); return true; };
             acilinca.Add(bir);
         }
+
+        // A model as the form's save builds it: every text empty and every date 1900-01-01 (the program's "no date").
+        public static T Bos<T>() where T : new()
+        {
+            var m = new T();
+            foreach (var p in typeof(T).GetProperties())
+                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
+                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
+            return m;
+        }
     }
 }

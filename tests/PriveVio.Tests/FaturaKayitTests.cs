@@ -41,15 +41,6 @@ namespace PriveVio.Tests
 
         static List<string> Kaydet(FrmFatura frm, params DialogResult[] cevaplar) => Goster(frm, () => Demo.Tikla(frm, "Kaydet"), cevaplar);
 
-        static T Bos<T>() where T : new()
-        {
-            var m = new T();
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
-                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
-            return m;
-        }
-
         [Fact]
         public void SaveWritesTheInvoiceItsSlipsAndNumberAndSaveAndNewStartsAnother()
         {
@@ -177,9 +168,9 @@ namespace PriveVio.Tests
         public void AnEInvoiceFromAnUnknownTaxNumberGetsANewCustomerCard()
         {
             Demo.Ayarla(fresh: true);
-            var h = Bos<ModelFaturaGrup.FATHAR>();
+            var h = Demo.Bos<ModelFaturaGrup.FATHAR>();
             h.FATHARKODTIP = 1; h.FATHARSTKKOD = "STK001"; h.FATHARMIKTAR = 3; h.FATHARFIYAT = 100; h.FATHARTUTAR = 300; h.FATHARKDVYUZ = 20; h.FATHARDEPOKOD = "01";
-            var fis = Bos<ModelFaturaGrup.FATFIS>();
+            var fis = Demo.Bos<ModelFaturaGrup.FATFIS>();
             fis.FATFISVERHESNO = "9990001112"; fis.FATFISCARUNVAN = "YENİ MÜŞTERİ A.Ş."; fis.FATFISEVRAKNO1 = "GIB2026000000001"; fis.FATFISTAR = DateTime.Today;
             fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { h };
             var frm = new FrmFatura();

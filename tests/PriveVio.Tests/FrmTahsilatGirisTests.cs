@@ -37,15 +37,6 @@ namespace PriveVio.Tests
             frm.GridView1.SetRowCellValue(2, "FFTKARTKOD", hesap);
         }
 
-        static T Bos<T>() where T : new()
-        {
-            var m = new T();
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
-                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
-            return m;
-        }
-
         static string Satirlar(FrmTahsilatGiris frm) =>
             string.Join("; ", frm.FatFisToplam.Select(t => $"{t.FFTKONU} {t.FFTBASLIK} {t.FFTTUTAR:0.##} {t.FFTKARTKOD} {t.FFTTAMSAYI2} {t.FFTVADETAR:yyyy-MM-dd} {t.FFTVADESAYI}"));
 
@@ -62,9 +53,9 @@ namespace PriveVio.Tests
             Assert.Equal("2000 TAHSİLAT 1180  0 1900-01-01 0; 2001 NAKIT 500 K01 2 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2", Satirlar(frm));
 
             // Saved with an invoice that has a general discount share, reopened on the same form and its total raised.
-            var indirim = Bos<ModelFaturaGrup.FATHAR>();
+            var indirim = Demo.Bos<ModelFaturaGrup.FATHAR>();
             indirim.FATHARKODTIP = 2; indirim.FATHARSTKKOD = "HZM001"; indirim.FATHARDIGERIND = 20;
-            var fis = Bos<ModelFaturaGrup.FATFIS>();
+            var fis = Demo.Bos<ModelFaturaGrup.FATFIS>();
             fis.FATFISTIPI = 2; fis.FATFISGCFLAG = 2; fis.FATFISKAYNAK = 3; fis.FATFISTAR = new DateTime(2026, 3, 2); fis.FATFISCARKOD = "120.001";
             fis.FATFISGENTOPLAM = 1180; fis.FATFISKAPFLAG = 1; fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { indirim }; fis.FATFISTOPLAMLAR = frm.FatFisToplam;
             frm.FaturaRefNo = new ManageFatura(Islemler.Command, "DEMOMASTER", "ADMIN").CreateFatura("DEMO", new List<ModelFaturaGrup.FATFIS> { fis })[0].RefNo;

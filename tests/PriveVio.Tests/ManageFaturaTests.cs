@@ -22,18 +22,9 @@ namespace PriveVio.Tests
             return komut = Islemler.Command = new SqlCommand("", con);
         }
 
-        static T Bos<T>() where T : new()
-        {
-            var m = new T();
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
-                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
-            return m;
-        }
-
         static ModelFaturaGrup.FATHAR Satir(int kodTip, string kod, decimal miktar, decimal fiyat)
         {
-            var h = Bos<ModelFaturaGrup.FATHAR>();
+            var h = Demo.Bos<ModelFaturaGrup.FATHAR>();
             h.FATHARTAR = Tarih; h.FATHARTIPI = 2; h.FATHARGCFLAG = 2; h.FATHARSIRANO = 1; h.FATHARCARKOD = "120.001"; h.FATHARKAYNAK = 3;
             h.FATHARKODTIP = kodTip; h.FATHARSTKKOD = kod; h.FATHARDEPOKOD = "01"; h.FATHARSTKBRM = "ADET"; h.FATHARMIKTAR = miktar;
             h.FATHARFIYAT = h.FATHARNETFIYAT = fiyat; h.FATHARTUTAR = h.FATHARNETTUTAR = h.FATHARKDVMATRAH = miktar * fiyat; h.FATHARKDVYUZ = 20;
@@ -43,7 +34,7 @@ namespace PriveVio.Tests
 
         static ModelFaturaGrup.FATFISTOPLAM Tahsilat(int konu, string baslik, decimal tutar, int islem, string kart)
         {
-            var t = Bos<ModelFaturaGrup.FATFISTOPLAM>();
+            var t = Demo.Bos<ModelFaturaGrup.FATFISTOPLAM>();
             t.FFTKONU = konu; t.FFTBASLIK = baslik; t.FFTTUTAR = tutar; t.FFTTAMSAYI2 = islem; t.FFTKARTKOD = kart; t.FFTKAYNAK = 3; t.FFTFORMUL = baslik;
             return t;
         }
@@ -51,7 +42,7 @@ namespace PriveVio.Tests
         // A sales invoice of type 2 (counter SF, 6 digits) as FrmFatura's save builds it: two stock lines around a service line.
         static ModelFaturaGrup.FATFIS Fatura()
         {
-            var f = Bos<ModelFaturaGrup.FATFIS>();
+            var f = Demo.Bos<ModelFaturaGrup.FATFIS>();
             f.FATFISTIPI = 2; f.FATFISGCFLAG = 2; f.FATFISKAYNAK = 3; f.FATFISKAYONC = 2; f.FATFISTAR = Tarih; f.FATFISVADETAR = Tarih.AddDays(30);
             f.FATFISCARKOD = "120.001"; f.FATFISCARUNVAN = "ANADOLU GIDA TİC. LTD. ŞTİ."; f.FATFISANADEPO = "01"; f.FATFISSAAT = "10:30";
             f.FATFISSEVKADRNO = 2; f.FATFISSEVKADR1 = "Tuzla OSB 3. Cad. No:5"; f.FATFISEPOSTA = "fatura@anadolu.example"; f.FATFISGONDERIMSEKLI = "1";

@@ -23,24 +23,16 @@ namespace PriveVio.Tests
     // Printing, record history, export/import, the invoice list and sending e-invoices.
     public class PrintTests
     {
-        static T Bos<T>() where T : new()
-        {
-            var m = new T();
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string)) p.SetValue(m, "");
-                else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
-            return m;
-        }
 
         // A sales invoice to customer 120.001 with n stock lines (STK1.., quantity i, price 10, VAT 20%) whose totals add up.
         static ModelFaturaGrup.FATFIS Fatura(int n, string vkn = "0680012345")
         {
-            var f = Bos<ModelFaturaGrup.FATFIS>();
+            var f = Demo.Bos<ModelFaturaGrup.FATFIS>();
             f.FATFISTIPI = 2; f.FATFISGCFLAG = 2; f.FATFISKAYNAK = 3; f.FATFISTAR = new DateTime(2026, 3, 2); f.FATFISCARKOD = "120.001";
             f.FATFISCARUNVAN = "ANADOLU GIDA TİC. LTD. ŞTİ."; f.FATFISVERHESNO = vkn; f.FATFISVERDAIRE = "KADIKÖY";
             f.FATHAREKET = Enumerable.Range(1, n).Select(i =>
             {
-                var h = Bos<ModelFaturaGrup.FATHAR>();
+                var h = Demo.Bos<ModelFaturaGrup.FATHAR>();
                 h.FATHARTIPI = 2; h.FATHARKODTIP = 1; h.FATHARSTKKOD = "STK" + i; h.FATHARSTKCINS = "Ürün " + i; h.FATHARSTKBRM = "ADET";
                 h.FATHARMIKTAR = i; h.FATHARFIYAT = h.FATHARNETFIYAT = 10; h.FATHARTUTAR = h.FATHARNETTUTAR = h.FATHARKDVMATRAH = i * 10m;
                 h.FATHARKDVYUZ = 20; h.FATHARKDVTUTAR = i * 2m; h.FATHARTOPLAMTUT = i * 12m;
