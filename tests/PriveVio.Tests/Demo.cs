@@ -99,5 +99,13 @@ namespace PriveVio.Tests
                 else if (p.PropertyType == typeof(DateTime)) p.SetValue(m, new DateTime(1900, 1, 1));
             return m;
         }
+
+        // Saves the invoice the way the form's save does, by the given user.
+        public static ObredexCommon.Obredex.Data.Eta.Manage.ManageFatura.Sonuc Kaydet(ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFIS f, string kulKod = "ADMIN", bool stok = true) =>
+            new ObredexCommon.Obredex.Data.Eta.Manage.ManageFatura(Islemler.Command, Islemler.MasterName, kulKod) { StokBaglantisiKurma = stok }
+                .CreateFatura(Islemler.SirketName, new List<ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFIS> { f })[0];
+
+        // The control of that name on a form.
+        public static T Bul<T>(Control c, string ad) where T : Control => (T)c.Controls.Find(ad, true).Single();
     }
 }

@@ -19,7 +19,6 @@ namespace PriveVio.Tests
     public class FaturaBelgeTests
     {
         static IEnumerable<Control> Hepsi(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Hepsi(x)));
-        static T Bul<T>(Control c, string ad) where T : Control => (T)c.Controls.Find(ad, true).Single();
         static string Metin(Control c) => string.Join("|", Hepsi(c).Where(x => x is LabelControl || x is TextEdit).Select(x => x.Text));
         static DataTable Tablo(Control c) => (DataTable)Hepsi(c).OfType<GridControl>().First().DataSource;
         static string Dosya() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
@@ -63,7 +62,7 @@ namespace PriveVio.Tests
             Demo.Acilinca<FrmListDizaynTip>(d =>
             {
                 Demo.Acilinca<DizaynOnizleme>(o => { Application.DoEvents(); sayfa = string.Join("|", ((DizaynBelge)o.Document).Sayfalar[0]); o.Close(); });
-                Bul<SimpleButton>(d, "btnOnizle").PerformClick();
+                Demo.Bul<SimpleButton>(d, "btnOnizle").PerformClick();
                 d.Close();
             });
             ac();
@@ -114,7 +113,7 @@ namespace PriveVio.Tests
             Assert.EndsWith(evrak + "|Fatura No|" + f.txtFatFisFATREFNO.Text + "|120.001|" + Convert.ToDecimal(f.txtFatFisGENTOPLAM2.EditValue).ToString("n2"), car);
             Assert.Contains("|120.001|", Onizle(() => f.txtFatFiscarREFNO.PerformClick(f.txtFatFiscarREFNO.Properties.Buttons[1])));
 
-            Demo.Acilinca<FrmKayitBilgi>(d => { kayit = Bul<LabelControl>(d, "lbl0").Text; d.Close(); });
+            Demo.Acilinca<FrmKayitBilgi>(d => { kayit = Demo.Bul<LabelControl>(d, "lbl0").Text; d.Close(); });
             Demo.Tikla(f, "Kayıt Bilgisi");
             Assert.Equal("ADMIN - Yönetici", kayit);
             Assert.Empty(mesajlar);
@@ -227,13 +226,13 @@ namespace PriveVio.Tests
             DosyaSec(gorunum);
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(f.GroupControl2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, f.GroupControl2.Width - 15, 10, 0) });
-            Demo.Acilinca<FrmExport>(d => { Bul<ButtonEdit>(d, "txtDosya").Text = disa; Bul<SimpleButton>(d, "btnAktar").PerformClick(); });
+            Demo.Acilinca<FrmExport>(d => { Demo.Bul<ButtonEdit>(d, "txtDosya").Text = disa; Demo.Bul<SimpleButton>(d, "btnAktar").PerformClick(); });
             Demo.Tikla(f, "Dışa Ver");
             f.Dispose();
             Assert.Equal(("STK001", 100.0), ((string)IlkSatir(gorunum)["Stok Kodu"], Convert.ToDouble(IlkSatir(disa)["Fiyat"])));
 
             var g = Yeni();
-            Demo.Acilinca<FrmImports>(d => { Bul<ButtonEdit>(d, "txtDosya").Text = grid; Bul<SimpleButton>(d, "btnAl").PerformClick(); });
+            Demo.Acilinca<FrmImports>(d => { Demo.Bul<ButtonEdit>(d, "txtDosya").Text = grid; Demo.Bul<SimpleButton>(d, "btnAl").PerformClick(); });
             Demo.Tikla(g, "Dışarıdan Al");
             File.Delete(grid);
             var gv = g.GridViewFaturaKalem;

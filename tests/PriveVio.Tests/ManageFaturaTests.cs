@@ -71,9 +71,6 @@ namespace PriveVio.Tests
 
         object Tek(string sql, params object[] p) => Oku(sql, p)[0][0];
 
-        static ManageFatura.Sonuc Kaydet(ModelFaturaGrup.FATFIS f, bool stok = true) =>
-            new ManageFatura(Islemler.Command, Islemler.MasterName, "ADMIN") { StokBaglantisiKurma = stok }.CreateFatura(Islemler.SirketName, new List<ModelFaturaGrup.FATFIS> { f })[0];
-
         // Rows of every table the save writes, and the invoice counter.
         object[] Sayilar() => Oku("SELECT (SELECT COUNT(*) FROM DEMO..FATFIS), (SELECT COUNT(*) FROM DEMO..FATHAR), (SELECT COUNT(*) FROM DEMO..FATFISTOPLAM), (SELECT COUNT(*) FROM DEMO..STKFIS), " +
             "(SELECT COUNT(*) FROM DEMO..STKHAR), (SELECT COUNT(*) FROM DEMO..CARFIS), (SELECT COUNT(*) FROM DEMO..CARHAR), (SELECT COUNT(*) FROM DEMO..KASFIS), (SELECT COUNT(*) FROM DEMO..BANFIS), " +
@@ -87,7 +84,7 @@ namespace PriveVio.Tests
         {
             Komut();
             var f = Fatura();
-            var s = Kaydet(f);
+            var s = Demo.Kaydet(f);
 
             Assert.True(s.RefNo > 0);
             Assert.Equal("SF000002", s.EvrakNo);
@@ -120,14 +117,14 @@ namespace PriveVio.Tests
         {
             Komut();
             var f = Fatura();
-            var ilk = Kaydet(f);
+            var ilk = Demo.Kaydet(f);
             var sonra = Sayilar();
             f.FATFISREFNO = ilk.RefNo; f.FATFISEVRAKNO1 = ilk.EvrakNo; f.FATFISSTKREFNO = ilk.StkRefNo; f.FATFISCARREFNO = ilk.CarRefNo;
             f.FATHAREKET.RemoveAt(0);
             f.FATHAREKET[1].FATHARMIKTAR = 7;
             f.FATFISGENTOPLAM = 1000;
             f.FATFISTOPLAMLAR.RemoveAt(2);
-            var s = Kaydet(f);
+            var s = Demo.Kaydet(f);
 
             Assert.Equal(new[] { ilk.RefNo, ilk.StkRefNo, ilk.CarRefNo, ilk.KasRefNo }, new[] { s.RefNo, s.StkRefNo, s.CarRefNo, s.KasRefNo });
             Assert.Equal(0, s.BanRefNo);
@@ -143,7 +140,7 @@ namespace PriveVio.Tests
             Assert.Equal(1000m - 500m, CariBakiye());
 
             // Saved again without the stock link, the invoice loses its stock slip.
-            s = Kaydet(f, false);
+            s = Demo.Kaydet(f, stok: false);
             Assert.Equal(0, s.StkRefNo);
             Assert.Equal(0m, StokBakiye("STK001"));
             Assert.Equal(0, Convert.ToInt32(Tek("SELECT COUNT(*) FROM DEMO..STKFIS WHERE STKFISKAYREFNO=@R", "@R", s.RefNo)));
@@ -156,11 +153,11 @@ namespace PriveVio.Tests
             var f = Fatura();
             f.FATHAREKET[2].FATHARVADETAR = DateTime.MinValue;
             var once = Sayilar();
-            Assert.ThrowsAny<Exception>(() => Kaydet(f));
+            Assert.ThrowsAny<Exception>(() => Demo.Kaydet(f));
 
             Assert.Equal(once, Sayilar());
             f.FATHAREKET[2].FATHARVADETAR = Tarih;
-            Assert.Equal("SF000002", Kaydet(f).EvrakNo);
+            Assert.Equal("SF000002", Demo.Kaydet(f).EvrakNo);
         }
     }
 }

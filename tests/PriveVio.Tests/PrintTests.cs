@@ -43,11 +43,6 @@ namespace PriveVio.Tests
             return f;
         }
 
-        static ManageFatura.Sonuc Kaydet(ModelFaturaGrup.FATFIS f, string kulKod = "ADMIN") =>
-            new ManageFatura(Islemler.Command, Islemler.MasterName, kulKod).CreateFatura(Islemler.SirketName, new List<ModelFaturaGrup.FATFIS> { f })[0];
-
-        static T Bul<T>(Control k, string ad) where T : Control => (T)k.Controls.Find(ad, true).Single();
-
         // Runs ac, which opens a modal window; once a window of type T shows, isle runs on it, which is then closed.
         static void Modalda<T>(Action ac, Action<T> isle, Func<T, bool> hangisi = null) where T : Form
         {
@@ -72,12 +67,12 @@ namespace PriveVio.Tests
         public void PrintPreviewPagesCarryTheInvoiceNumberAndItsLines()
         {
             Demo.Ayarla(fresh: true);
-            var s = Kaydet(Fatura(70));
+            var s = Demo.Kaydet(Fatura(70));
             List<List<string>> sayfalar = null;
             using (var frm = new FrmListDizaynTip(ObredexCommon.Obredex.Enums.Design.Moduller.FaturaMaster, s.RefNo.ToString(), "", "0"))
             {
                 frm.Show();
-                Modalda<Form>(() => Bul<SimpleButton>(frm, "btnOnizle").PerformClick(), f =>
+                Modalda<Form>(() => Demo.Bul<SimpleButton>(frm, "btnOnizle").PerformClick(), f =>
                 {
                     Application.DoEvents();
                     sayfalar = ((DizaynBelge)(f is DizaynOnizleme o ? o.Document : ((PrintPreviewDialog)f).Document)).Sayfalar.ToList();
@@ -99,19 +94,19 @@ namespace PriveVio.Tests
         {
             Demo.Ayarla(fresh: true);
             var f = Fatura(1);
-            f.FATFISREFNO = Kaydet(f, "ADMIN").RefNo;
+            f.FATFISREFNO = Demo.Kaydet(f, "ADMIN").RefNo;
             using (var frm = new FrmKayitBilgi(Moduller.Fatura, f.FATFISREFNO, ""))
             {
-                Assert.Equal("ADMIN - Yönetici", Bul<LabelControl>(frm, "lbl0").Text);
-                Assert.StartsWith(DateTime.Today.ToString("dd.MM.yyyy"), Bul<LabelControl>(frm, "lbl1").Text);
-                Assert.Equal("", Bul<LabelControl>(frm, "lbl2").Text);
+                Assert.Equal("ADMIN - Yönetici", Demo.Bul<LabelControl>(frm, "lbl0").Text);
+                Assert.StartsWith(DateTime.Today.ToString("dd.MM.yyyy"), Demo.Bul<LabelControl>(frm, "lbl1").Text);
+                Assert.Equal("", Demo.Bul<LabelControl>(frm, "lbl2").Text);
             }
-            Kaydet(f, "SATIS");
+            Demo.Kaydet(f, "SATIS");
             using (var frm = new FrmKayitBilgi(Moduller.Fatura, f.FATFISREFNO, ""))
             {
-                Assert.Equal("ADMIN - Yönetici", Bul<LabelControl>(frm, "lbl0").Text);
-                Assert.Equal("SATIS - Satış Temsilcisi", Bul<LabelControl>(frm, "lbl2").Text);
-                Assert.StartsWith(DateTime.Today.ToString("dd.MM.yyyy"), Bul<LabelControl>(frm, "lbl3").Text);
+                Assert.Equal("ADMIN - Yönetici", Demo.Bul<LabelControl>(frm, "lbl0").Text);
+                Assert.Equal("SATIS - Satış Temsilcisi", Demo.Bul<LabelControl>(frm, "lbl2").Text);
+                Assert.StartsWith(DateTime.Today.ToString("dd.MM.yyyy"), Demo.Bul<LabelControl>(frm, "lbl3").Text);
             }
         }
 
@@ -149,17 +144,17 @@ namespace PriveVio.Tests
                     using (var ex = new FrmExport((GridView)kaynak.Controls.OfType<GridControl>().Single().MainView, "Fatura Kalem Listesi"))
                     {
                         ex.Show();
-                        Bul<RadioButton>(ex, secenek).Checked = true;
-                        Bul<ButtonEdit>(ex, "txtDosya").Text = dosya;
-                        Bul<SimpleButton>(ex, "btnAktar").PerformClick();
+                        Demo.Bul<RadioButton>(ex, secenek).Checked = true;
+                        Demo.Bul<ButtonEdit>(ex, "txtDosya").Text = dosya;
+                        Demo.Bul<SimpleButton>(ex, "btnAktar").PerformClick();
                     }
                     var hedef = bos.Clone();
                     using (var faturaFormu = Grid(hedef))
                     using (var im = new FrmImports((GridView)faturaFormu.Controls.OfType<GridControl>().Single().MainView, Moduller.Fatura))
                     {
                         im.Show();
-                        Bul<ButtonEdit>(im, "txtDosya").Text = dosya;
-                        Bul<SimpleButton>(im, "btnAl").PerformClick();
+                        Demo.Bul<ButtonEdit>(im, "txtDosya").Text = dosya;
+                        Demo.Bul<SimpleButton>(im, "btnAl").PerformClick();
                     }
                     string Metin(DataTable t) => string.Join("\n", t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Take(sutunlar))));
                     Assert.Equal(Metin(dt), Metin(hedef));
@@ -172,8 +167,8 @@ namespace PriveVio.Tests
         public void InvoiceListPicksTheInvoiceFoundBySearch()
         {
             Demo.Ayarla(fresh: true);
-            Kaydet(Fatura(1));
-            var s = Kaydet(Fatura(2));
+            Demo.Kaydet(Fatura(1));
+            var s = Demo.Kaydet(Fatura(2));
             var frm = new FrmListFatura(true, FrmListFatura.Tip.Tumu);
             Assert.True(frm.GridView1.DataRowCount >= 2);
             frm.txtara.Text = s.EvrakNo;
@@ -191,7 +186,7 @@ namespace PriveVio.Tests
             try
             {
                 SFatura.Adres = "http://127.0.0.1:" + servis.Port + "/";
-                var refler = new List<int> { Kaydet(Fatura(3)).RefNo, Kaydet(Fatura(1, "")).RefNo };
+                var refler = new List<int> { Demo.Kaydet(Fatura(3)).RefNo, Demo.Kaydet(Fatura(1, "")).RefNo };
                 var sf = new SFatura();
                 var faturalar = sf.FaturaModelDoldur(refler);
                 Assert.Equal(new[] { 3, 1 }, faturalar.Select(f => f.FATHAREKET.Count));
