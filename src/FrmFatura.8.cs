@@ -503,7 +503,7 @@ namespace PriveVio
             {
                 // The custom popup replaces the grid's default menu only on row hits. Clicks on
                 // headers or empty space keep the default behaviour.
-                if (e.HitInfo.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.Row)
+                if (e.HitInfo.InRow)
                 {
                     e.Allow = false;
                     // e.Point is relative to the grid, so it is converted to screen coordinates

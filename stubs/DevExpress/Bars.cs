@@ -232,9 +232,11 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public string Name { get; set; }
+        ContextMenuStrip shown;
+        public bool Opened => shown != null && !shown.IsDisposed && shown.Visible;
         public void ShowPopup(Point screenPoint)
         {
-            var m = new ContextMenuStrip();
+            var m = shown = new ContextMenuStrip();
             BarManager.Fill(m.Items, LinksPersistInfo, true);
             m.Closed += (s, e) => m.BeginInvoke(new Action(m.Dispose));
             m.Show(screenPoint);

@@ -216,6 +216,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridHitTest HitTest { get; internal set; }
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; internal set; }
+        public bool InRow => HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator;
     }
 }
 
@@ -352,6 +353,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             d.MouseUp += (s, e) =>
             {
                 if (e.Button != MouseButtons.Right) return;
+                HideEditor(true);
                 var a = new PopupMenuShowingEventArgs { HitInfo = CalcHitInfo(e.Location), Point = e.Location };
                 if (a.HitInfo.RowHandle >= 0) FocusedRowHandle = a.HitInfo.RowHandle;
                 PopupMenuShowing?.Invoke(this, a);
