@@ -699,9 +699,10 @@ INSERT INTO EBATLAR (EBATMODUL, EBATKONU, EBATSIRANO, EBATKOD, EBATMIK1, EBATMIK
 INSERT INTO HIZMET (HIZKOD, HIZADI, HIZBIRIM, HIZFIYDOVKOD, HIZGENKDVNO, HIZBRMFIYAT) VALUES
  ('HZM001', 'NAKLİYE HİZMETİ', 'ADET', '', 4, 250), ('HZM002', 'MONTAJ HİZMETİ', 'SAAT', '', 4, 400), ('HZM003', 'DANIŞMANLIK', 'SAAT', 'USD', 4, 50)
 -- The foreign ERP's stock table (read through dbo.TRK when Islemler.Uygulama is Ekran or Catal); Latin-1 letters as that program stores them.
+-- Its codes are stock cards' codes (the form looks them up in both tables); the form takes SATIS_FIAT1/ALIS_FIAT1 as the line's price number.
 INSERT INTO TBLSTSABIT (STOK_KODU, GRUP_KODU, STOK_ADI, OLCU_BR1, SATIS_FIAT1, SATIS_FIAT2, SATIS_FIAT3, SATIS_FIAT4, ALIS_FIAT1, ALIS_FIAT2, ALIS_FIAT3, ALIS_FIAT4, ALIS_KDV_KODU) VALUES
- ('NTS001 ', 'GIDA', 'KÜP ÞEKER 1 KG', 'ADET', 45, 44, 43, 42, 32.5, 0, 0, 0, '2'),
- ('NTS002', 'TEMIZLIK', 'YÜZEY TEMÝZLEYÝCÝ', 'ADET', 70, 0, 0, 0, 50, 0, 0, 0, '4')
+ ('STK001 ', 'GIDA', 'SÝYAH ÇAY 1 KG', 'ADET', 2, 0, 0, 0, 1, 0, 0, 0, '2'),
+ ('STK002', 'GIDA', 'KRÝSTAL ÞEKER 5 KG', 'ADET', 2, 0, 0, 0, 1, 0, 0, 0, '2')
 
 -- User defaults of ADMIN: VAT number (module 3) and warehouse, cost centre, salesperson, preparer, controller, approver, workplace (module 15).
 INSERT INTO SABITLER (SABITKULKOD, SABITMODUL, SABITKONU, SABITDBL, SABITSTR) VALUES

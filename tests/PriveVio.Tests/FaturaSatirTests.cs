@@ -239,5 +239,23 @@ namespace PriveVio.Tests
                 Assert.Equal(("XYZ", "STK003", "SIVI DETERJAN 3 LT"), (ara, Deger(f, 0, "FATHARSTKKOD"), Deger(f, 0, "FATHARSTKCINS")));
             });
         }
+
+        [Fact]
+        public void WithTheOtherApplicationLinesAreFilledFromItsStockTableOrFoundThroughIt()
+        {
+            Demo.Ayarla();
+            Goster(f =>
+            {
+                // Ekran: the card is read from TBLSTSABIT, its Turkish letters put back; its price number gives the price.
+                ObredexCommon.Islemler.Uygulama = ObredexCommon.Obredex.Enums.Uygulama.Ekran;
+                Yaz(f, 0, "FATHARSTKKOD", "STK002");
+                // Catal: a word of that table's name finds the stock card.
+                ObredexCommon.Islemler.Uygulama = ObredexCommon.Obredex.Enums.Uygulama.Catal;
+                Yaz(f, 1, "FATHARSTKKOD", "KRİSTAL");
+                // Ekran sets no VAT rate and Catal takes no price from the price number.
+                Assert.Equal("STK002|KRİSTAL ŞEKER 5 KG|2|210||STK002|TOZ ŞEKER 5 KG|2||1", string.Join("|", Enumerable.Range(0, 2).SelectMany(i => new[] { "FATHARSTKKOD", "FATHARSTKCINS", "FATHARFIYTIP", "FATHARFIYAT", "FATHARKDVYUZ" }
+                    .Select(a => f.GridViewFaturaKalem.GetRowCellValue(i, a) is decimal d ? (d / 1.0000m).ToString() : Deger(f, i, a)))));
+            });
+        }
     }
 }
