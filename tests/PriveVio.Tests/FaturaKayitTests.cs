@@ -61,12 +61,22 @@ namespace PriveVio.Tests
         public void SaveRefusesWhatItsHeaderAndLineChecksForbid()
         {
             Demo.Ayarla(fresh: true);
-            void Red(string beklenen, Action<FrmFatura> degistir, string kod = "STK001")
+            // A box is answered OK, a question Cancel; then OK to closing without saving.
+            void Red(string beklenen, Action<FrmFatura> degistir, string kod = "STK001", DialogResult cevap = DialogResult.OK)
             {
                 var frm = Fatura("120.001", (kod, 2));
                 degistir(frm);
-                Assert.Equal(beklenen, Kaydet(frm, DialogResult.OK, DialogResult.OK).First()); // the second OK: closing without saving
+                Assert.Equal(beklenen, Kaydet(frm, cevap, DialogResult.OK).First());
             }
+            const string Devam = "Yinede Kayıt İşlemine Devam Etmek İstediğinizden Emin misiniz ...";
+            new SqlCommand("UPDATE CARKART SET CARCALFLAG=2 WHERE CARKOD='120.005'", Islemler.Command.Connection).ExecuteNonQuery();
+            Red("Kaynak Modül Fatura Değil \r\nYinede Kayıt İşlemine Devam Etmek İstediğinizden Emin Misiniz ...", f => f.txtFatFisKAYNAK.EditValue = 1, cevap: DialogResult.Cancel);
+            // The customer, typed without Enter.
+            Red("Lütfen Cari Seçiniz ...", f => f.txtFatFisCarKod.Text = "");
+            Red("Seçmiş Olduğunuz Cari Kart Listede Kayıtlı Değil ...", f => f.txtFatFisCarKod.Text = "999");
+            Red("Seçmiş Olduğunuz Cari Kart Çalışma Durumu Kapalı Olarak Belirtilmiş ...", f => f.txtFatFisCarKod.Text = "120.003");
+            Red("Seçmiş Olduğunu Cari Kart Kara Liste Olarak İşaretlenmiş ...", f => f.txtFatFisCarKod.Text = "120.004");
+            Red("Seçmiş Olduğunuz Cari Kart İzne Bağlı Olarak Çalışmaktadır ...", f => f.txtFatFisCarKod.Text = "120.005", cevap: DialogResult.Cancel);
             var gv = (Func<FrmFatura, DevExpress.XtraGrid.Views.Grid.GridView>)(f => f.GridViewFaturaKalem);
             Red("10.2024 dönemi Fatura için kapalı.", f => f.txtFatFisTAR.EditValue = new DateTime(2024, 10, 15));
             Red("Vade Tarihi Fatura Tarihinden Önce Olamaz ...", f => f.txtFatFisVadeTar.EditValue = DateTime.Today.AddDays(-1));
@@ -75,13 +85,17 @@ namespace PriveVio.Tests
             Red("Geçersiz Miktar Girişi ...", f => gv(f).SetRowCellValue(0, "FATHARMIKTAR", 0));
             Red("Geçersiz Fiyat Girişi ...", f => gv(f).SetRowCellValue(0, "FATHARFIYAT", 0));
             Red("Seçmiş Olduğunuz Ürün Kartı Çalışma Durumu Kapalı Olarak İşaretlenmiş ...", f => { }, "STK005");
+            Red("Seçmiş Olduğunuz Ürün Kartı İzne Bağlı Olarak Çalışmaktadır ...", f => { }, "STK006", DialogResult.Cancel);
+            Red("Belirtmiş Olduğunuz Hizmet Kartı Listede Kayıtlı Değil.\r\n" + Devam, f => gv(f).SetRowCellValue(0, "FATHARKODTIP", 2), cevap: DialogResult.Cancel);
+            Red("Lütfen Ürün Seçimi Yapınız ...", f => gv(f).SetRowCellValue(0, "FATHARSTKKOD", ""));
+            Red("Kayıt Edilecek Kalem Bilgisi Bulunamadı.\r\n" + Devam, f => { gv(f).SetRowCellValue(0, "FATHARSTKKOD", ""); gv(f).SetRowCellValue(0, "FATHARKODTIP", ""); }, cevap: DialogResult.Cancel);
             new SqlCommand("UPDATE PARAMETRE SET PARDEGER='1' WHERE PARAD='GFisOzelKodZorunlu1'", Islemler.Command.Connection).ExecuteNonQuery();
             Red("Lütfen Özel Kod 1 Giriniz ...", f => { });
             Assert.Equal("0", Sorgu("SELECT COUNT(*) FROM FATFIS"));
         }
 
         [Fact]
-        public void AStockLineWithAnUnknownCodeIsAskedAboutAndSavedWithoutAStockSlip()
+        public void AnUnknownStockCardOrStockSlipTypeIsAskedAboutAndTheInvoiceSavedWithoutAStockSlip()
         {
             Demo.Ayarla(fresh: true);
             var frm = Fatura("120.001", ("STK001", 2), ("HZM001", 1));
@@ -89,6 +103,17 @@ namespace PriveVio.Tests
             var sorular = Kaydet(frm, DialogResult.OK, DialogResult.OK);
             Assert.StartsWith("2 Nolu Satırda Belirtmiş Olduğunuz Ürün Kartı Listede Kayıtlı Değil.", sorular[0]);
             Assert.Equal(new[] { "1", "0", "0" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisSTKREFNO.Text, Sorgu("SELECT COUNT(*) FROM STKFIS") });
+            // A type without a stock slip type and numbering, then one whose stock slip type and counter are missing.
+            string Tip(string tip)
+            {
+                new SqlCommand("UPDATE FATFISTIP SET " + tip + " WHERE FATFTNO=2", Islemler.Command.Connection).ExecuteNonQuery();
+                var f = Fatura("120.001", ("STK001", 1));
+                var soru = Kaydet(f, DialogResult.OK, DialogResult.OK)[1];
+                return soru.Substring(0, soru.IndexOf('.')) + "|" + f.txtFatFisSTKREFNO.Text + "|" + f.txtFatFisEvrakNo.Text;
+            }
+            Assert.Equal("Dikkat|0|", Tip("FATFTSTKFTNO=0, FATFTEVRAKNO=0"));
+            Assert.Equal("Fatura Tipine Ait Belirtilen Stok Fiş Tipi Listede Kayıtlı Değil |0|", Tip("FATFTSTKFTNO=9, FATFTEVRAKNO=9"));
+            Assert.Equal("3 0", Sorgu("SELECT COUNT(*) FROM FATFIS") + " " + Sorgu("SELECT COUNT(*) FROM STKFIS"));
         }
 
         [Fact]
