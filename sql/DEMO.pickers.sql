@@ -58,7 +58,7 @@ INSERT INTO MASMER (MASMERKOD, MASMERADI) VALUES ('M01', 'MERKEZ'), ('M02', 'SAT
 INSERT INTO DOVIZ (DOVKOD, DOVADI) VALUES ('USD', 'ABD DOLARI'), ('EURO', 'EURO')
 INSERT INTO DOVTUR (DOVTURKOD, DOVTURADI) VALUES ('A', 'ALIŞ'), ('S', 'SATIŞ')
 INSERT INTO OZELKOD (OZKMODUL, OZKNO, OZKKOD, OZKACIKLAMA) VALUES
- (3, 1, 'KAMPANYA', 'Kampanya satışı'), (3, 1, 'PROJE', 'Proje satışı'), (3, 2, 'BAYI', 'Bayi kanalı'),
+ (3, 1, 'KAMPANYA', 'Kampanya satışı'), (3, 1, 'PROJE', 'Proje satışı'), (3, 2, 'BAYI', 'Bayi kanalı'), (3, 3, 'IHRACAT', 'İhracat'),
  (3, 9, 'NUMUNE', 'Numune'), (3, 9, 'HEDIYE', 'Hediye'), (2, 9, 'RAF-A', 'A rafı')
 INSERT INTO TEVKIFAT (TEVKOD, TEVADI, TEVORAN) VALUES
  ('601', 'YAPIM İŞLERİ', 4), ('602', 'ETÜT, PLAN-PROJE, DANIŞMANLIK', 9), ('624', 'YÜK TAŞIMACILIĞI', 2)

@@ -148,14 +148,15 @@ namespace PriveVio.Tests
                 Sec<ObredexForms.FrmListSatici>(frm.txtFatFisONAYKOD);
                 Sec<ObredexForms.FrmListOzkod>(frm.txtFatFisOZKOD1, "PROJE");
                 Sec<ObredexForms.FrmListOzkod>(frm.txtFatFisOZKOD2);
+                Sec<ObredexForms.FrmListOzkod>(frm.txtFatFisOZKOD3);
                 Sec<ObredexForms.FrmListDovizTur>(frm.txtFatFisDOVTUR, "SATIŞ");
                 Sec<ObredexForms.FrmListDovizKod>(frm.txtFatFisDOVKOD, "USD");
                 Sec<ObredexForms.FrmListKDV>(frm.txtFatFisKDVORANI, "20");
                 frm.txtFatFisTEVKIFATFLAG.Checked = true;
                 Sec<ObredexForms.FrmListTevkifat>(frm.txtFatFisTEVNO, "624");
                 Sec<ObredexForms.FrmListIsyeri>(frm.txtFatFisISYKOD, "TUZLA");
-                Assert.Equal("02 S01 LOT2024A M03 S01 S01 S01 PROJE BAYI USD S 20.0000 624 02", string.Join(" ", frm.txtFatFisANADEPO.Text, frm.txtFatFisSATKOD.Text, frm.txtFatFisPARTIKOD.Text,
-                    frm.txtFatFisMASMER.Text, frm.txtFatFisHAZKOD.Text, frm.txtFatFisKONTKOD.Text, frm.txtFatFisONAYKOD.Text, frm.txtFatFisOZKOD1.Text, frm.txtFatFisOZKOD2.Text,
+                Assert.Equal("02 S01 LOT2024A M03 S01 S01 S01 PROJE BAYI IHRACAT USD S 20.0000 624 02", string.Join(" ", frm.txtFatFisANADEPO.Text, frm.txtFatFisSATKOD.Text, frm.txtFatFisPARTIKOD.Text,
+                    frm.txtFatFisMASMER.Text, frm.txtFatFisHAZKOD.Text, frm.txtFatFisKONTKOD.Text, frm.txtFatFisONAYKOD.Text, frm.txtFatFisOZKOD1.Text, frm.txtFatFisOZKOD2.Text, frm.txtFatFisOZKOD3.Text,
                     frm.txtFatFisDOVKOD.Text, frm.txtFatFisDOVTUR.Text, frm.txtFatFisKDVORANI.Text, frm.txtFatFisTEVNO.Text, frm.txtFatFisISYKOD.Text));
                 frm.txtFatFisTEVKIFATFLAG.Checked = false;
                 Assert.Equal((false, ""), (frm.txtFatFisTEVNO.Enabled, frm.txtFatFisTEVNO.Text));
