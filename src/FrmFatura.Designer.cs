@@ -796,7 +796,7 @@ namespace PriveVio
             _XtraTabIletisimBilgileri.Controls.AddRange(new Control[] { _grpSevkAdr, _grpFatAdr });
             Diz(_XtraTabDovizBilgileri, 8, "Döviz Kodu", txtFatFisDOVKOD, "Döviz Türü", txtFatFisDOVTUR, "Döviz Kuru", txtFatFisDOVKUR, "Kur Tarihi", txtFatFisDOVTAR, "Döviz Genel Toplam", txtFatFisGENDOVTOP);
             Diz(_XtraTabDuzunleme, 3, "Hazırlayan", txtFatFisHAZKOD, "Hazırlama Tarihi", txtFatFisHAZTAR, "Hazırlama Notu", txtFatFisHAZNOT, "Kontrol Eden", txtFatFisKONTKOD, "Kontrol Tarihi", txtFatFisKONTTAR, "Kontrol Notu", txtFatFisKONTNOT, "Onaylayan", txtFatFisONAYKOD, "Onay Tarihi", txtFatFisONAYTAR, "Onay Notu", txtFatFisONAYNOT);
-            Diz(_XtraTabVergi, 6, "ÖTV Uygulanır", txtFatFisOTVFLAG, "ÖTV KDV Blokajı", txtFatFisOTVKDVBLOKAJ, "Toplam ÖTV", txtFatFisTOPOTV, "ÖTV Tutarı", txtFATFISTOPOTUT, "Ek Vergi Toplamı", txtFatFisEKVERGITOP, "Ödenecek Vergi", txtodenecekvergi,
+            Diz(_XtraTabVergi, 6, "ÖTV Uygulanır", txtFatFisOTVFLAG, "ÖTV KDV Blokajı", txtFatFisOTVKDVBLOKAJ, "Toplam ÖTV", txtFatFisTOPOTV, "ÖTV Matrahı", txtFATFISTOPOTUT, "Ek Vergi Toplamı", txtFatFisEKVERGITOP, "Ödenecek Vergi", txtodenecekvergi,
                 "Tevkifat Uygulanır", txtFatFisTEVKIFATFLAG, "Tevkifat Kodu", txtFatFisTEVNO, "Tevkifat Oranı", txtFatFisTEVORAN, "Tevkifat Tutarı", txtFatFisTEVTUTAR);
             Diz(_XtraTabToplamlar, 7, "Mal Toplamı", txtFatFisMALTOP, "Kalem İnd. (Yüzde)", txtFatFisKALINDYTOP, "Kalem İnd. (Tutar)", txtFatFisKALINDTTOP, "Satır İndirimi", txtFatFisSATINDTOP, "Genel İndirim", txtFatFisGENINDTOP, "Satır Masrafı", txtFatFisSATMASTOP, "Genel Masraf", txtFatFisGENMASTOP,
                 "Ara Toplam", txtFatFisARATOPLAM, "KDV Matrahı", txtFatFisKDVMATRAHI, "KDV Tutarı", txtFatFisKDVTUTARI, "Brüt Toplam", txtFatFisBRUTTOPLAM, "KDV Altı İndirim", txtFatFisKDVALTIINDTOP, "KDV Altı Ek Tutar", txtFatFisKDVALTIEKTOP, "Genel Toplam", txtFatFisGENTOPLAM);
@@ -968,6 +968,7 @@ namespace PriveVio
             txtGenelIndirimOrani.Leave += txtGenelIndirimOrani_Leave;
             txtFatFisKdvDahilFlag.CheckedChanged += txtFatFisKDVDAHILFLAG_CheckedChanged;
             txtFatFisTOPOTV.TextChanged += txtFatFisTOPOTV_TextChanged;
+            txtFatFisKDVTUTARI.TextChanged += txtFatFisTOPOTV_TextChanged;
             txtFatFisFATREFNO.TextChanged += txtFatFisREFNO_TextChanged;
             txtFatFisEFatFlag.EditValueChanged += txtFatFisEFatFlag_EditValueChanged;
             XtraTabControl1.SelectedPageChanged += XtraTabControl1_SelectedPageChanged;
