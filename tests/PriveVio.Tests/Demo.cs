@@ -43,6 +43,10 @@ namespace PriveVio.Tests
                 typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
         }
 
+        // Raises the control's mouse event (OnDoubleClick, OnMouseUp, ...) as the user's mouse does.
+        public static void Fare(Control c, string olay, EventArgs e) =>
+            typeof(Control).GetMethod(olay, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+
         // Clicks the toolbar button with that caption on a shown form, as the user does.
         public static void Tikla(Control c, string baslik)
         {

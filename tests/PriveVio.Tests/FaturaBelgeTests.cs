@@ -224,8 +224,7 @@ namespace PriveVio.Tests
             DosyaSec(grid);
             Demo.Tikla(f, "Excel");
             DosyaSec(gorunum);
-            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(f.GroupControl2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, f.GroupControl2.Width - 15, 10, 0) });
+            Demo.Fare(f.GroupControl2, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, f.GroupControl2.Width - 15, 10, 0));
             Demo.Acilinca<FrmExport>(d => { Demo.Bul<ButtonEdit>(d, "txtDosya").Text = disa; Demo.Bul<SimpleButton>(d, "btnAktar").PerformClick(); });
             Demo.Tikla(f, "Dışa Ver");
             f.Dispose();

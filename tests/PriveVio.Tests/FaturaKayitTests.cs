@@ -152,7 +152,7 @@ namespace PriveVio.Tests
                 Demo.Acilinca<FrmListFatura>(f =>
                 {
                     f.txtara.Text = ikinci.txtFatFisEvrakNo.Text;
-                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f.GridControl1, new object[] { EventArgs.Empty });
+                    Demo.Fare(f.GridControl1, "OnDoubleClick", EventArgs.Empty);
                 });
                 Demo.Tikla(frm, "Fatura Listesi");
             }, DialogResult.OK, DialogResult.OK);

@@ -198,8 +198,7 @@ namespace PriveVio.Tests
                 secim.Close();
                 // The right-click menu opens on a line, not on the column headers.
                 var dgv = f.GridControl1.Controls.OfType<DataGridView>().Single();
-                void SagTikla(System.Drawing.Rectangle r) => typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(dgv, new object[] { new MouseEventArgs(MouseButtons.Right, 1, r.X + 5, r.Y + 5, 0) });
+                void SagTikla(System.Drawing.Rectangle r) => Demo.Fare(dgv, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, r.X + 5, r.Y + 5, 0));
                 SagTikla(dgv.GetColumnDisplayRectangle(1, true));
                 Assert.False(f.PopupMenu1.Opened);
                 SagTikla(dgv.GetCellDisplayRectangle(1, 2, true));

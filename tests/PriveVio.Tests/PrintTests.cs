@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -173,7 +172,7 @@ namespace PriveVio.Tests
             Assert.True(frm.GridView1.DataRowCount >= 2);
             frm.txtara.Text = s.EvrakNo;
             Assert.Equal(1, frm.GridView1.DataRowCount);
-            frm.Shown += (o, e) => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm.GridControl1, new object[] { EventArgs.Empty });
+            frm.Shown += (o, e) => Demo.Fare(frm.GridControl1, "OnDoubleClick", EventArgs.Empty);
             Assert.Equal(DialogResult.OK, frm.ShowDialog());
             Assert.Equal(s.RefNo, frm.Result[0].FatRefNo);
         }
