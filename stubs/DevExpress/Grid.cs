@@ -90,6 +90,14 @@ namespace DevExpress.XtraGrid
                 OnKeyDown(new KeyEventArgs(k));
                 return true;
             }
+
+            // A double-click's handler may close the form and dispose the grid with it; Mono's DataGridView goes
+            // on using itself after raising DoubleClick, which a disposed grid must not do.
+            protected override void OnDoubleClick(EventArgs e)
+            {
+                try { base.OnDoubleClick(e); }
+                catch (ObjectDisposedException) when (IsDisposed) { }
+            }
         }
 
         void EditorKey(object s, KeyEventArgs e) => OnEditorKeyDown(e);

@@ -22,6 +22,24 @@ namespace PriveVio.Tests
         }
 
         [Fact]
+        public void ADoubleClickOnATypePicksItAndClosesThePickerWithoutTouchingItsDisposedGrid()
+        {
+            Demo.Ayarla();
+            var frm = new FrmFatFisTipList();
+            var dgv = frm.GridControl1.Controls.OfType<DataGridView>().Single();
+            System.Exception hata = null;
+            frm.Shown += (s, e) => frm.BeginInvoke((System.Action)(() =>
+            {
+                frm.GridView1.FocusedRowHandle = 1;
+                try { Demo.Fare(dgv, "OnDoubleClick", System.EventArgs.Empty); } catch (System.Exception ex) { hata = ex.InnerException; }
+            }));
+            Assert.Equal(DialogResult.OK, frm.ShowDialog());
+            Assert.Null(hata);
+            Assert.True(dgv.IsDisposed);
+            Assert.Equal("SF", frm.Result[0].FisTipKod);
+        }
+
+        [Fact]
         public void SearchMatchingNothingLeavesTheListEmpty()
         {
             Demo.Ayarla();
