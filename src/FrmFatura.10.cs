@@ -64,6 +64,7 @@ namespace PriveVio {
                 txtFatFisEFatFlag.EditValue = null;
                 txtGonderimSekli.EditValue = null;
                 txtteslimatsekli.EditValue = -1;
+                txtodemesekli.Text = "";
                 txtEFatEposta.Text = "";
                 // The main warehouse defaults to the configured main warehouse code, not to an
                 // empty value.
@@ -103,6 +104,7 @@ namespace PriveVio {
                 txtFatFisVerDaire.Text = "";
                 txtFatFisVerHesNo.Text = "";
                 txtFatFisTcKimlikNo.Text = "";
+                txtCarFiyList.Text = "";
                 txtAdrTasKod.Text = "";
                 txtAdrTasYetkili.Text = "";
                 txtAdrTasVerHNo.Text = "";
@@ -224,6 +226,7 @@ namespace PriveVio {
                 }
                 // Focus moves to the first blank line so entry starts at the top of the grid.
                 GridViewFaturaKalem.FocusedRowHandle = 0;
+                Fatura_alttoplam();
                 GridControl4.DataSource = "";
                 // A default customer is loaded only when Gib is false. Type 1 uses the default
                 // purchase customer and type 2 the default sales customer. Any other type, or an

@@ -313,6 +313,8 @@ namespace PriveVio
             cmm.Parameters.AddWithValue("@modul", (int)modul);
             var dt = new DataTable();
             new SqlDataAdapter(cmm).Fill(dt);
+            txtodemesekli.Text = "";
+            txtteslimatsekli.EditValue = -1;
             foreach (DataRow dr in dt.Rows)
             {
                string deger = dr["CMBDEGER"].ToString().Trim();

@@ -55,6 +55,20 @@ namespace PriveVio.Tests
             Goster(frm, () => Demo.Tikla(frm, "Kaydet ve Yeni"), DialogResult.OK);
             Assert.Equal("SF000003", Sorgu("SELECT FATFISEVRAKNO1 FROM FATFIS WHERE FATFISREFNO=2"));
             Assert.Equal(new[] { "", "", "" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisEvrakNo.Text, frm.GridViewFaturaKalem.GetRowCellValue(0, "FATHARSTKKOD").ToString() });
+            // Nothing of the last invoice stays: its totals, its customer's price list and payment and delivery terms.
+            Assert.Equal(new[] { "0.00", "0.00", "", "" }, new[] { frm.txtFatFisMALTOP2.Text, frm.txtFatFisGENTOPLAM2.Text, frm.txtCarFiyList.Text, frm.txtodemesekli.Text });
+            var yeni = new FrmFatura();
+            yeni.YeniFatura(2);
+            foreach (var f in new[] { frm, yeni })
+            {
+                f.GridViewFaturaKalem.SetRowCellValue(0, "FATHARSTKKOD", "STK001");
+                f.GridViewFaturaKalem.SetRowCellValue(0, "FATHARMIKTAR", 1m);
+            }
+            Assert.Equal(yeni.GridViewFaturaKalem.GetRowCellValue(0, "FATHARNETTUTAR"), frm.GridViewFaturaKalem.GetRowCellValue(0, "FATHARNETTUTAR"));
+            frm.CariGetir("120.001");
+            Assert.Equal("Havale 1", frm.txtodemesekli.Text + " " + frm.txtteslimatsekli.EditValue);
+            frm.CariGetir("320.001");
+            Assert.Equal(" -1", frm.txtodemesekli.Text + " " + frm.txtteslimatsekli.EditValue);
         }
 
         [Fact]
