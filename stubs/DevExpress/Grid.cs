@@ -503,11 +503,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             get => DataRowCount == 0 ? GridControl.InvalidRowHandle : Dgv.CurrentCell?.RowIndex ?? Bs.Position;
             set
             {
-                if (DataRowCount == 0) return;
-                int h = Math.Max(0, Math.Min(value, DataRowCount - 1));
+                if (value < 0 || value >= DataRowCount) return; // a handle with no row leaves the focus where it is
                 PostEditor();
-                if (Dgv.ColumnCount > 0 && h < Dgv.RowCount) Dgv.CurrentCell = Dgv.Rows[h].Cells[Dgv.CurrentCell?.ColumnIndex ?? FirstColumn()];
-                else Bs.Position = h;
+                if (Dgv.ColumnCount > 0 && value < Dgv.RowCount) Dgv.CurrentCell = Dgv.Rows[value].Cells[Dgv.CurrentCell?.ColumnIndex ?? FirstColumn()];
+                else Bs.Position = value;
                 FocusMoved();
             }
         }

@@ -115,12 +115,12 @@ namespace PriveVio.Tests
             Goster(f =>
             {
                 Sec<FrmListStk>("STK003");
-                Dugme(f, 0, "FATHARSTKKOD");
+                Dugme(f, 2, "FATHARSTKKOD");
                 Sec<FrmListDepo>("TUZLA");
                 Dugme(f, 0, "FATHARDEPOKOD");
                 Sec<FrmListKDV>("10");
                 Dugme(f, 0, "FATHARKDVYUZ");
-                Assert.Equal(new[] { "STK003", "SIVI DETERJAN 3 LT", "02" }, new[] { "FATHARSTKKOD", "FATHARSTKCINS", "FATHARDEPOKOD" }.Select(a => Deger(f, 0, a)));
+                Assert.Equal(new[] { "", "STK003", "SIVI DETERJAN 3 LT", "02" }, new[] { Deger(f, 0, "FATHARSTKKOD"), Deger(f, 2, "FATHARSTKKOD"), Deger(f, 2, "FATHARSTKCINS"), Deger(f, 0, "FATHARDEPOKOD") });
                 Assert.Equal(10m, Convert.ToDecimal(f.GridViewFaturaKalem.GetRowCellValue(0, "FATHARKDVYUZ")));
                 Yaz(f, 1, "FATHARSTKKOD", "STK001");
                 Sec<FrmListStkBarkod>(""); Dugme(f, 1, "FATHARBARKOD");
