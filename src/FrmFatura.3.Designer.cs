@@ -406,7 +406,7 @@ namespace PriveVio
                                     YanBekle = false;
                                     GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARMIKTAR", HslMiktr.Miktar);
                                     GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARMIKTAR2", HslMiktr.Miktar2);
-                                    GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARMITKAR3", HslMiktr.Miktar3);
+                                    GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARMIKTAR3", HslMiktr.Miktar3);
                                     YanBekle = true;
                                 }
                             }

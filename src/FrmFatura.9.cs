@@ -618,9 +618,9 @@ namespace PriveVio
                                     continue;
                                 }
 
-                                // Every saved line gets sequence number 1. Rows with no code type
-                                // are skipped entirely.
-                                Sirano = 1;
+                                // The saved lines are numbered 1, 2, 3 ... in grid order. Rows with
+                                // no code type are skipped entirely.
+                                Sirano += 1;
                                 string fatharDovKod = withBlock2.GetRowCellValue(i, "FATHARDOVKOD").ToString().Trim();
                                 string fatharDovTur = withBlock2.GetRowCellValue(i, "FATHARDOVTUR").ToString().Trim();
                                 string fatharBarKod = withBlock2.GetRowCellValue(i, "FATHARBARKOD").ToString().Trim();
