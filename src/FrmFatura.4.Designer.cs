@@ -397,6 +397,7 @@ namespace PriveVio
             {
                 KopyaSatir = GridViewFaturaKalem.GetDataRow(GridViewFaturaKalem.FocusedRowHandle)?.ItemArray;
                 ObredexCommon.Obredex.Views.Grid.CopyRow(GridViewFaturaKalem);
+                Fatura_alttoplam();
             }
             catch (System.Exception ex)
             {

@@ -166,9 +166,10 @@ namespace PriveVio.Tests
                 Assert.Equal(("STK002,STK001,,", 1), (Kodlar(f), f.GridViewFaturaKalem.FocusedRowHandle));
                 Demo.Tikla(f, "Yukarı");
                 Assert.Equal(("STK001,STK002,,", 0), (Kodlar(f), f.GridViewFaturaKalem.FocusedRowHandle));
-                // Copy puts a copy of the line below it and keeps it for Paste.
+                // Copy puts a copy of the line below it, into the totals, and keeps it for Paste.
                 f.GridViewFaturaKalem.FocusedRowHandle = 1;
                 Demo.Tikla(f, "Kopyala");
+                Assert.Equal(Enumerable.Range(0, 3).Sum(i => Convert.ToDecimal(f.GridViewFaturaKalem.GetRowCellValue(i, "FATHARTUTAR"))).ToString("n2"), f.txtFatFisMALTOP2.Text);
                 f.GridViewFaturaKalem.FocusedRowHandle = 3;
                 Demo.Tikla(f, "Yapıştır");
                 Assert.Equal("STK001,STK002,STK002,STK002", Kodlar(f));
