@@ -91,6 +91,13 @@ namespace DevExpress.XtraGrid
                 return true;
             }
 
+            // A click posts the open in-place editor before the focused cell moves to the clicked one.
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                ((Parent as GridControl)?.MainView as GridView)?.PostEditor();
+                base.OnMouseDown(e);
+            }
+
             // A double-click's handler may close the form and dispose the grid with it; Mono's DataGridView goes
             // on using itself after raising DoubleClick, which a disposed grid must not do.
             protected override void OnDoubleClick(EventArgs e)

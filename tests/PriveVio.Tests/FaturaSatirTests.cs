@@ -139,6 +139,12 @@ namespace PriveVio.Tests
                 Assert.Equal(new[] { "8690000000011", "CAY-OZEL", "CAY1000", "LOT2024A", "S01", "M01", "HEDIYE", "A", "153.01.001", "1", "111", "EURO" },
                     new[] { "FATHARBARKOD", "FATHAROZDESKOD", "FATHARBENZERKOD", "FATHARPARTINO", "FATHARSATKOD", "FATHARMASMER", "FATHAROZKOD", "FATHARDOVTUR", "FATHARMUHKOD", "FATHARFIYTIP", "FATHARFIYAT", "FATHARDOVKOD" }
                     .Select(a => decimal.TryParse(Deger(f, 1, a), out var d) && a == "FATHARFIYAT" ? (d / 1.0000m).ToString() : Deger(f, 1, a)));
+                // A code typed into a line and left by a click on another line fills the line it was typed into.
+                Hucre(f, 3, "FATHARSTKKOD").Text = "STK002";
+                var dgv = f.GridControl1.Controls.OfType<DataGridView>().Single();
+                var r = dgv.GetCellDisplayRectangle(dgv.CurrentCell.ColumnIndex, 5, true);
+                Demo.Fare(dgv, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + 5, 0));
+                Assert.Equal(new[] { "TOZ ŞEKER 5 KG", "", "" }, new[] { Deger(f, 3, "FATHARSTKCINS"), Deger(f, 5, "FATHARSTKKOD"), Deger(f, 5, "FATHARSTKCINS") });
             });
         }
 
