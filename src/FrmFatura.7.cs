@@ -226,7 +226,7 @@ namespace PriveVio
                 else
                 {
                     txtFatFisGENTOPLAM2.EditValue = decimal.Add(kdvToplam, decimal.Subtract(malToplam, indirimToplam));
-                    txtFatFisGENTOPLAM.Text = Conversions.ToString(decimal.Add(kdvToplam, decimal.Subtract(malToplam, indirimToplam)));
+                    txtFatFisGENTOPLAM.EditValue = decimal.Add(kdvToplam, decimal.Subtract(malToplam, indirimToplam));
                     kdvMatrahi = Conversions.ToDecimal(decimal.Subtract(malToplam, indirimToplam).ToString("n2"));
                 }
 

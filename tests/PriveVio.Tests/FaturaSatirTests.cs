@@ -82,7 +82,7 @@ namespace PriveVio.Tests
                 f.GridControl1.Focus();
                 Application.DoEvents();
                 // 10% general discount on what the line discounts leave; VAT added on a VAT-exclusive invoice, per rate.
-                Assert.Equal("1,360.00 216.65 1,143.35 118.82 1,262.17 127.04", string.Join(" ", new TextEdit[] { f.txtFatFisMALTOP2, f.txtFatFisINDTOP, f.txtFatFisARATOPLAM2, f.txtFatFisKDVTUTARI2, f.txtFatFisGENTOPLAM2, f.txtGenelIndirimTutari }.Select(t => t.Text)));
+                Assert.Equal("1,360.00 216.65 1,143.35 118.82 1,262.17 127.04 1,262.17", string.Join(" ", new TextEdit[] { f.txtFatFisMALTOP2, f.txtFatFisINDTOP, f.txtFatFisARATOPLAM2, f.txtFatFisKDVTUTARI2, f.txtFatFisGENTOPLAM2, f.txtGenelIndirimTutari, f.txtFatFisGENTOPLAM }.Select(t => t.Text)));
                 Assert.Equal(new[] { "1 578.15 5.79", "20 565.20 113.04" }, ((DataTable)f.GridControl4.DataSource).Rows.Cast<DataRow>().Select(r => ((decimal)r[0] / 1.0000m) + " " + r[1] + " " + r[2]));
             });
         }
