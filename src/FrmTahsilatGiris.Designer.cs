@@ -2777,7 +2777,7 @@ namespace PriveVio
                     }
                 }
 
-                Hide();
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {

@@ -20,14 +20,18 @@ namespace PriveVio.Tests
         }
 
         // Shows the form modally and, once its message loop runs, presses the key on the given control (null: the
-        // form's active control); a key that doesn't close the form leaves it with Abort.
+        // form's active control); a key that doesn't close the form leaves it with Abort. A form kept by its caller
+        // can be shown this way again.
         public static DialogResult Tus(Form f, Control hedef, Keys tus)
         {
-            f.Shown += (s, e) => f.BeginInvoke((Action)(() =>
+            EventHandler gosterilince = null;
+            gosterilince = (s, e) => f.BeginInvoke((Action)(() =>
             {
+                f.Shown -= gosterilince;
                 Bas(hedef ?? f.ActiveControl, tus);
                 if (!f.IsDisposed && f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Abort;
             }));
+            f.Shown += gosterilince;
             return f.ShowDialog();
         }
 

@@ -184,13 +184,18 @@ namespace PriveVio.Tests
             Demo.Ayarla(fresh: true);
             var frm = Fatura("120.001", ("STK001", 2));
             frm.txtFatFisKapFlag.Checked = true;
+            var acik = new List<bool>();
             var sorular = Goster(frm, () =>
             {
                 Demo.Acilinca<FrmTahsilatGiris>(t => { t.GridView1.SetRowCellValue(0, "FFTTUTAR", 100m); Demo.Tikla(t, "Kaydet"); });
                 Demo.Tikla(frm, "Tahsilat");
+                acik.Add(frm.Enabled);
                 Demo.Acilinca<FrmTahsilatGiris>(t => { Assert.Equal(100m, t.GridView1.GetRowCellValue(0, "FFTTUTAR")); Demo.Tikla(t, "Kaydet"); });
                 Demo.Tikla(frm, "Kaydet");
+                acik.Add(frm.Enabled);
             }, DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.OK);
+            // The invoice form takes the user's input again once each collection form has ended.
+            Assert.Equal(new[] { true, true }, acik);
             var eksik = "Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? ";
             Assert.Equal(new[] { eksik, "Kayıt yapılsın mı?", eksik, "Kayıt tamamlandı." }, sorular);
             Assert.Equal("1 100.0000", Sorgu("SELECT FATFISKAPFLAG FROM FATFIS") + " " + Sorgu("SELECT FFTTUTAR FROM FATFISTOPLAM WHERE FFTKONU=2001"));

@@ -47,8 +47,7 @@ namespace PriveVio.Tests
             var sorular = Demo.Cevapla(DialogResult.OK);
             var frm = Form(1180m);
             Ode(frm, "B01");
-            frm.Show();
-            Demo.Tikla(frm, "Kaydet");
+            Assert.Equal(DialogResult.OK, Demo.Tus(frm, frm.GridControl1, Keys.F2));
             Assert.Empty(sorular);
             Assert.Equal("2000 TAHSİLAT 1180  0 1900-01-01 0; 2001 NAKIT 500 K01 2 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2", Satirlar(frm));
 
@@ -62,8 +61,7 @@ namespace PriveVio.Tests
             frm.ODemeTurleriniGetir();
             frm.FatFisToplam.Clear();
             frm.txtFaturaToplami.EditValue = 1500m;
-            frm.Show();
-            Demo.Tikla(frm, "Kaydet");
+            Demo.Tus(frm, frm.GridControl1, Keys.F2);
             Assert.Equal(new[] { "Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? " }, sorular);
             Assert.Equal("2000 TAHSİLAT 1500  0 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2; 2001 NAKIT 500 K01 2 1900-01-01 0", Satirlar(frm));
         }
@@ -75,12 +73,9 @@ namespace PriveVio.Tests
             var sorular = Demo.Cevapla(DialogResult.Cancel, DialogResult.OK);
             var frm = Form(1180m);
             Ode(frm, "");
-            frm.Show();
-            Demo.Tikla(frm, "Kaydet");
-            Assert.True(frm.Visible);
+            Assert.Equal(DialogResult.Abort, Demo.Tus(frm, frm.GridControl1, Keys.F2));
             Assert.Empty(frm.FatFisToplam);
-            Demo.Tikla(frm, "Kaydet");
-            Assert.False(frm.Visible);
+            Assert.Equal(DialogResult.OK, Demo.Tus(frm, frm.GridControl1, Keys.F2));
             Assert.Equal(2, sorular.Count);
             Assert.StartsWith("Banka Hesap Kodu Belirtilmemiştir", sorular[1]);
             Assert.Equal("2000 TAHSİLAT 1180  0 1900-01-01 0; 2001 NAKIT 500 K01 2 1900-01-01 0; 2003 HAVALE 680  6 2026-04-01 2", Satirlar(frm));
