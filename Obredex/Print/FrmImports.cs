@@ -12,7 +12,7 @@ using ObredexCommon.Obredex.Enums;
 
 namespace ObredexForms
 {
-    // Reads lines from an .xlsx file (first row: headers) into a grid as new rows; a header matches a column by field name or caption.
+    // Reads lines from an .xlsx file (first row: headers) into a grid's blank rows, then new rows; a header matches a column by field name or caption.
     public class FrmImports : XtraForm
     {
         readonly Messages Msg = new Messages();
@@ -50,14 +50,18 @@ namespace ObredexForms
                     .Where(x => x.Item2 != null).ToList();
                 if (eslesme.Count == 0) { Msg.Mesaj("Dosyanın sütunları listenin hiçbir sütunuyla eşleşmedi.", true); return; }
                 view.PostEditor();
+                int h = 0;
                 foreach (var r in satirlar.Where(r => eslesme.Any(x => !Bos(r[x.Item1]))))
                 {
-                    view.AddNewRow();
-                    int h = view.FocusedRowHandle;
-                    foreach (var (k, c) in eslesme)
+                    // Into the next blank row, as a typed line goes; a new row once none is left.
+                    while (h < view.DataRowCount && view.GetDataRow(h)?.ItemArray.All(Bos) != true) h++;
+                    if (h < view.DataRowCount) view.FocusedRowHandle = h;
+                    else { view.AddNewRow(); h = view.FocusedRowHandle; }
+                    // An empty cell leaves the line's value as it is.
+                    foreach (var (k, c) in eslesme.Where(x => !Bos(r[x.Item1])))
                     {
                         var tip = view.GetDataRow(h)?.Table.Columns[c.FieldName]?.DataType ?? view.GetRowCellValue(h, c)?.GetType() ?? typeof(string);
-                        view.SetRowCellValue(h, c, Bos(r[k]) ? null : Cevir(r[k], tip));
+                        view.SetRowCellValue(h, c, Cevir(r[k], tip));
                     }
                 }
                 DialogResult = DialogResult.OK;

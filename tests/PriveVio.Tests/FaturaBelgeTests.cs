@@ -235,9 +235,16 @@ namespace PriveVio.Tests
             Demo.Tikla(g, "Dışarıdan Al");
             File.Delete(grid);
             var gv = g.GridViewFaturaKalem;
-            var satirlar = Enumerable.Range(0, gv.DataRowCount).Where(i => gv.GetRowCellValue(i, "FATHARSTKKOD").ToString() != "").ToList();
-            Assert.Equal(("STK001", 3m), ((string)gv.GetRowCellValue(satirlar.Single(), "FATHARSTKKOD"), Convert.ToDecimal(gv.GetRowCellValue(satirlar.Single(), "FATHARMIKTAR"))));
+            Assert.Equal(("STK001", 3m), ((string)gv.GetRowCellValue(0, "FATHARSTKKOD"), Convert.ToDecimal(gv.GetRowCellValue(0, "FATHARMIKTAR"))));
             Assert.Equal(toplam, Convert.ToDecimal(g.txtFatFisGENTOPLAM2.EditValue));
+            // A file's lines go into the next blank rows; an empty cell leaves the price the stock card gave.
+            string yeni = Dosya();
+            MiniExcel.SaveAs(yeni, new[] { new Dictionary<string, object> { ["Stok Kodu"] = "STK002", ["Miktar"] = 2, ["Fiyat"] = "" } });
+            Demo.Acilinca<FrmImports>(d => { Demo.Bul<ButtonEdit>(d, "txtDosya").Text = yeni; Demo.Bul<SimpleButton>(d, "btnAl").PerformClick(); });
+            Demo.Tikla(g, "Dışarıdan Al");
+            File.Delete(yeni);
+            Assert.Equal(new[] { 0, 1 }, Enumerable.Range(0, gv.DataRowCount).Where(i => gv.GetRowCellValue(i, "FATHARSTKKOD").ToString() != ""));
+            Assert.Equal(210m, Convert.ToDecimal(gv.GetRowCellValue(1, "FATHARFIYAT")));
             Assert.Empty(mesajlar);
             g.Dispose();
         }
