@@ -446,6 +446,8 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex);
                 Exception exception = ex;
+                this.Baglan.Close();
+                this.Msg.Hata(exception);
                 ProjectData.ClearProjectError();
             }
         }

@@ -1345,8 +1345,7 @@ namespace PriveVio
             try
             {
                 // The shared connection is closed first so Open never fails on an already open
-                // connection. It is closed again after Fill, but not when an exception occurs, in
-                // which case the next call closes it here.
+                // connection. It is closed again after Fill, or when an exception occurs.
                 if (Baglan.State == ConnectionState.Open) Baglan.Close();
                 Baglan.Open();
 
@@ -1374,6 +1373,7 @@ namespace PriveVio
             }
             catch (Exception ex)
             {
+                Baglan.Close();
                 Msg.Hata(ex);
             }
         }
@@ -1543,8 +1543,9 @@ namespace PriveVio
                     FrmFatura.ShowDialog();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Msg.Hata(ex);
             }
         }
     }

@@ -2524,11 +2524,12 @@ namespace PriveVio
                 {
                     var withBlock = new System.Data.SqlClient.SqlCommand();
                     withBlock.Connection = Baglan;
-                    withBlock.CommandText = " SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo and FFTKONU<>'2000') ";
+                    withBlock.CommandText = " SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL AS FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo and FFTKONU<>'2000') ";
                     withBlock.Parameters.AddWithValue("@RefNo", Conversions.ToString(RefNo));
                     var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter((System.Data.SqlClient.SqlCommand)withBlock);
                     var DsFaturaTar = new System.Data.DataTable();
                     oDataAdapter1.Fill(DsFaturaTar);
+                    foreach (var r in DsFaturaTar.Select("ISNULL(FFTBASLIK, '') = ''")) DsFaturaTar.Rows.Remove(r);
                     GridControl1.DataSource = DsFaturaTar;
                     AltToplam();
                 }
@@ -2536,6 +2537,10 @@ namespace PriveVio
             catch (Exception ex)
             {
                 Msg.Hata(ex);
+            }
+            finally
+            {
+                Baglan.Close();
             }
         }
 
@@ -2577,12 +2582,11 @@ namespace PriveVio
                 try
                 {
                     DovKod = Dovizle.Result[0].DovKod.ToString();
+                    GridView1.SetFocusedRowCellValue(GridFFTDOVKOD.FieldName, DovKod);
                 }
                 catch (Exception ex)
                 {
                 }
-
-                GridView1.SetFocusedRowCellValue(GridFFTDOVKOD.FieldName, DovKod);
             }
             catch (Exception ex)
             {
@@ -2598,6 +2602,7 @@ namespace PriveVio
             try
             {
                 DovTurKod = Dovizle.Result[0].DovTurKod.ToString();
+                GridView1.SetFocusedRowCellValue(GridFFTDOVTUR.FieldName, DovTurKod);
             }
             catch (ArgumentOutOfRangeException ex)
             {
@@ -2606,8 +2611,6 @@ namespace PriveVio
             {
                 Msg.Hata(ex);
             }
-
-            GridView1.SetFocusedRowCellValue(GridFFTDOVTUR.FieldName, DovTurKod);
         }
 
         private void RSIKasaBankaKodu_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

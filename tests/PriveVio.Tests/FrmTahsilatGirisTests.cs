@@ -64,6 +64,13 @@ namespace PriveVio.Tests
             Demo.Tus(frm, frm.GridControl1, Keys.F2);
             Assert.Equal(new[] { "Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? " }, sorular);
             Assert.Equal("2000 TAHSİLAT 1500  0 1900-01-01 0; 2003 HAVALE 680 B01 6 2026-04-01 2; 2001 NAKIT 500 K01 2 1900-01-01 0", Satirlar(frm));
+
+            // The saved collection alone, as EskiTahsilat loads it without the invoice's own values, keeps each row's description.
+            frm.EskiTahsilat(frm.FaturaRefNo);
+            frm.FatFisToplam.Clear();
+            frm.txtFaturaToplami.EditValue = 1180m;
+            Demo.Tus(frm, frm.GridControl1, Keys.F2);
+            Assert.Equal("TAHSİLAT ; NAKIT Nakit; HAVALE Banka Havalesi", string.Join("; ", frm.FatFisToplam.Select(t => t.FFTBASLIK + " " + t.FFTFORMUL)));
         }
 
         [Fact]
