@@ -207,14 +207,21 @@ namespace PriveVio.Tests
             Demo.Ayarla(fresh: true);
             // The first note's ÖTV and withholding go on to the invoice; the ÖTV total is added to the VAT as the taxes due.
             new SqlCommand("UPDATE IRSFIS SET IRSFISOTVFLAG=1, IRSFISTOPOTV=12.5, IRSFISTEVKIFATFLAG=1, IRSFISTEVNO=624, IRSFISTEVORAN=2, IRSFISTEVTUTAR=3 WHERE IRSFISREFNO=1", Islemler.Command.Connection).ExecuteNonQuery();
+            // Both notes' tea lines have a 10% discount and a 10% ÖTV rate: they merge with their discounts added and the rate kept.
+            new SqlCommand("UPDATE IRSHAR SET IRSHARISKYUZ1=10, IRSHARISKYTUT1=IRSHARTUTAR/10, IRSHARTOPLAMIND=IRSHARTUTAR/10, IRSHARNETTUTAR=IRSHARTUTAR*0.9, IRSHARNETFIYAT=108, IRSHAROTVORAN=10 WHERE IRSHARSTKKOD='STK001'", Islemler.Command.Connection).ExecuteNonQuery();
             var frm = new FrmFatura();
             frm.IrsaliyeToFatura(new List<int> { 1, 2 }, 2);
             var gv = frm.GridViewFaturaKalem;
-            Assert.Equal("120.001 STK001 14 STK002 5 HZM001 1", frm.txtFatFisCarKod.Text + string.Concat(Enumerable.Range(0, 3).Select(i => $" {gv.GetRowCellValue(i, "FATHARSTKKOD")} {Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARMIKTAR")):0}")));
+            string Satirlar(int n) => string.Concat(Enumerable.Range(0, n).Select(i => $" {gv.GetRowCellValue(i, "FATHARSTKKOD")} {Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARMIKTAR")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARISKYTUT1")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHAROTVORAN")):0}"));
+            Assert.Equal("120.001 STK001 14/168/10 STK002 5/0/0 HZM001 1/0/0", frm.txtFatFisCarKod.Text + Satirlar(3));
             Assert.Equal((true, true, "624", Convert.ToDecimal(frm.txtFatFisKDVTUTARI.Text) + 12.5m), (frm.txtFatFisOTVFLAG.Checked, frm.txtFatFisTEVNO.Enabled, frm.txtFatFisTEVNO.Text, Convert.ToDecimal(frm.txtodenecekvergi.Text)));
             Kaydet(frm, DialogResult.OK);
             Assert.Equal("1 1 6", Sorgu("SELECT MIN(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT MAX(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT FATFISKAYNAK FROM FATFIS"));
             Assert.Equal("1 12.5 1 624 2 3", Sorgu("SELECT CAST(FATFISOTVFLAG AS VARCHAR) + ' ' + CAST(CAST(FATFISTOPOTV AS FLOAT) AS VARCHAR) + ' ' + CAST(FATFISTEVKIFATFLAG AS VARCHAR) + ' ' + CAST(FATFISTEVNO AS VARCHAR) + ' ' + CAST(CAST(FATFISTEVORAN AS FLOAT) AS VARCHAR) + ' ' + CAST(CAST(FATFISTEVTUTAR AS FLOAT) AS VARCHAR) FROM FATFIS"));
+            // A copy that fails says so.
+            var kutular = Demo.Cevapla();
+            new FrmFatura().IrsaliyeToFatura(new List<int>(), 2);
+            Assert.Single(kutular);
         }
 
         [Fact]
