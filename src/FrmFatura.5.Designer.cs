@@ -68,6 +68,7 @@ END";
                     frmCariKart.txtsatvergidaire.Text = fatura.FATFISVERDAIRE;
                     if (frmCariKart.ShowDialog() == DialogResult.OK)
                         CariGetir(frmCariKart.txtsatkod.Text.Trim());
+                    frmCariKart.Dispose();
                 }
 
                 var loopTo = fatura.FATHAREKET.Count - 1;
@@ -316,6 +317,7 @@ END";
                 var frm = new ObredexMuhasebeForms.FrmListMuhasebe(true);
                 if (frm.ShowDialog() == DialogResult.OK)
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARMUHKOD", frm.Result[0].HesKod);
+                frm.Dispose();
             }
             catch (Exception ex)
             {
