@@ -744,9 +744,10 @@ namespace PriveVio
                 GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARDOVTUTAR", DovizTutar);
                 Fatura_alttoplam();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                YanBekle = false;
+                YanBekle = true;
+                Msg.Hata(ex);
             }
         }
     }

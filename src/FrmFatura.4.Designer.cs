@@ -352,7 +352,7 @@ namespace PriveVio
             {
                 decimal G_INDTUTAR = Conversions.ToDecimal(txtGenelIndirimTutari.Text.Trim().Length == 0 ? 0 : txtGenelIndirimTutari.EditValue);
                 decimal ALTTUTAR = Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
-                if (G_INDTUTAR != 0 & ALTTUTAR != 0)
+                if (ALTTUTAR != 0)
                 {
                     txtGenelIndirimOrani.EditValue = G_INDTUTAR / ALTTUTAR * 100;
                     Fatura_alttoplam();
@@ -369,7 +369,7 @@ namespace PriveVio
             {
                 decimal G_INDORAN = Conversions.ToDecimal(txtGenelIndirimOrani.Text.Trim().Length == 0 ? 0 : txtGenelIndirimOrani.EditValue);
                 decimal ALTTUTAR = Conversions.ToDecimal(txtFatFisMALTOP.EditValue) - Conversions.ToDecimal(txtFatFisKALINDYTOP.EditValue);
-                if (G_INDORAN != 0 & ALTTUTAR != 0)
+                if (ALTTUTAR != 0)
                 {
                     txtGenelIndirimTutari.EditValue = ALTTUTAR * G_INDORAN / 100;
                     Fatura_alttoplam();
@@ -477,7 +477,7 @@ namespace PriveVio
                     var dtableMaster = new System.Data.DataTable();
                     dtableMaster = (System.Data.DataTable)GridControl1.DataSource;
                     var NewRow = dtableMaster.NewRow();
-                    dtableMaster.Rows.InsertAt(NewRow, GridViewFaturaKalem.FocusedRowHandle);
+                    dtableMaster.Rows.InsertAt(NewRow, dtableMaster.Rows.IndexOf(GridViewFaturaKalem.GetDataRow(GridViewFaturaKalem.FocusedRowHandle)));
                     GridControl1.DataSource = dtableMaster;
                 }
             }

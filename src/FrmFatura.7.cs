@@ -313,6 +313,7 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex);
                 YanBekle = false;
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }

@@ -803,7 +803,7 @@ namespace PriveVio
                         var Fisler = new ModelFaturaGrup.FATFIS();
                         Fisler.FATFISTAR = (txtFatFisTAR.EditValue == null) | txtFatFisTAR.Text == "" ? Conversions.ToDate("01.01.1900 00:00:00") : Conversions.ToDate(txtFatFisTAR.EditValue);
                         Fisler.FATFISACIKLAMA3 = txtNot.Text.Trim();
-                        Fisler.FATFISACIKLAMA2 = Conversions.ToString(Operators.CompareString(txtteslimatsekli.EditValue.ToString().Trim(), "", false) == 0 | (txtteslimatsekli.EditValue == null) ? 0 : Conversions.ToInteger(txtteslimatsekli.EditValue));
+                        Fisler.FATFISACIKLAMA2 = Conversions.ToString((txtteslimatsekli.EditValue == null) || Operators.CompareString(txtteslimatsekli.EditValue.ToString().Trim(), "", false) == 0 ? 0 : Conversions.ToInteger(txtteslimatsekli.EditValue));
                         Fisler.FATFISACIKLAMA1 = txtodemesekli.Text.Trim();
                         Fisler.FATFISADRES1 = txtFatAdr1.Text.Trim();
                         Fisler.FATFISADRES2 = txtFatAdr2.Text.Trim();

@@ -46,14 +46,15 @@ namespace PriveVio.Tests
         {
             Demo.Ayarla(fresh: true);
             var frm = Fatura("120.001", ("STK001", 24), ("HZM001", 1), ("STK002", 2));
-            Assert.Equal(new[] { "Kayıt yapılsın mı?", "Kayıt tamamlandı." }, Kaydet(frm, DialogResult.OK));
+            frm.txtteslimatsekli.EditValue = null; // no delivery method chosen
+            Assert.Equal(new[] { "Kayıt yapılsın mı?", "Kayıt tamamlandı." }, Kaydet(frm, DialogResult.OK, DialogResult.OK, DialogResult.OK));
             Assert.Equal(new[] { "1", "SF000002", "1", "1" }, new[] { frm.txtFatFisFATREFNO.Text, frm.txtFatFisEvrakNo.Text, frm.txtFatFisSTKREFNO.Text, frm.txtFatFiscarREFNO.Text });
             // The lines are numbered in grid order and carry their third unit's quantity.
             var satirlar = new List<string>();
             using (var r = new SqlCommand("SELECT FATHARSIRANO, FATHARSTKKOD, FATHARMIKTAR3 FROM FATHAR WHERE FATHARREFNO=1 ORDER BY FATHARSIRANO", Islemler.Command.Connection).ExecuteReader())
                 while (r.Read()) satirlar.Add(r[0] + " " + r[1] + " " + (Convert.ToDecimal(r[2]) / 1.0000m));
             Assert.Equal(new[] { "1 STK001 0.05", "2 HZM001 0", "3 STK002 10" }, satirlar);
-            Assert.Equal("SF000002 120.001 3 1 1", Sorgu("SELECT FATFISEVRAKNO1 + ' ' + FATFISCARKOD FROM FATFIS WHERE FATFISREFNO=1") + " " +
+            Assert.Equal("SF000002 120.001 0 3 1 1", Sorgu("SELECT FATFISEVRAKNO1 + ' ' + FATFISCARKOD + ' ' + FATFISACIKLAMA2 FROM FATFIS WHERE FATFISREFNO=1") + " " +
                 Sorgu("SELECT COUNT(*) FROM FATHAR WHERE FATHARREFNO=1") + " " + Sorgu("SELECT COUNT(*) FROM STKFIS") + " " + Sorgu("SELECT COUNT(*) FROM CARFIS"));
 
             frm = Fatura("120.001", ("STK002", 1));

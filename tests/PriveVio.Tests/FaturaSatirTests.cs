@@ -84,6 +84,20 @@ namespace PriveVio.Tests
                 // 10% general discount on what the line discounts leave; VAT added on a VAT-exclusive invoice, per rate.
                 Assert.Equal("1,360.00 216.65 1,143.35 118.82 1,262.17 127.04 1,262.17", string.Join(" ", new TextEdit[] { f.txtFatFisMALTOP2, f.txtFatFisINDTOP, f.txtFatFisARATOPLAM2, f.txtFatFisKDVTUTARI2, f.txtFatFisGENTOPLAM2, f.txtGenelIndirimTutari, f.txtFatFisGENTOPLAM }.Select(t => t.Text)));
                 Assert.Equal(new[] { "1 578.15 5.79", "20 565.20 113.04" }, ((DataTable)f.GridControl4.DataSource).Rows.Cast<DataRow>().Select(r => ((decimal)r[0] / 1.0000m) + " " + r[1] + " " + r[2]));
+                // The general discount's amount cleared to 0 takes the discount off again.
+                Demo.Bas(f.txtGenelIndirimTutari, Keys.None);
+                f.txtGenelIndirimTutari.Controls.OfType<TextBox>().First().Text = "0";
+                f.GridControl1.Focus();
+                Application.DoEvents();
+                Assert.Equal("89.61 0.00", f.txtFatFisINDTOP.Text + " " + Convert.ToDecimal(f.txtGenelIndirimOrani.EditValue));
+
+                // A line total typed on a line with no quantity gives no unit price, and the form says so; the line still reacts afterwards.
+                var kutular = Demo.Cevapla();
+                Yaz(f, 5, "FATHARMIKTAR", "0");
+                Yaz(f, 5, "FATHARTUTAR", "50");
+                Assert.Single(kutular);
+                Yaz(f, 5, "FATHARMIKTAR", "2");
+                Assert.Equal(240m, Convert.ToDecimal(Deger(f, 5, "FATHARTUTAR")));
             });
         }
 
