@@ -189,6 +189,7 @@ namespace PriveVio
                if (frm.ShowDialog() == DialogResult.OK)
                {
                   CariGetir(frm.Result[0].CarKod);
+                  return;
                }
             }
             try

@@ -247,11 +247,14 @@ namespace PriveVio
                             Baglan.Close();
                         // The picker returns only after the user chooses. The recursive call
                         // reruns the whole method, including the dimension lookup and balance
-                        // refresh, and this outer call then goes on to repeat them for the
-                        // original code.
+                        // refresh, so this outer call returns after it instead of repeating them
+                        // for the original code.
                         var frm = new FrmListStk(true);
                         if (frm.ShowDialog() == DialogResult.OK)
+                        {
                             StokGetir(frm.Result[0].StkKod);
+                            return;
+                        }
                     }
                 }
                 else if (gFATHARKODTIP == KodTipi.Hizmet)
@@ -289,7 +292,10 @@ namespace PriveVio
                             Baglan.Close();
                         var frm = new FrmListHizmet(true);
                         if (frm.ShowDialog() == DialogResult.OK)
+                        {
                             StokGetir(frm.Result[0].HizKod);
+                            return;
+                        }
                     }
                 }
 

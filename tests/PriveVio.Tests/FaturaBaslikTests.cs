@@ -50,6 +50,11 @@ namespace PriveVio.Tests
             var gv = frm.GridViewFaturaKalem;
             Assert.Equal(51, gv.DataRowCount);
             Assert.All(Enumerable.Range(0, gv.DataRowCount), i => Assert.Equal("", gv.GetRowCellValue(i, "FATHARSTKKOD").ToString()));
+            // A default customer no longer on file opens the list; the card picked there keeps its own logo.
+            new SqlCommand("UPDATE PARAMETRE SET PARDEGER='999' WHERE PARAD='KDefaultSatisCari'", Islemler.Command.Connection).ExecuteNonQuery();
+            Demo.Acilinca<ObredexCariForms.FrmListCarKart>(f => { f.txtAra.Text = "ANADOLU"; Demo.Bas(f.txtAra, Keys.Enter); });
+            frm = Yeni();
+            Assert.Equal(("120.001 ANADOLU GIDA TİC. LTD. ŞTİ.", 1), (Cari(frm), frm.PictureLogo.Image.Width));
         }
 
         [Fact]

@@ -257,6 +257,18 @@ namespace PriveVio.Tests
                 Demo.Acilinca<FrmListStk>(p => { ara = p.txtAra.Text; p.txtAra.Text = "STK003"; Demo.Bas(p.Controls.OfType<GridControl>().Single(), Keys.Enter); });
                 Yaz(f, 0, "FATHARSTKKOD", "XYZ");
                 Assert.Equal(("XYZ", "STK003", "SIVI DETERJAN 3 LT"), (ara, Deger(f, 0, "FATHARSTKKOD"), Deger(f, 0, "FATHARSTKCINS")));
+                // A code no card has given to the line's lookup, and a stock code to a service line's (by Stok Seç):
+                // the card picked in the list that opens keeps its own dimensions and balance.
+                Sec<FrmListStk>("STK004");
+                f.GridViewFaturaKalem.FocusedRowHandle = 1;
+                f.StokGetir("XYZ");
+                string bakiye = f.UserStokBakiye1.Controls[0].Text;
+                Yaz(f, 2, "FATHARKODTIP", 2);
+                Sec<FrmListStk>("STK004"); Sec<FrmListHizmet>("HZM001");
+                f.GridViewFaturaKalem.FocusedRowHandle = 2;
+                Demo.Tikla(f, "Stok Seç");
+                Assert.Equal(("STK004", 4.5m, "Stok Bakiye: 0.00 KOLİ", "HZM001", 0m, ""), (Deger(f, 1, "FATHARSTKKOD"), Convert.ToDecimal(f.GridViewFaturaKalem.GetRowCellValue(1, "FATHAREBTEN")), bakiye,
+                    Deger(f, 2, "FATHARSTKKOD"), Convert.ToDecimal(f.GridViewFaturaKalem.GetRowCellValue(2, "FATHAREBTEN")), f.UserStokBakiye1.Controls[0].Text));
             });
         }
 
