@@ -205,11 +205,13 @@ namespace PriveVio {
                         Rd.Close();
                         Msg.Mesaj("Fiş Tipi Bulunamadı ...", true);
                         Close();
+                        return;
                     }
                 } else {
                     Rd.Close();
                     Msg.Mesaj("Fiş Tipi Bulunamadı ...", true);
                     Close();
+                    return;
                 }
                 UserDetayTan1.Doldur(Moduller.Fatura, -1, "");
                 // The condition 1=0 returns no rows, only the FATHAR column schema. The grid then

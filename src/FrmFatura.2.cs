@@ -401,6 +401,7 @@ namespace PriveVio
                         // closed.
                         Msg.Mesaj("Fiş Tipi Bulunamadı ...", true);
                         Close();
+                        return;
                     }
 
                     // ---------------------------- Fiyat Listesi

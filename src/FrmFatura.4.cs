@@ -207,7 +207,7 @@ namespace PriveVio
                if (reader.Read())
                {
                   var imgBytes = (byte[])reader["RESIMDETAY"];
-                  using var Stream = new MemoryStream(imgBytes);
+                  var Stream = new MemoryStream(imgBytes);
                   var img = Image.FromStream(Stream);
                   PictureLogo.Image = img;
                }

@@ -134,9 +134,7 @@ PriveVio
         {
             try
             {
-                // This renames the selected tab page to the name of the invoice-info page; it does
-                // not switch tabs.
-                XtraTabControl1.SelectedTabPage.Name = XtraTabFisBilgileri.Name;
+                XtraTabControl1.SelectedTabPage = XtraTabFisBilgileri;
             }
             catch (Exception ex)
             {
