@@ -213,8 +213,7 @@ namespace PriveVio.Tests
             var frm = new FrmFatura();
             frm.IrsaliyeToFatura(new List<int> { 1, 2 }, 2);
             var gv = frm.GridViewFaturaKalem;
-            string Satirlar(int n) => string.Concat(Enumerable.Range(0, n).Select(i => $" {gv.GetRowCellValue(i, "FATHARSTKKOD")} {Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARMIKTAR")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARISKYTUT1")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHAROTVORAN")):0}"));
-            Assert.Equal("120.001 STK001 14/168/10 STK002 5/0/0 HZM001 1/0/0", frm.txtFatFisCarKod.Text + Satirlar(3));
+            Assert.Equal("120.001 STK001 14/168/10 STK002 5/0/0 HZM001 1/0/0", frm.txtFatFisCarKod.Text + string.Concat(Enumerable.Range(0, 3).Select(i => $" {gv.GetRowCellValue(i, "FATHARSTKKOD")} {Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARMIKTAR")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHARISKYTUT1")):0}/{Convert.ToDecimal(gv.GetRowCellValue(i, "FATHAROTVORAN")):0}")));
             Assert.Equal((true, true, "624", Convert.ToDecimal(frm.txtFatFisKDVTUTARI.Text) + 12.5m), (frm.txtFatFisOTVFLAG.Checked, frm.txtFatFisTEVNO.Enabled, frm.txtFatFisTEVNO.Text, Convert.ToDecimal(frm.txtodenecekvergi.Text)));
             Kaydet(frm, DialogResult.OK);
             Assert.Equal("1 1 6", Sorgu("SELECT MIN(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT MAX(IRSFISFATREFNO) FROM IRSFIS") + " " + Sorgu("SELECT FATFISKAYNAK FROM FATFIS"));
