@@ -1,4 +1,4 @@
--- Cards that only the pick lists (Obredex/Forms/FrmList.cs) read: cost centres, currencies, rate types,
+-- Cards that only the pick lists (Obredex/ObredexForms/FrmList.cs) read: cost centres, currencies, rate types,
 -- special codes, withholding codes, workplaces, accounts, cash boxes and bank accounts.
 
 CREATE TABLE MASMER (

@@ -1,4 +1,4 @@
--- The slips an invoice is linked to, written by ManageFatura (Obredex/Common/Data/ManageFatura.cs).
+-- The slips an invoice is linked to, written by ManageFatura (Obredex/ObredexCommon/Data/ManageFatura.cs).
 -- Each slip points at its invoice: <slip>KAYNAK = 3 (invoices), <slip>KAYREFNO = FATFIS.FATFISREFNO.
 -- GCFLAG 1 = in (stock received, money received), 2 = out. Balances are sums over the lines:
 -- stock SUM(CASE STKHARGCFLAG WHEN 1 THEN STKHARMIKTAR ELSE -STKHARMIKTAR END), customer SUM(CARHARBORC - CARHARALACAK).

@@ -14,7 +14,7 @@ using ObredexCommon.Obredex.Data;
 
 namespace ObredexCommon
 {
-    // Shared by the cards, slips, statement and components in Obredex/Cards: queries on a connection of their own,
+    // Shared by the cards, slips, statement and components in ObredexCariForms, ObredexStokForms and ObredexComponents: queries on a connection of their own,
     // caption-editor layouts, grids and the editors of a card bound to its table's columns.
     internal static class Kart
     {
