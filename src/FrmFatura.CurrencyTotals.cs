@@ -205,8 +205,7 @@ namespace PriveVio
                 // ProjectData keeps the Visual Basic Err state in step. It is set while the
                 // message is shown and cleared afterwards.
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                Msg.Hata(ex2);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -220,8 +219,7 @@ namespace PriveVio
                     // A blank code type is treated as 1. Only type-1 lines load the stock balance
                     // panel. Other lines, and a negative focused row handle, clear it by passing
                     // "".
-                    int stokSatiri = Operators.ConditionalCompareObjectEqual(StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "", false) == 0 ? 1 : GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP"), 1, false) ? 1 : 0;
-                    if (stokSatiri == 1)
+                    if (Operators.ConditionalCompareObjectEqual(StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "", false) == 0 ? 1 : GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP"), 1, false))
                         UserStokBakiye1.Getir(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim());
                     else
                         UserStokBakiye1.Getir("");
@@ -232,8 +230,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                Msg.Hata(ex2);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -258,16 +255,14 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 try
                 {
                 }
                 catch (Exception ex3)
                 {
                     ProjectData.SetProjectError(ex3);
-                    Exception ex4 = ex3;
-                    Msg.Hata(ex4);
+                    Msg.Hata(ex3);
                     ProjectData.ClearProjectError();
                 }
                 ProjectData.ClearProjectError();
@@ -285,8 +280,7 @@ namespace PriveVio
                 if ((StringType.StrCmp(_Tip, "1", false) == 0 || StringType.StrCmp(_Tip, "", false) == 0) && StringType.StrCmp(stkKod, "", false) != 0)
                 {
                     ObredexForms.FrmListStkFiyat frmListStkFiyat = new ObredexForms.FrmListStkFiyat(stkKod);
-                    var result = frmListStkFiyat.ShowDialog();
-                    if (result == DialogResult.OK)
+                    if (frmListStkFiyat.ShowDialog() == DialogResult.OK)
                         GridViewFaturaKalem.SetFocusedRowCellValue("FATHARFIYTIP", frmListStkFiyat.Result[0].StkFiyNo);
                 }
                 else
@@ -297,8 +291,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }
@@ -316,8 +309,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }
@@ -333,8 +325,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }
@@ -350,16 +341,14 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 try
                 {
                 }
                 catch (Exception ex3)
                 {
                     ProjectData.SetProjectError(ex3);
-                    Exception ex4 = ex3;
-                    Msg.Hata(ex4);
+                    Msg.Hata(ex3);
                     ProjectData.ClearProjectError();
                 }
                 ProjectData.ClearProjectError();
@@ -391,16 +380,14 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 try
                 {
                 }
                 catch (Exception ex3)
                 {
                     ProjectData.SetProjectError(ex3);
-                    Exception ex4 = ex3;
-                    Msg.Hata(ex4);
+                    Msg.Hata(ex3);
                     ProjectData.ClearProjectError();
                 }
                 ProjectData.ClearProjectError();
@@ -426,16 +413,14 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 try
                 {
                 }
                 catch (Exception ex3)
                 {
                     ProjectData.SetProjectError(ex3);
-                    Exception ex4 = ex3;
-                    Msg.Hata(ex4);
+                    Msg.Hata(ex3);
                     ProjectData.ClearProjectError();
                 }
                 ProjectData.ClearProjectError();
@@ -472,8 +457,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }
@@ -491,8 +475,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }
@@ -514,8 +497,7 @@ namespace PriveVio
             catch (Exception ex1)
             {
                 ProjectData.SetProjectError(ex1);
-                Exception ex2 = ex1;
-                Msg.Hata(ex2);
+                Msg.Hata(ex1);
                 ProjectData.ClearProjectError();
             }
         }

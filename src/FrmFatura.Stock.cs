@@ -78,13 +78,11 @@ namespace PriveVio
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVFIYAT", dr["STKFIYTUTAR"].ToString().Trim());
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gFIYATKOD);
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", gFIYATTUR);
-                            decimal gDOVKUR;
-                            gDOVKUR = 0;
                             // A line rate that is empty or "0" falls back to the header rate in
                             // txtFatFisDOVKUR, so lines left at zero follow the header. Example:
                             // list price 10 with header rate 32.5 gives FATHARFIYAT 325, while
                             // FATHARDOVFIYAT keeps 10.
-                            gDOVKUR = ((GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR").ToString().Trim() != "0") & !string.IsNullOrEmpty(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR").ToString().Trim())) ? Conversions.ToDecimal(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR")) : Conversions.ToDecimal(txtFatFisDOVKUR.Text.Trim());
+                            decimal gDOVKUR = ((GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR").ToString().Trim() != "0") & !string.IsNullOrEmpty(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR").ToString().Trim())) ? Conversions.ToDecimal(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARDOVKUR")) : Conversions.ToDecimal(txtFatFisDOVKUR.Text.Trim());
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARFIYAT", Operators.MultiplyObject(dr["STKFIYTUTAR"], gDOVKUR));
                         }
                         else
@@ -139,8 +137,7 @@ namespace PriveVio
             catch (Exception e)
             {
                 ProjectData.SetProjectError(e);
-                Exception ex = e;
-                Msg.Hata(ex);
+                Msg.Hata(e);
                 ProjectData.ClearProjectError();
             }
         }
@@ -343,12 +340,11 @@ namespace PriveVio
             catch (Exception e)
             {
                 ProjectData.SetProjectError(e);
-                Exception ex = e;
                 // The connection is closed before the error is shown, so a failed lookup does not
                 // leave it open for the next call.
                 if (Baglan.State == ConnectionState.Open)
                     Baglan.Close();
-                Msg.Hata(ex);
+                Msg.Hata(e);
                 ProjectData.ClearProjectError();
             }
         }
