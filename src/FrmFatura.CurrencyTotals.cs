@@ -256,15 +256,6 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex1);
                 Msg.Hata(ex1);
-                try
-                {
-                }
-                catch (Exception ex3)
-                {
-                    ProjectData.SetProjectError(ex3);
-                    Msg.Hata(ex3);
-                    ProjectData.ClearProjectError();
-                }
                 ProjectData.ClearProjectError();
             }
         }
@@ -342,15 +333,6 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex1);
                 Msg.Hata(ex1);
-                try
-                {
-                }
-                catch (Exception ex3)
-                {
-                    ProjectData.SetProjectError(ex3);
-                    Msg.Hata(ex3);
-                    ProjectData.ClearProjectError();
-                }
                 ProjectData.ClearProjectError();
             }
         }
@@ -381,15 +363,6 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex1);
                 Msg.Hata(ex1);
-                try
-                {
-                }
-                catch (Exception ex3)
-                {
-                    ProjectData.SetProjectError(ex3);
-                    Msg.Hata(ex3);
-                    ProjectData.ClearProjectError();
-                }
                 ProjectData.ClearProjectError();
             }
         }
@@ -414,15 +387,6 @@ namespace PriveVio
             {
                 ProjectData.SetProjectError(ex1);
                 Msg.Hata(ex1);
-                try
-                {
-                }
-                catch (Exception ex3)
-                {
-                    ProjectData.SetProjectError(ex3);
-                    Msg.Hata(ex3);
-                    ProjectData.ClearProjectError();
-                }
                 ProjectData.ClearProjectError();
             }
         }
