@@ -173,7 +173,7 @@ namespace PriveVio
                     decimal kur = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR")).ToString().Trim());
                     dovTutarToplam = decimal.Add(dovTutarToplam, StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim()));
                     decimal miktar = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR")).ToString().Trim());
-                    decimal devfiyat = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim());
+                    decimal dovFiyat = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim());
                     // A zero or blank rate skips the division, which would otherwise throw
                     // DivideByZeroException. The row is still passed on with DovKur 0.
                     if (kur != 0.0M)
@@ -185,7 +185,7 @@ namespace PriveVio
                     dovValuesList.Add(new Toplamlar.DovValues()
                     {
                         Miktar = miktar,
-                        DovFiyat = devfiyat,
+                        DovFiyat = dovFiyat,
                         DovKur = kur,
                         DovKod = ((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKOD")).ToString().Trim()
                     });
@@ -265,10 +265,10 @@ namespace PriveVio
             try
             {
                 string stkKod = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim();
-                string _Tip = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim();
+                string kodTip = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim();
                 // A price-type pick needs both a stock line type and a non-empty stock code.
                 // Otherwise the user is asked to choose a product.
-                if ((StringType.StrCmp(_Tip, "1", false) == 0 || StringType.StrCmp(_Tip, "", false) == 0) && StringType.StrCmp(stkKod, "", false) != 0)
+                if ((StringType.StrCmp(kodTip, "1", false) == 0 || StringType.StrCmp(kodTip, "", false) == 0) && StringType.StrCmp(stkKod, "", false) != 0)
                 {
                     ObredexForms.FrmListStkFiyat frmListStkFiyat = new ObredexForms.FrmListStkFiyat(stkKod);
                     if (frmListStkFiyat.ShowDialog() == DialogResult.OK)

@@ -102,7 +102,7 @@ namespace PriveVio
                 // HANGİ SÜTUNDA DEĞER DEĞİŞTİYSE SELECT İFADESİ İLE ONUN YAZIMINI KONTROL EDİYOR
                 switch (SutunAdi = e.Column.FieldName.ToString() ?? "")
                 {
-                    case var @case when @case == "FATHARSTKKOD":
+                    case "FATHARSTKKOD":
                         {
                             // STOK KODU İÇERİĞİNE BİŞEY YAZILMIŞSA STOK KARTINDAN OTOMATİK ALANLARI DOLDURUYOR
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -126,8 +126,8 @@ namespace PriveVio
                                         komut.Parameters.AddWithValue("@Ara", Strings.Replace(((object)e.Value).ToString().ToUpper().Trim(), "*", "%", 1));
                                     }
 
-                                    int count_Renamed = Conversions.ToInteger(komut.ExecuteScalar());
-                                    if ((count_Renamed == 1))
+                                    int kayitSayisi = Conversions.ToInteger(komut.ExecuteScalar());
+                                    if ((kayitSayisi == 1))
                                     {
 
                                         // SADECE BİR STOK VAR İSE
@@ -240,8 +240,8 @@ namespace PriveVio
                                     komut.Connection = Baglan;
                                     komut.CommandText = "select COUNT(*) from " + Islemler.SirketName + "..HIZMET WITH(NOLOCK) WHERE HIZKOD + HIZADI LIKE '%' + @Ara + '%'";
                                     komut.Parameters.AddWithValue("@Ara", Strings.Replace(((object)e.Value).ToString().Trim(), "*", "%", 1));
-                                    int count_Renamed = Conversions.ToInteger(komut.ExecuteScalar());
-                                    if ((count_Renamed == 1))
+                                    int kayitSayisi = Conversions.ToInteger(komut.ExecuteScalar());
+                                    if ((kayitSayisi == 1))
                                     {
 
                                         // SADECE BİR HİZMET VAR İSE
@@ -281,7 +281,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case1 when case1 == "FATHARFIYTIP":
+                    case "FATHARFIYTIP":
                         {
                             // FİYAT TİPİ TEXTBOX A BİŞEY YAZILMIŞSA FİYAT MODÜLÜNE UĞRAYARAK OTOMATİK FİYAT DOLDURUYOR
                             if (Islemler.Uygulama == Enums.Uygulama.Catal)
@@ -299,7 +299,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case2 when case2 == "FATHARBARKOD":
+                    case "FATHARBARKOD":
                         {
                             // BARKOD İÇERİĞİNE BİŞEY YAZILMIŞSA STOK KARTININDAN   OTOMATİK ALANLARI DOLDURUYOR
                             if ((Baglan.State == ConnectionState.Open))
@@ -332,7 +332,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case3 when case3 == "FATHAROZDESKOD":
+                    case "FATHAROZDESKOD":
                         {
                             // ÖZEL DESTE KODU İÇERİĞİNE BİŞEY YAZILMIŞSA STOK KARTININDAN   OTOMATİK ALANLARI DOLDURUYOR
                             if ((Baglan.State == ConnectionState.Open))
@@ -363,7 +363,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case4 when case4 == "FATHARBENZERKOD":
+                    case "FATHARBENZERKOD":
                         {
                             // BENZER DESTE KODU İÇERİĞİNE BİŞEY YAZILMIŞSA STOK KARTININDAN   OTOMATİK ALANLARI DOLDURUYOR
                             if ((Baglan.State == ConnectionState.Open))
@@ -394,7 +394,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case5 when case5 == "FATHARMIKTAR":
+                    case "FATHARMIKTAR":
                         {
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0 & Operators.CompareString(StkKod, "", false) != 0)
                             {
@@ -415,7 +415,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case6 when case6 == "FATHARDOVKUR":
+                    case "FATHARDOVKUR":
                         {
                             decimal DkrlSetDeger;
 
@@ -433,7 +433,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case15 when case15 == "FATHARDOVFIYAT":
+                    case "FATHARDOVFIYAT":
                         {
                             decimal DvzFiyatDeger;
 
@@ -451,7 +451,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case16 when case16 == "FATHARFIYAT":
+                    case "FATHARFIYAT":
                         {
                             // FİYAT KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -459,7 +459,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case7 when case7 == "FATHARISKYUZ1":
+                    case "FATHARISKYUZ1":
                         {
                             // İSKONTO 1 KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -467,7 +467,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case8 when case8 == "FATHARISKYUZ2":
+                    case "FATHARISKYUZ2":
                         {
                             // İSKONTO 2 KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -475,7 +475,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case9 when case9 == "FATHARISKYUZ3":
+                    case "FATHARISKYUZ3":
                         {
                             // İSKONTO 3 KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -483,7 +483,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case10 when case10 == "FATHARISKYUZ4":
+                    case "FATHARISKYUZ4":
                         {
                             // İSKONTO 4 KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -491,7 +491,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case11 when case11 == "FATHARISKYUZ5":
+                    case "FATHARISKYUZ5":
                         {
                             // İSKONTO 5 KONTROL
                             if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
@@ -499,7 +499,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case12 when case12 == "FATHARTUTAR":
+                    case "FATHARTUTAR":
                         {
                             decimal TTTutar;
 
@@ -510,7 +510,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case13 when case13 == "FATHARDOVTUTAR":
+                    case "FATHARDOVTUTAR":
                         {
                             decimal TTDovizTutar;
 
@@ -521,7 +521,7 @@ namespace PriveVio
                             break;
                         }
 
-                    case var case14 when case14 == "FATHARDOVKOD":
+                    case "FATHARDOVKOD":
                         {
                             // DÖVİZ KODU ARAMASI BOŞ OLURSA ORANININ 0 OLMASI İÇİN
                             string DovKd;
@@ -531,13 +531,13 @@ namespace PriveVio
                                 var DvKr = new ObredexCommon.Obredex.Views.DovizKurlari();
                                 switch (DovKd ?? "")
                                 {
-                                    case var @case when @case == "USD":
+                                    case "USD":
                                         {
                                             GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARDOVKUR", DvKr.Detay().UsdSatis);
                                             break;
                                         }
 
-                                    case var case1 when case1 == "EURO":
+                                    case "EURO":
                                         {
                                             GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARDOVKUR", DvKr.Detay().EuroSatis);
                                             break;

@@ -57,13 +57,13 @@ namespace PriveVio
                     var dr = cmd.ExecuteReader();
                     if (dr.Read())
                     {
-                        string gFIYATKOD = dr["STKFIYDOVKOD"].ToString().Trim();
-                        string gFIYATTUR = dr["STKFIYDOVTUR"].ToString().Trim();
+                        string gDOVKOD = dr["STKFIYDOVKOD"].ToString().Trim();
+                        string gDOVTUR = dr["STKFIYDOVTUR"].ToString().Trim();
                         string gDEPOKOD = dr["STKFIYDEPKOD"].ToString().Trim();
                         string gGRUPKOD = dr["STKGRUPKOD"].ToString().Trim();
                         // This first write of FATHARDOVKOD is repeated in both branches below, so
                         // the currency code is always the price row's value, even when empty.
-                        GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gFIYATKOD);
+                        GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gDOVKOD);
                         GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDEPOKOD", gDEPOKOD);
                         GridViewFaturaKalem.SetFocusedRowCellValue("FATHARISKYUZ1", dr["STKFIYISKYUZ1"].ToString().Trim());
                         GridViewFaturaKalem.SetFocusedRowCellValue("FATHARISKYUZ2", dr["STKFIYISKYUZ2"].ToString().Trim());
@@ -73,11 +73,11 @@ namespace PriveVio
                         // A currency code on the price row means the list price is in foreign
                         // currency. It goes to FATHARDOVFIYAT and the local price is derived from
                         // it; with no code the list price is taken as the local price.
-                        if (!string.IsNullOrEmpty(gFIYATKOD))
+                        if (!string.IsNullOrEmpty(gDOVKOD))
                         {
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVFIYAT", dr["STKFIYTUTAR"].ToString().Trim());
-                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gFIYATKOD);
-                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", gFIYATTUR);
+                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gDOVKOD);
+                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", gDOVTUR);
                             // A line rate that is empty or "0" falls back to the header rate in
                             // txtFatFisDOVKUR, so lines left at zero follow the header. Example:
                             // list price 10 with header rate 32.5 gives FATHARFIYAT 325, while
@@ -88,8 +88,8 @@ namespace PriveVio
                         else
                         {
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARFIYAT", dr["STKFIYTUTAR"].ToString().Trim());
-                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gFIYATKOD);
-                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", gFIYATTUR);
+                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", gDOVKOD);
+                            GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", gDOVTUR);
                         }
                         // The reader must be closed before the same connection runs the customer
                         // discount query, since only one open reader is allowed per connection

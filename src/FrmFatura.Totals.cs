@@ -260,15 +260,15 @@ namespace PriveVio
                         // A row with an empty VAT rate falls back to the invoice-level rate. Rows
                         // whose rate is zero are not added to the breakdown.
                         decimal kdvYuzde = ((Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVYUZ").ToString().Trim(), "", TextCompare: false) == 0) ? Conversions.ToDecimal(txtFatFisKDVORANI.Text.Trim()) : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVYUZ").ToString().Trim()));
-                        decimal value = ((Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVMATRAH").ToString().Trim(), "", TextCompare: false) != 0) ? Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVMATRAH").ToString().Trim()) : decimal.Zero);
-                        decimal value2 = ((Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVTUTAR").ToString().Trim(), "", TextCompare: false) != 0) ? Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVTUTAR").ToString().Trim()) : decimal.Zero);
+                        decimal kdvMatrah = ((Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVMATRAH").ToString().Trim(), "", TextCompare: false) != 0) ? Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVMATRAH").ToString().Trim()) : decimal.Zero);
+                        decimal kdvTutar = ((Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVTUTAR").ToString().Trim(), "", TextCompare: false) != 0) ? Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(i, "FATHARKDVTUTAR").ToString().Trim()) : decimal.Zero);
                         if (decimal.Compare(kdvYuzde, decimal.Zero) != 0)
                         {
                             // Rows with the same rate are merged into one line. Matching uses
                             // decimal equality, so 18 and 18.00 merge into the same line.
                             if (dataTable.Rows.Count == 0)
                             {
-                                dataTable.Rows.Add(kdvYuzde, value, value2);
+                                dataTable.Rows.Add(kdvYuzde, kdvMatrah, kdvTutar);
                             }
                             else
                             {
@@ -293,12 +293,12 @@ namespace PriveVio
                                 // appear in the order each rate first occurs.
                                 if (bulunanSatir == -1)
                                 {
-                                    dataTable.Rows.Add(kdvYuzde, value, value2);
+                                    dataTable.Rows.Add(kdvYuzde, kdvMatrah, kdvTutar);
                                 }
                                 else
                                 {
-                                    dataTable.Rows[bulunanSatir]["KDVMATRAH"] = decimal.Add(mevcutMatrah, value);
-                                    dataTable.Rows[bulunanSatir]["KDVTUTAR"] = decimal.Add(value2, mevcutTutar);
+                                    dataTable.Rows[bulunanSatir]["KDVMATRAH"] = decimal.Add(mevcutMatrah, kdvMatrah);
+                                    dataTable.Rows[bulunanSatir]["KDVTUTAR"] = decimal.Add(kdvTutar, mevcutTutar);
                                 }
                             }
                         }
