@@ -9,9 +9,8 @@ namespace PriveVio
     public partial class FrmFatura : DevExpress.XtraBars.Ribbon.RibbonForm
     {
         /// <summary>
-        /// Rebuilds every invoice total from the grid rows. Any exception is swallowed and only
-        /// clears YanBekle, so a bad cell value leaves the summary fields partly updated with no
-        /// message.
+        /// Rebuilds every invoice total from the grid rows. Any exception clears YanBekle and is
+        /// shown through Msg.Hata, so a bad cell value leaves the summary fields partly updated.
         /// </summary>
         public void Fatura_alttoplam()
         {
