@@ -38,22 +38,22 @@ namespace PriveVio
                 int sonSatir = GridViewFaturaKalem.DataRowCount - 1;
                 for (int index = 0; index <= sonSatir; ++index)
                 {
-                    // Casting to object and calling ToString throws on a null cell. That lands in
-                    // the outer catch, so one null code-type cell halts the whole recalculation.
-                    string kodTip = ((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARKODTIP")).ToString().Trim();
+                    // Calling ToString throws on a null cell. That lands in the outer catch, so one
+                    // null code-type cell halts the whole recalculation.
+                    string kodTip = GridViewFaturaKalem.GetRowCellValue(index, "FATHARKODTIP").ToString().Trim();
                     // Only lines with code type "1", "2" or blank count toward the footer. Other
                     // types add nothing, not even to malToplam. The second loop below takes every
                     // row regardless of type.
                     if (Operators.CompareString(kodTip, "1", false) == 0 | Operators.CompareString(kodTip, "", false) == 0 | Operators.CompareString(kodTip, "2", false) == 0)
                     {
-                        decimal dovTutar = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim());
+                        decimal dovTutar = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR").ToString().Trim());
                         // Rates are stored as whole percentages and divided by 100, so 18 becomes
                         // 0.18. A blank cell counts as 0.
-                        decimal otvOran = decimal.Divide(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHAROTVORAN")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHAROTVORAN")).ToString().Trim()), 100M);
+                        decimal otvOran = decimal.Divide(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHAROTVORAN").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHAROTVORAN").ToString().Trim()), 100M);
                         // A blank line VAT rate falls back to the header rate in
                         // txtFatFisKDVORANI. If that header text is also empty or not numeric, the
                         // conversion throws and the catch shows the error.
-                        decimal kdvOran = decimal.Divide(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVYUZ")).ToString().Trim(), "", false) == 0 ? Conversions.ToDecimal(txtFatFisKDVORANI.Text.Trim()) : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVYUZ")).ToString().Trim()), 100M);
+                        decimal kdvOran = decimal.Divide(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVYUZ").ToString().Trim(), "", false) == 0 ? Conversions.ToDecimal(txtFatFisKDVORANI.Text.Trim()) : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVYUZ").ToString().Trim()), 100M);
                         decimal otvTutar = 0.0M;
                         decimal satirKdv = 0.0M;
                         decimal satirNet = 0.0M;
@@ -64,11 +64,11 @@ namespace PriveVio
                         decimal isk5 = 0.0M;
                         // Each discount percentage follows the same rule: blank means no discount,
                         // otherwise value / 100.
-                        decimal iskYuz1 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ1")).ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ1")).ToString().Trim()), 100M);
-                        decimal iskYuz2 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ2")).ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ2")).ToString().Trim()), 100M);
-                        decimal iskYuz3 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ3")).ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ3")).ToString().Trim()), 100M);
-                        decimal iskYuz4 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ4")).ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ4")).ToString().Trim()), 100M);
-                        decimal iskYuz5 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ5")).ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ5")).ToString().Trim()), 100M);
+                        decimal iskYuz1 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ1").ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ1").ToString().Trim()), 100M);
+                        decimal iskYuz2 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ2").ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ2").ToString().Trim()), 100M);
+                        decimal iskYuz3 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ3").ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ3").ToString().Trim()), 100M);
+                        decimal iskYuz4 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ4").ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ4").ToString().Trim()), 100M);
+                        decimal iskYuz5 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ5").ToString().Trim(), "", false) == 0 ? 0.0M : decimal.Divide(Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARISKYUZ5").ToString().Trim()), 100M);
                         // Each discount step is rounded to 2 decimals away from zero, for example
                         // 12.345 becomes 12.35. The cascade then works on already rounded amounts.
                         if (iskYuz1 != 0.0M)
@@ -168,12 +168,12 @@ namespace PriveVio
                 int sonSatir2 = GridViewFaturaKalem.DataRowCount - 1;
                 for (int index = 0; index <= sonSatir2; ++index)
                 {
-                    tutarToplam = decimal.Add(tutarToplam, StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARTUTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARTUTAR")).ToString().Trim()));
-                    kdvTutarToplam = decimal.Add(kdvTutarToplam, StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVTUTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVTUTAR")).ToString().Trim()));
-                    decimal kur = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR")).ToString().Trim());
-                    dovTutarToplam = decimal.Add(dovTutarToplam, StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR")).ToString().Trim()));
-                    decimal miktar = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR")).ToString().Trim());
-                    decimal dovFiyat = StringType.StrCmp(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT")).ToString().Trim());
+                    tutarToplam = decimal.Add(tutarToplam, StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARTUTAR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARTUTAR").ToString().Trim()));
+                    kdvTutarToplam = decimal.Add(kdvTutarToplam, StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVTUTAR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARKDVTUTAR").ToString().Trim()));
+                    decimal kur = StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKUR").ToString().Trim());
+                    dovTutarToplam = decimal.Add(dovTutarToplam, StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVTUTAR").ToString().Trim()));
+                    decimal miktar = StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARMIKTAR").ToString().Trim());
+                    decimal dovFiyat = StringType.StrCmp(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT").ToString().Trim(), "", false) == 0 ? 0.0M : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVFIYAT").ToString().Trim());
                     // A zero or blank rate skips the division, which would otherwise throw
                     // DivideByZeroException. The row is still passed on with DovKur 0.
                     if (kur != 0.0M)
@@ -187,7 +187,7 @@ namespace PriveVio
                         Miktar = miktar,
                         DovFiyat = dovFiyat,
                         DovKur = kur,
-                        DovKod = ((object)GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKOD")).ToString().Trim()
+                        DovKod = GridViewFaturaKalem.GetRowCellValue(index, "FATHARDOVKOD").ToString().Trim()
                     });
                 }
 
@@ -219,8 +219,8 @@ namespace PriveVio
                     // A blank code type is treated as 1. Only type-1 lines load the stock balance
                     // panel. Other lines, and a negative focused row handle, clear it by passing
                     // "".
-                    if (Operators.ConditionalCompareObjectEqual(StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "", false) == 0 ? 1 : GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP"), 1, false))
-                        UserStokBakiye1.Getir(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim());
+                    if (Operators.ConditionalCompareObjectEqual(StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "", false) == 0 ? 1 : GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP"), 1, false))
+                        UserStokBakiye1.Getir(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim());
                     else
                         UserStokBakiye1.Getir("");
                 }
@@ -239,11 +239,11 @@ namespace PriveVio
         {
             try
             {
-                string stkKod = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim();
-                string barkodKod = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARBARKOD")).ToString().Trim();
+                string stkKod = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim();
+                string barkodKod = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARBARKOD").ToString().Trim();
                 // The barcode list opens only for stock lines (type "1" or blank). Other types do
                 // nothing, with no message.
-                if (StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "1", false) == 0 || StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "", false) == 0)
+                if (StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "1", false) == 0 || StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "", false) == 0)
                 {
                     FrmListStkBarkod frmListStkBarkod = new FrmListStkBarkod(stkKod, true);
                     frmListStkBarkod.txtAra.Text = barkodKod.ToUpper().Trim();
@@ -264,8 +264,8 @@ namespace PriveVio
         {
             try
             {
-                string stkKod = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim();
-                string kodTip = ((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim();
+                string stkKod = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim();
+                string kodTip = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim();
                 // A price-type pick needs both a stock line type and a non-empty stock code.
                 // Otherwise the user is asked to choose a product.
                 if ((StringType.StrCmp(kodTip, "1", false) == 0 || StringType.StrCmp(kodTip, "", false) == 0) && StringType.StrCmp(stkKod, "", false) != 0)
@@ -345,9 +345,9 @@ namespace PriveVio
                 // does nothing.
                 if (GridViewFaturaKalem.FocusedRowHandle >= 0)
                 {
-                    if (StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim(), "", false) != 0)
+                    if (StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim(), "", false) != 0)
                     {
-                        FrmDetayStk frmDetayStk = new FrmDetayStk(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim());
+                        FrmDetayStk frmDetayStk = new FrmDetayStk(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim());
                         frmDetayStk.ShowDialog();
                     }
                     else
@@ -373,9 +373,9 @@ namespace PriveVio
             {
                 // Unlike the product-card button, this one also requires the line to be a stock
                 // line (type blank or "1").
-                if (StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim(), "", false) != 0 && (StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "", false) == 0 || StringType.StrCmp(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP")).ToString().Trim(), "1", false) == 0))
+                if (StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim(), "", false) != 0 && (StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "", false) == 0 || StringType.StrCmp(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "1", false) == 0))
                 {
-                    var frmDetayStk = new FrmDetayStk(((object)GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD")).ToString().Trim());
+                    var frmDetayStk = new FrmDetayStk(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim());
                     frmDetayStk.ShowDialog();
                 }
                 else

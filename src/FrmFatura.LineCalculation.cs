@@ -28,33 +28,33 @@ namespace PriveVio
             try
             {
                 // SATIR DEĞERLERİNİ ALIYOR
-                TipStr = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP")).ToString().Trim();
-                DepoKod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDEPOKOD")).ToString().Trim();
-                StkKod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARSTKKOD")).ToString().Trim();
-                Kod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARSTKKOD")).ToString().Trim();
-                BarkodStr = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARBARKOD")).ToString().Trim();
-                Miktar = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim(), "", false) == 0 ? 1m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim());
-                Fiyat = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim());
-                Tutar = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARTUTAR")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARTUTAR")).ToString().Trim());
-                DovizFiyat = Conversions.ToDecimal(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT")).ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT")).ToString().Trim()).ToString("N5"));
-                DovizKur = Conversions.ToDecimal(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKUR")).ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKUR")).ToString().Trim()).ToString("N5"));
-                DovizTutar = Conversions.ToDecimal(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUTAR")).ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUTAR")).ToString().Trim()).ToString("N5"));
-                FiyatTip = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYTIP")).ToString().Trim();
-                IskYuz1 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1")).ToString().Trim());
-                IskYuz2 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2")).ToString().Trim());
-                IskYuz3 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3")).ToString().Trim());
-                IskYuz4 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4")).ToString().Trim());
-                IskYuz5 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5")).ToString().Trim());
-                KdvYuz = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVYUZ")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVYUZ")).ToString().Trim());
-                KdvTutar = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVTUTAR")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVTUTAR")).ToString().Trim());
-                DovKod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKOD")).ToString().Trim();
-                DovTur = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUR")).ToString().Trim();
+                TipStr = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP").ToString().Trim();
+                DepoKod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDEPOKOD").ToString().Trim();
+                StkKod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARSTKKOD").ToString().Trim();
+                Kod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARSTKKOD").ToString().Trim();
+                BarkodStr = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARBARKOD").ToString().Trim();
+                Miktar = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim(), "", false) == 0 ? 1m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim());
+                Fiyat = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim());
+                Tutar = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARTUTAR").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARTUTAR").ToString().Trim());
+                DovizFiyat = Conversions.ToDecimal(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT").ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT").ToString().Trim()).ToString("N5"));
+                DovizKur = Conversions.ToDecimal(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKUR").ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKUR").ToString().Trim()).ToString("N5"));
+                DovizTutar = Conversions.ToDecimal(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUTAR").ToString().Trim(), "", false) == 0 ? (object)0 : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUTAR").ToString().Trim()).ToString("N5"));
+                FiyatTip = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYTIP").ToString().Trim();
+                IskYuz1 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1").ToString().Trim());
+                IskYuz2 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2").ToString().Trim());
+                IskYuz3 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3").ToString().Trim());
+                IskYuz4 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4").ToString().Trim());
+                IskYuz5 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5").ToString().Trim());
+                KdvYuz = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVYUZ").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVYUZ").ToString().Trim());
+                KdvTutar = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVTUTAR").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKDVTUTAR").ToString().Trim());
+                DovKod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKOD").ToString().Trim();
+                DovTur = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUR").ToString().Trim();
 
                 // TIPE GÖRE KOD ARAMASI KONTROLÜ
-                Enums.Eta.KodTipi Tip = (Enums.Eta.KodTipi)(Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP")).ToString().Trim(), "", false) == 0 ? 1 : Conversions.ToInteger(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP")).ToString().Trim()));
+                Enums.Eta.KodTipi Tip = (Enums.Eta.KodTipi)(Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP").ToString().Trim(), "", false) == 0 ? 1 : Conversions.ToInteger(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARKODTIP").ToString().Trim()));
 
                 // MIKTARIN BOS OLUP OLMADIĞINI KONTROL EDİYOR
-                if (((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim().Length == 0)
+                if (GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim().Length == 0)
                 {
                     YanBekle = false;
                     GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARMIKTAR", 1m);
@@ -64,7 +64,7 @@ namespace PriveVio
                 // PARTİ NO İÇERİĞİNE BİŞEY YAZILMIŞSA PARTİ AÇILIŞ KAYDINDAN OTOMATİK ALANLARI DOLDURUYOR
                 if (Operators.CompareString(e.Column.FieldName, "FATHARPARTINO", false) == 0)
                 {
-                    if (Operators.CompareString(((object)e.Value).ToString().Trim(), "", false) == 0)
+                    if (Operators.CompareString(e.Value.ToString().Trim(), "", false) == 0)
                     {
                     }
                     else
@@ -76,7 +76,7 @@ namespace PriveVio
                         komut.Connection = Baglan;
                         SqlDataReader veri = null;
                         komut.CommandText = "select TOP 1 PARTIKAYKOD from " + Islemler.SirketName + "..PARTI WITH(NOLOCK) WHERE PARTIKAYPROG='" + Conversions.ToString(1) + "' and PARTIKOD=@PartiKod";
-                        komut.Parameters.AddWithValue("@PartiKod", ((object)e.Value).ToString().Trim());
+                        komut.Parameters.AddWithValue("@PartiKod", e.Value.ToString().Trim());
                         veri = komut.ExecuteReader();
                         if (veri.Read())
                         {
@@ -100,12 +100,12 @@ namespace PriveVio
 
 
                 // HANGİ SÜTUNDA DEĞER DEĞİŞTİYSE SELECT İFADESİ İLE ONUN YAZIMINI KONTROL EDİYOR
-                switch (SutunAdi = e.Column.FieldName.ToString() ?? "")
+                switch (SutunAdi = e.Column.FieldName ?? "")
                 {
                     case "FATHARSTKKOD":
                         {
                             // STOK KODU İÇERİĞİNE BİŞEY YAZILMIŞSA STOK KARTINDAN OTOMATİK ALANLARI DOLDURUYOR
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
                             {
                                 if ((Tip == Enums.Eta.KodTipi.Stok))
                                 {
@@ -118,12 +118,12 @@ namespace PriveVio
                                     if ((Islemler.Uygulama == Enums.Uygulama.Catal))
                                     {
                                         komut.CommandText = "SELECT COUNT(*) FROM TBLSTSABIT WITH(NOLOCK) WHERE dbo.TRK(STOK_KODU) + DBO.TRK(STOK_ADI)  LIKE '%' + @Ara + '%'";
-                                        komut.Parameters.AddWithValue("@Ara", Strings.Replace(((object)e.Value).ToString().Trim(), "*", "%", 1));
+                                        komut.Parameters.AddWithValue("@Ara", Strings.Replace(e.Value.ToString().Trim(), "*", "%", 1));
                                     }
                                     else
                                     {
                                         komut.CommandText = "select COUNT(*) from  " + Islemler.SirketName + "..STKKART WITH(NOLOCK) WHERE UPPER(STKKOD) + UPPER(STKCINSI) LIKE '%' + @Ara + '%'";
-                                        komut.Parameters.AddWithValue("@Ara", Strings.Replace(((object)e.Value).ToString().ToUpper().Trim(), "*", "%", 1));
+                                        komut.Parameters.AddWithValue("@Ara", Strings.Replace(e.Value.ToString().ToUpper().Trim(), "*", "%", 1));
                                     }
 
                                     int kayitSayisi = Conversions.ToInteger(komut.ExecuteScalar());
@@ -172,12 +172,12 @@ namespace PriveVio
                                             Baglan.Open();
                                             komut.Connection = Baglan;
                                             komut.CommandText = "SELECT top 1 STKBARSTKKOD FROM " + Islemler.SirketName + "..STKBARKOD WITH(NOLOCK) WHERE STKBARKOD=@Kod";
-                                            komut.Parameters.AddWithValue("@Kod", ((object)e.Value).ToString().Trim());
+                                            komut.Parameters.AddWithValue("@Kod", e.Value.ToString().Trim());
                                             veri = komut.ExecuteReader();
                                             if (veri.Read())
                                             {
                                                 // HIZLI GİRİŞ
-                                                GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARBARKOD", ((object)e.Value).ToString());
+                                                GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARBARKOD", e.Value.ToString());
                                                 if (checkHizliGiris.Checked == true)
                                                 {
                                                     YanBekle = false;
@@ -203,7 +203,7 @@ namespace PriveVio
                                                     veri.Close();
 
                                                     // VARSA, OTOMATİK BİLGİLERİ DOLDURUYOR
-                                                    GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHAROZDESKOD", ((object)e.Value).ToString());
+                                                    GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHAROZDESKOD", e.Value.ToString());
                                                 }
                                                 else
                                                 {
@@ -215,14 +215,14 @@ namespace PriveVio
                                                         veri.Close();
 
                                                         // VARSA, OTOMATİK BİLGİLERİ DOLDURUYOR
-                                                        GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARBENZERKOD", ((object)e.Value).ToString());
+                                                        GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARBENZERKOD", e.Value.ToString());
                                                     }
                                                     else
                                                     {
 
                                                         // STOK KART GRİD FORMU
                                                         ObredexStokForms.FrmListStk _Frm = new ObredexStokForms.FrmListStk(true);
-                                                        _Frm.txtAra.Text = ((object)e.Value).ToString().Trim();
+                                                        _Frm.txtAra.Text = e.Value.ToString().Trim();
                                                         if (_Frm.ShowDialog() == DialogResult.OK)
                                                             StokGetir(_Frm.Result[0].StkKod);
                                                     }
@@ -239,7 +239,7 @@ namespace PriveVio
                                     var komut = new SqlCommand();
                                     komut.Connection = Baglan;
                                     komut.CommandText = "select COUNT(*) from " + Islemler.SirketName + "..HIZMET WITH(NOLOCK) WHERE HIZKOD + HIZADI LIKE '%' + @Ara + '%'";
-                                    komut.Parameters.AddWithValue("@Ara", Strings.Replace(((object)e.Value).ToString().Trim(), "*", "%", 1));
+                                    komut.Parameters.AddWithValue("@Ara", Strings.Replace(e.Value.ToString().Trim(), "*", "%", 1));
                                     int kayitSayisi = Conversions.ToInteger(komut.ExecuteScalar());
                                     if ((kayitSayisi == 1))
                                     {
@@ -287,12 +287,12 @@ namespace PriveVio
                             if (Islemler.Uygulama == Enums.Uygulama.Catal)
                             {
                             }
-                            else if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0 & Operators.CompareString(StkKod, "", false) != 0)
+                            else if (Operators.CompareString(e.Value.ToString(), "", false) != 0 & Operators.CompareString(StkKod, "", false) != 0)
                             {
                                 if ((Tip == Enums.Eta.KodTipi.Stok))
                                 {
-                                    FiyatGetir(((object)e.Value).ToString().Trim(), StkKod.ToString());
-                                    Fiyat = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim());
+                                    FiyatGetir(e.Value.ToString().Trim(), StkKod);
+                                    Fiyat = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim());
                                 }
                             }
 
@@ -309,7 +309,7 @@ namespace PriveVio
                             komut.Connection = Baglan;
                             SqlDataReader veri = null;
                             komut.CommandText = "select TOP 1 STKBARSTKKOD from  " + Islemler.SirketName + "..STKBARKOD WHERE STKBARKOD=@Kod";
-                            komut.Parameters.AddWithValue("@Kod", ((object)e.Value).ToString().Trim());
+                            komut.Parameters.AddWithValue("@Kod", e.Value.ToString().Trim());
                             veri = komut.ExecuteReader();
                             if (veri.Read())
                             {
@@ -342,7 +342,7 @@ namespace PriveVio
                             komut.Connection = Baglan;
                             SqlDataReader veri = null;
                             komut.CommandText = "select TOP 1 STKDETSKOD from  " + Islemler.SirketName + "..STKDETAY WITH(NOLOCK) WHERE STKDETTIP='" + Conversions.ToString((int)Enums.Eta.StokDetayTip.ÖzelKod) + "' and STKDETBKOD=@Kod";
-                            komut.Parameters.AddWithValue("@Kod", ((object)e.Value).ToString().Trim());
+                            komut.Parameters.AddWithValue("@Kod", e.Value.ToString().Trim());
                             veri = komut.ExecuteReader();
                             if (veri.Read())
                             {
@@ -373,7 +373,7 @@ namespace PriveVio
                             komut.Connection = Baglan;
                             SqlDataReader veri = null;
                             komut.CommandText = "select TOP 1 STKDETSKOD from  " + Islemler.SirketName + "..STKDETAY WITH(NOLOCK) WHERE STKDETTIP='" + Conversions.ToString((int)Enums.Eta.StokDetayTip.Benzerkodlar) + "' and STKDETBKOD=@Kod";
-                            komut.Parameters.AddWithValue("@Kod", ((object)e.Value).ToString().Trim());
+                            komut.Parameters.AddWithValue("@Kod", e.Value.ToString().Trim());
                             veri = komut.ExecuteReader();
                             if (veri.Read())
                             {
@@ -396,7 +396,7 @@ namespace PriveVio
 
                     case "FATHARMIKTAR":
                         {
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0 & Operators.CompareString(StkKod, "", false) != 0)
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0 & Operators.CompareString(StkKod, "", false) != 0)
                             {
                                 if ((Tip == Enums.Eta.KodTipi.Stok))
                                 {
@@ -411,7 +411,7 @@ namespace PriveVio
                                 }
                             }
 
-                            Miktar = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            Miktar = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
@@ -420,7 +420,7 @@ namespace PriveVio
                             decimal DkrlSetDeger;
 
                             // DKR SET
-                            DkrlSetDeger = ((object)e.Value).ToString().Length == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString());
+                            DkrlSetDeger = e.Value.ToString().Length == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
 
                             // DÖVİZ KODU BOŞ DEĞİL, KUR VE DÖVİZ FİYATI 0 DEĞİLSE
                             if (Operators.CompareString(DovKod, "", false) != 0 & DovizKur != 0 & DovizFiyat != 0)
@@ -438,7 +438,7 @@ namespace PriveVio
                             decimal DvzFiyatDeger;
 
                             // DÖVİZ FİYAT
-                            DvzFiyatDeger = ((object)e.Value).ToString().Length == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString());
+                            DvzFiyatDeger = e.Value.ToString().Length == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
 
                             // DÖVİZ KODU BOŞ DEĞİL, KUR VE DÖVİZ FİYATI 0 DEĞİLSE
                             if (Operators.CompareString(DovKod, "", false) != 0 & DovizKur != 0 & DovizFiyat != 0)
@@ -454,48 +454,48 @@ namespace PriveVio
                     case "FATHARFIYAT":
                         {
                             // FİYAT KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                Fiyat = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                Fiyat = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
                     case "FATHARISKYUZ1":
                         {
                             // İSKONTO 1 KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                IskYuz1 = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                IskYuz1 = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
                     case "FATHARISKYUZ2":
                         {
                             // İSKONTO 2 KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                IskYuz2 = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                IskYuz2 = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
                     case "FATHARISKYUZ3":
                         {
                             // İSKONTO 3 KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                IskYuz3 = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                IskYuz3 = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
                     case "FATHARISKYUZ4":
                         {
                             // İSKONTO 4 KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                IskYuz4 = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                IskYuz4 = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
                     case "FATHARISKYUZ5":
                         {
                             // İSKONTO 5 KONTROL
-                            if (Operators.CompareString(((object)e.Value).ToString(), "", false) != 0)
-                                IskYuz5 = Operators.CompareString(((object)e.Value).ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString().ToString());
+                            if (Operators.CompareString(e.Value.ToString(), "", false) != 0)
+                                IskYuz5 = Operators.CompareString(e.Value.ToString(), "", false) == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             break;
                         }
 
@@ -504,7 +504,7 @@ namespace PriveVio
                             decimal TTTutar;
 
                             // TUTAR
-                            TTTutar = ((object)e.Value).ToString().Length == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString());
+                            TTTutar = e.Value.ToString().Length == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             Fiyat = decimal.Divide(TTTutar, Miktar);
                             GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARFIYAT", Fiyat.ToString("N2"));
                             break;
@@ -515,7 +515,7 @@ namespace PriveVio
                             decimal TTDovizTutar;
 
                             // DÖVİZ TUTAR
-                            TTDovizTutar = ((object)e.Value).ToString().Length == 0 ? 0m : Conversions.ToDecimal(((object)e.Value).ToString());
+                            TTDovizTutar = e.Value.ToString().Length == 0 ? 0m : Conversions.ToDecimal(e.Value.ToString());
                             DovizFiyat = decimal.Divide(TTDovizTutar, Miktar);
                             GridViewFaturaKalem.SetRowCellValue(e.RowHandle, "FATHARDOVFIYAT", DovizFiyat.ToString("N5"));
                             break;
@@ -573,8 +573,8 @@ namespace PriveVio
                     }
                 }
 
-                DovKod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKOD")).ToString().Trim();
-                if ((DovKod ?? "") == ("" ?? ""))
+                DovKod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVKOD").ToString().Trim();
+                if ((DovKod ?? "") == "")
                 {
                     if (Operators.CompareString(txtFatFisDOVKOD.Text, "", false) == 0)
                     {
@@ -588,8 +588,8 @@ namespace PriveVio
                     }
                 }
 
-                DovTur = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUR")).ToString().Trim();
-                if ((DovTur ?? "") == ("" ?? ""))
+                DovTur = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVTUR").ToString().Trim();
+                if ((DovTur ?? "") == "")
                 {
                     if (Operators.CompareString(txtFatFisDOVTUR.Text, "", false) == 0)
                     {
@@ -603,8 +603,8 @@ namespace PriveVio
                     }
                 }
 
-                DepoKod = ((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDEPOKOD")).ToString().Trim();
-                if ((DepoKod ?? "") == ("" ?? ""))
+                DepoKod = GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDEPOKOD").ToString().Trim();
+                if ((DepoKod ?? "") == "")
                 {
                     if (Operators.CompareString(txtFatFisANADEPO.Text, "", false) == 0)
                     {
@@ -620,7 +620,7 @@ namespace PriveVio
 
 
                 // --VADE TARİHİ ATAMASI
-                if (Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARVADETAR")).ToString().Trim(), "", false) == 0)
+                if (Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARVADETAR").ToString().Trim(), "", false) == 0)
                 {
                     if (txtFatFisVadeTar.EditValue is null)
                     {
@@ -634,15 +634,15 @@ namespace PriveVio
 
                 // YENİDEN DEĞERLERİ ALIYOR
                 YanBekle = false;
-                IskYuz1 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1")).ToString().Trim());
-                IskYuz2 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2")).ToString().Trim());
-                IskYuz3 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3")).ToString().Trim());
-                IskYuz4 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4")).ToString().Trim());
-                IskYuz5 = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5")).ToString().Trim());
+                IskYuz1 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ1").ToString().Trim());
+                IskYuz2 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ2").ToString().Trim());
+                IskYuz3 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ3").ToString().Trim());
+                IskYuz4 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ4").ToString().Trim());
+                IskYuz5 = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARISKYUZ5").ToString().Trim());
                 YanBekle = true;
-                Miktar = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim(), "", false) == 0 | ((object)((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim()) is null ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR")).ToString().Trim());
-                Fiyat = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT")).ToString().Trim());
-                DovizFiyat = Operators.CompareString(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT")).ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(((object)GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT")).ToString().Trim());
+                Miktar = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim(), "", false) == 0 | GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim() is null ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARMIKTAR").ToString().Trim());
+                Fiyat = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARFIYAT").ToString().Trim());
+                DovizFiyat = Operators.CompareString(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT").ToString().Trim(), "", false) == 0 ? 0m : Conversions.ToDecimal(GridViewFaturaKalem.GetRowCellValue(e.RowHandle, "FATHARDOVFIYAT").ToString().Trim());
                 Tutar = decimal.Multiply(Miktar, Fiyat);
 
                 // 1. İSKONTO
