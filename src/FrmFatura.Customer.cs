@@ -91,12 +91,11 @@ namespace PriveVio
          catch (Exception ex)
          {
             ProjectData.SetProjectError(ex);
-            Exception exx = ex;
             if (Baglan.State == ConnectionState.Open)
             {
                Baglan.Close();
             }
-            Msg.Hata(exx);
+            Msg.Hata(ex);
             ProjectData.ClearProjectError();
          }
       }
@@ -224,8 +223,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                ProjectData.SetProjectError(ex);
-               Exception exx = ex;
-               Msg.Hata(exx);
+               Msg.Hata(ex);
                ProjectData.ClearProjectError();
             }
             CariMuhasebeBilgiGetir(txtFatFisCarKod.Text.Trim(), Moduller.STK);
@@ -234,12 +232,11 @@ namespace PriveVio
          catch (Exception ex)
          {
             ProjectData.SetProjectError(ex);
-            Exception exx = ex;
             if (Baglan.State == ConnectionState.Open)
             {
                Baglan.Close();
             }
-            Msg.Hata(exx);
+            Msg.Hata(ex);
             ProjectData.ClearProjectError();
          }
       }

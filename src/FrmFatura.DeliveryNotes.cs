@@ -450,9 +450,8 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
                 YanBekle = true;
-                Msg.Hata(hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }

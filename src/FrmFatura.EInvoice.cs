@@ -43,8 +43,7 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
-                throw hata;
+                throw ex;
             }
         }
 
@@ -188,8 +187,7 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
-                Msg.Hata(hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -222,7 +220,6 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -264,8 +261,7 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
-                Msg.Hata(hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -304,8 +300,7 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
-                Msg.Hata(hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -322,8 +317,7 @@ END";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var hata = ex;
-                Msg.Hata(hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
