@@ -35,10 +35,8 @@ ELSE
 BEGIN
     SELECT @CARKOD AS CARKOD
 END";
-                cmd.Parameters.AddWithValue("@VKNTC", (object)VknTc ?? string.Empty);
-                var cod_result = cmd.ExecuteScalar();
-                var cod_return = Conversions.ToString(cod_result);
-                return cod_return;
+                cmd.Parameters.AddWithValue("@VKNTC", VknTc ?? string.Empty);
+                return Conversions.ToString(cmd.ExecuteScalar());
             }
             catch (Exception ex)
             {
@@ -53,9 +51,9 @@ END";
             {
                 Gib = true;
                 YeniFatura(fistip);
-                var cod = VknTcToCarKod(fatura.FATFISVERHESNO);
-                if (Operators.CompareString(cod, "", false) != 0)
-                    CariGetir(cod);
+                var carkod = VknTcToCarKod(fatura.FATFISVERHESNO);
+                if (Operators.CompareString(carkod, "", false) != 0)
+                    CariGetir(carkod);
                 else
                 {
                     var frmCariKart = new ObredexCariForms.FrmCariKart(ObredexCommon.Obredex.Enums.Moduller.Fatura, ObredexCariForms.FrmCariKart.PotType.Fatura);
@@ -70,8 +68,7 @@ END";
                     frmCariKart.Dispose();
                 }
 
-                var loopTo = fatura.FATHAREKET.Count - 1;
-                for (int i = 0; i <= loopTo; i++)
+                for (int i = 0; i <= fatura.FATHAREKET.Count - 1; i++)
                 {
                     YanBekle = false;
                     GridViewFaturaKalem.SetRowCellValue(i, "FATHARSTKKOD", fatura.FATHAREKET[i].FATHARSTKKOD);
@@ -280,8 +277,7 @@ END";
                     Faturalar = SFat.FaturaModelDoldur(FATREFNOs);
                     if (Faturalar.Count > 0)
                     {
-                        var loopTo = Faturalar.Count - 1;
-                        for (int i = 0; i <= loopTo; i++)
+                        for (int i = 0; i <= Faturalar.Count - 1; i++)
                             response = SFat.FaturaGonder(Faturalar[i]);
                         if (response.IsSucceded)
                             Msg.Mesaj(txtFatFisEvrakNo.Text.Trim() + " Numaralı Fatura Gönderildi ...", false);
