@@ -134,9 +134,9 @@ namespace PriveVio
                }
                if (Operators.CompareString(reader["CARKARALISTEFLAG"].ToString().Trim(), "1", false) == 0)
                {
-                  if (Operators.CompareString(KARALISTEACK.ToString().Trim(), "", false) != 0)
+                  if (Operators.CompareString(KARALISTEACK.Trim(), "", false) != 0)
                   {
-                     Msg.Mesaj(KARALISTEACK.ToString().Trim(), true);
+                     Msg.Mesaj(KARALISTEACK.Trim(), true);
                      if (Baglan.State == ConnectionState.Open)
                      {
                         Baglan.Close();
@@ -154,7 +154,7 @@ namespace PriveVio
                }
                if (Operators.CompareString(CARUYARI.Trim(), "", false) != 0)
                {
-                  Msg.Mesaj(CARUYARI.ToString().Trim(), false);
+                  Msg.Mesaj(CARUYARI.Trim(), false);
                }
                txtFatFisCarKod.Text = reader["CARKOD"].ToString().Trim();
                txtFatFisCarUnvan.Text = reader["CARUNVAN"].ToString().Trim();
@@ -206,8 +206,8 @@ namespace PriveVio
                if (reader.Read())
                {
                   var imgBytes = (byte[])reader["RESIMDETAY"];
-                  var Stream = new MemoryStream(imgBytes);
-                  var img = Image.FromStream(Stream);
+                  var stream = new MemoryStream(imgBytes);
+                  var img = Image.FromStream(stream);
                   PictureLogo.Image = img;
                }
                else
