@@ -9,9 +9,8 @@ namespace PriveVio
         public static string Sorgu()
         {
 
-            ObredexCommon.Obredex.Kisit.Controls Kisit = new ObredexCommon.Obredex.Kisit.Controls(ObredexCommon.Islemler.KulInfo.KULKISITKOD, ObredexCommon.Islemler.Command);
-            int KisitKontrol;
-            KisitKontrol = Kisit.ModulKontrol(ObredexCommon.Obredex.Enums.Moduller.CariFisModul, 1);
+            ObredexCommon.Obredex.Kisit.Controls kisit = new ObredexCommon.Obredex.Kisit.Controls(ObredexCommon.Islemler.KulInfo.KULKISITKOD, ObredexCommon.Islemler.Command);
+            int KisitKontrol = kisit.ModulKontrol(ObredexCommon.Obredex.Enums.Moduller.CariFisModul, 1);
 
             return KisitKontrol == 0 ? "" : $" AND CARKOD IN (SELECT KCCARKOD FROM {ObredexCommon.Islemler.SirketName}..KISITCARI WHERE KCKISITKOD={ObredexCommon.Islemler.KulInfo.KULKISITKOD})";
 
