@@ -321,97 +321,97 @@ namespace PriveVio
                     // FFTKONU is compared as text, so "80" matches but a value stored with padding
                     // or other formatting falls through and is ignored, as does any code not
                     // listed.
-                    switch (((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTKONU"].ToString())
+                    switch (tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTKONU"].ToString())
                     {
                         case "80":
                             {
                                 // Code 80 holds the address number in the whole-number column; the
                                 // other codes read their text from FFTACIKLAMA1.
-                                txtFatAdresNo.EditValue = Conversions.ToInteger(((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["IFTTAMSAYI1"].ToString());
+                                txtFatAdresNo.EditValue = Conversions.ToInteger(tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["IFTTAMSAYI1"].ToString());
                                 break;
                             }
 
                         case "81":
                             {
-                                txtSevkYetkili.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtSevkYetkili.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "82":
                             {
-                                txtSevkAdrTelNo.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtSevkAdrTelNo.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "83":
                             {
-                                txtFatAdrYetkili.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdrYetkili.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "84":
                             {
-                                txtFatAdrTelNo.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdrTelNo.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "85":
                             {
-                                txtFatAdr1.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdr1.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "86":
                             {
-                                txtFatAdr2.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdr2.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "87":
                             {
-                                txtFatAdr3.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdr3.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "88":
                             {
-                                txtFatAdrUlke.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdrUlke.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "89":
                             {
-                                txtFatAdrIl.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdrIl.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "90":
                             {
-                                txtFatAdrIlce.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatAdrIlce.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "91":
                             {
-                                txtFatPostaKodu.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtFatPostaKodu.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "92":
                             {
-                                txtAdrTasKod.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtAdrTasKod.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "93":
                             {
-                                txtAdrTasYetkili.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtAdrTasYetkili.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
                         case "94":
                             {
-                                txtAdrTasVerHNo.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtAdrTasVerHNo.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
@@ -423,7 +423,7 @@ namespace PriveVio
 
                         case "96":
                             {
-                                txtAdrTasTakipNo.Text = ((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                                txtAdrTasTakipNo.Text = tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
                                 break;
                             }
 
@@ -432,8 +432,8 @@ namespace PriveVio
                         // here.
                         case "31":
                             {
-                                txtGenelIndirimOrani.EditValue = Conversions.ToDecimal(((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["IFTORAN"].ToString());
-                                txtGenelIndirimTutari.EditValue = Conversions.ToDecimal(((IEnumerable<DataRow>)tblIrsalEK.AsEnumerable()).ElementAtOrDefault(i)["IFTTUTAR"].ToString());
+                                txtGenelIndirimOrani.EditValue = Conversions.ToDecimal(tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["IFTORAN"].ToString());
+                                txtGenelIndirimTutari.EditValue = Conversions.ToDecimal(tblIrsalEK.AsEnumerable().ElementAtOrDefault(i)["IFTTUTAR"].ToString());
                                 break;
                             }
                     }
