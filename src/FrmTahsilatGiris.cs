@@ -2526,7 +2526,7 @@ namespace PriveVio
                     withBlock.Connection = Baglan;
                     withBlock.CommandText = " SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL AS FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo and FFTKONU<>'2000') ";
                     withBlock.Parameters.AddWithValue("@RefNo", Conversions.ToString(RefNo));
-                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter((System.Data.SqlClient.SqlCommand)withBlock);
+                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter(withBlock);
                     var DsFaturaTar = new System.Data.DataTable();
                     oDataAdapter1.Fill(DsFaturaTar);
                     foreach (var r in DsFaturaTar.Select("ISNULL(FFTBASLIK, '') = ''")) DsFaturaTar.Rows.Remove(r);
@@ -2556,7 +2556,7 @@ namespace PriveVio
                     withBlock.Connection = Baglan;
                     withBlock.CommandText = "SELECT       FFTBASLIK, CASE WHEN SUM(FFTTUTAR) = 0 THEN NULL ELSE SUM(FFTTUTAR) END AS FFTTUTAR, FFTVADESAYI, CASE WHEN FFTONCELIK = 0 THEN NULL ELSE FFTONCELIK END AS FFTONCELIK, \r\n                         FFTDOVKOD, FFTDOVTUR, CASE WHEN SUM(FFTDOVTUTAR) = 0 THEN NULL ELSE SUM(FFTDOVTUTAR) END AS FFTDOVTUTAR, CASE WHEN FFTVADETAR = '1900-01-01 00:00:00.000' THEN NULL \r\n                         ELSE FFTVADETAR END AS FFTVADETAR, MAX(FFTKARTKOD) AS FFTKARTKOD, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, SUM(ODETIPSIRANO) AS ODETIPSIRANO\r\nFROM            (SELECT        ODETIPKOD AS FFTBASLIK, NULL AS FFTTUTAR, 0 AS FFTVADESAYI, '' AS FFTONCELIK, '' AS FFTDOVKOD, '' AS FFTDOVTUR, NULL AS FFTDOVTUTAR, '' AS FFTVADETAR, '' AS FFTKARTKOD, \r\n                                                    ODETIPACIKLAMA AS FFTFORMULL, ODETIPKAPAMAFLAG AS FFTTAMSAYI1, ODETIPISLEMNO AS FFTTAMSAYI2, '' AS FFTKOSUL, ODETIPSIRANO\r\n                          FROM            dbo.ODEMETIP\r\n                          UNION\r\n                          SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo) AND (FFTKONU <> '2000')) AS QQ\r\nGROUP BY FFTBASLIK, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTVADETAR, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL\r\nORDER BY ODETIPSIRANO";
                     withBlock.Parameters.AddWithValue("@RefNo", Conversions.ToString(FaturaRefNo));
-                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter((System.Data.SqlClient.SqlCommand)withBlock);
+                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter(withBlock);
                     var DsFaturaTar = new System.Data.DataTable();
                     oDataAdapter1.Fill(DsFaturaTar);
                     // The invoice's own values (addresses, discount share, ...) in FATFISTOPLAM have no payment type.
@@ -2693,8 +2693,8 @@ namespace PriveVio
                     int loopTo = withBlock.DataRowCount - 1;
                     for (sy = 0; sy <= loopTo; sy++)
                     {
-                        ToplamTahsilat = ToplamTahsilat + (((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString().Length == 0 ? 0 : Conversions.ToDecimal(((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString()));
-                        ToplamDovizTahsilat = ToplamDovizTahsilat + (((object)withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName)).ToString().Length == 0 ? 0 : Conversions.ToDecimal(((object)withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName)).ToString()));
+                        ToplamTahsilat = ToplamTahsilat + (withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Length == 0 ? 0 : Conversions.ToDecimal(withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString()));
+                        ToplamDovizTahsilat = ToplamDovizTahsilat + (withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString().Length == 0 ? 0 : Conversions.ToDecimal(withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString()));
                     }
                 }
 
@@ -2754,11 +2754,11 @@ namespace PriveVio
                     int loopTo = withBlock.DataRowCount - 1;
                     for (satir = 0; satir <= loopTo; satir++)
                     {
-                        if ((((object)withBlock.GetRowCellValue(satir, GridFFTTUTAR.FieldName)).ToString().Trim().Length > 0))
+                        if (withBlock.GetRowCellValue(satir, GridFFTTUTAR.FieldName).ToString().Trim().Length > 0)
                         {
-                            if (Conversions.ToDouble(((object)withBlock.GetRowCellValue(satir, GridFFTTAMSAYI2.FieldName)).ToString()) == 6d) // Bank
+                            if (Conversions.ToDouble(withBlock.GetRowCellValue(satir, GridFFTTAMSAYI2.FieldName).ToString()) == 6d) // Bank
                             {
-                                if (((object)withBlock.GetRowCellValue(satir, GridFFTKARTKOD.FieldName)).ToString().Trim().Length == 0)
+                                if (withBlock.GetRowCellValue(satir, GridFFTKARTKOD.FieldName).ToString().Trim().Length == 0)
                                 {
                                     girilenHataliMi = true;
                                     break;
@@ -2795,7 +2795,7 @@ namespace PriveVio
                 // FATURA TOPLAMI
 
                 var oEntryFatFis = new ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFISTOPLAM();
-                oEntryFatFis.FFTTUTAR = ((System.ComponentModel.Component)txtFaturaToplami).ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(txtFaturaToplami.EditValue);
+                oEntryFatFis.FFTTUTAR = txtFaturaToplami.ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(txtFaturaToplami.EditValue);
                 oEntryFatFis.FFTKAYNAK = 3;
                 oEntryFatFis.FFTKONU = Conversions.ToInteger("2000");
                 oEntryFatFis.FFTBASLIK = "TAHSİLAT";
@@ -2818,27 +2818,27 @@ namespace PriveVio
                     int loopTo = withBlock.DataRowCount - 1;
                     for (sy = 0; sy <= loopTo; sy++)
                     {
-                        if (((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString().Trim().Length > 0)
+                        if (withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Trim().Length > 0)
                         {
                             var oEntryFatFis1 = new ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFISTOPLAM();
                             // A saved row that did not merge with its payment type (ODETIPSIRANO 0) takes the type's number, not the header's 2000.
                             string sira = Conversions.ToString(((System.Data.DataTable)GridControl1.DataSource).Compute("MAX(ODETIPSIRANO)", "FFTBASLIK = '" + withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString().Replace("'", "''") + "'"));
-                            oEntryFatFis1.FFTTUTAR = ((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString().Trim().Length == 0 ? 0 : con.StringToDecimal(((object)withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName)).ToString());
+                            oEntryFatFis1.FFTTUTAR = withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : con.StringToDecimal(withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString());
                             oEntryFatFis1.FFTKAYNAK = 3;
                             oEntryFatFis1.FFTKONU = sira.Length == 1 ? Conversions.ToInteger("200" + sira) : Conversions.ToInteger("20" + sira);
-                            oEntryFatFis1.FFTBASLIK = ((object)withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName)).ToString();
-                            oEntryFatFis1.FFTONCELIK = ((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName)).ToString());
-                            oEntryFatFis1.FFTFORMUL = ((object)withBlock.GetRowCellValue(sy, GridFFTFORMULL.FieldName)).ToString();
-                            oEntryFatFis1.FFTDOVKOD = ((object)withBlock.GetRowCellValue(sy, GridFFTDOVKOD.FieldName)).ToString();
-                            oEntryFatFis1.FFTDOVTUR = ((object)withBlock.GetRowCellValue(sy, GridFFTDOVTUR.FieldName)).ToString();
-                            oEntryFatFis1.FFTDOVTUTAR = ((object)withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(((object)withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName)).ToString());
-                            oEntryFatFis1.FFTVADETAR = ((object)withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName)).ToString().Length == 0 ? Conversions.ToDate("01.01.1900") : Conversions.ToDate(((object)withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName)).ToString());
-                            oEntryFatFis1.FFTTAMSAYI1 = ((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName)).ToString());
-                            oEntryFatFis1.FFTTAMSAYI2 = ((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName)).ToString());
-                            oEntryFatFis1.FFTKOSUL = ((object)withBlock.GetRowCellValue(sy, GridFFTKOSUL.FieldName)).ToString();
+                            oEntryFatFis1.FFTBASLIK = withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString();
+                            oEntryFatFis1.FFTONCELIK = withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString());
+                            oEntryFatFis1.FFTFORMUL = withBlock.GetRowCellValue(sy, GridFFTFORMULL.FieldName).ToString();
+                            oEntryFatFis1.FFTDOVKOD = withBlock.GetRowCellValue(sy, GridFFTDOVKOD.FieldName).ToString();
+                            oEntryFatFis1.FFTDOVTUR = withBlock.GetRowCellValue(sy, GridFFTDOVTUR.FieldName).ToString();
+                            oEntryFatFis1.FFTDOVTUTAR = withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString());
+                            oEntryFatFis1.FFTVADETAR = withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString().Length == 0 ? Conversions.ToDate("01.01.1900") : Conversions.ToDate(withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString());
+                            oEntryFatFis1.FFTTAMSAYI1 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString());
+                            oEntryFatFis1.FFTTAMSAYI2 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString());
+                            oEntryFatFis1.FFTKOSUL = withBlock.GetRowCellValue(sy, GridFFTKOSUL.FieldName).ToString();
                             oEntryFatFis1.FFTSAYI1 = con.StringToDecimal(Conversions.ToString(txtParaUstu.EditValue));
-                            oEntryFatFis1.FFTVADESAYI = ((object)withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName)).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(((object)withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName)).ToString());
-                            oEntryFatFis1.FFTKARTKOD = ((object)withBlock.GetRowCellValue(sy, GridFFTKARTKOD.FieldName)).ToString();
+                            oEntryFatFis1.FFTVADESAYI = withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString());
+                            oEntryFatFis1.FFTKARTKOD = withBlock.GetRowCellValue(sy, GridFFTKARTKOD.FieldName).ToString();
                             FatFisToplam.Add(oEntryFatFis1);
                         }
                     }
