@@ -2686,7 +2686,7 @@ namespace PriveVio
         {
             try
             {
-                decimal ToplamTahsilat = (decimal)0, ToplamDovizTahsilat = (decimal)0, Verilen;
+                decimal ToplamTahsilat = 0m, ToplamDovizTahsilat = 0m, Verilen;
                 int sy;
                 {
                     var withBlock = GridView1;
@@ -2699,9 +2699,9 @@ namespace PriveVio
                 }
 
                 txtTahsilatTop.EditValue = ToplamTahsilat;
-                Verilen = (decimal.Compare(Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat, (decimal)0) < 0) ? (decimal)0 : Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat;
+                Verilen = (decimal.Compare(Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat, 0m) < 0) ? 0m : Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat;
                 txtEksikTutar.EditValue = Verilen;
-                txtParaUstu.EditValue = (decimal.Compare(Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue), (decimal)0) < 0) ? (decimal)0 : Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue);
+                txtParaUstu.EditValue = (decimal.Compare(Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue), 0m) < 0) ? 0m : Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue);
             }
             catch (Exception ex)
             {
@@ -2713,7 +2713,7 @@ namespace PriveVio
         {
             try
             {
-                if (decimal.Compare(Conversions.ToDecimal(txtEksikTutar.EditValue), (decimal)0) > 0)
+                if (decimal.Compare(Conversions.ToDecimal(txtEksikTutar.EditValue), 0m) > 0)
                 {
                     if (Msg.Sor("Eksik Tahsilat var Yinede Devam Etmek istiyor musunuz ? ", true) == DialogResult.OK)
                     {
@@ -2724,7 +2724,7 @@ namespace PriveVio
                     }
                 }
 
-                if (decimal.Compare(Conversions.ToDecimal(txtParaUstu.EditValue), (decimal)0) > 0)
+                if (decimal.Compare(Conversions.ToDecimal(txtParaUstu.EditValue), 0m) > 0)
                 {
                     if (Msg.Sor("Tahsilat Tutarı Fatura Toplamından Fazla Devam Etmek istiyor musunuz ? ", true) == DialogResult.OK)
                     {
@@ -2735,7 +2735,7 @@ namespace PriveVio
                     }
                 }
 
-                if (decimal.Compare(Conversions.ToDecimal(txtParaUstu.EditValue), (decimal)0) == 0 & decimal.Compare(Conversions.ToDecimal(txtTahsilatTop.EditValue), (decimal)0) == 0)
+                if (decimal.Compare(Conversions.ToDecimal(txtParaUstu.EditValue), 0m) == 0 & decimal.Compare(Conversions.ToDecimal(txtTahsilatTop.EditValue), 0m) == 0)
                 {
                     if (Msg.Sor("Hiç Tahsilat Girilmemiş İşleme Devam Etmek istiyor musunuz ?", true) == DialogResult.OK)
                     {
