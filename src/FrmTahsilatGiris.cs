@@ -2686,7 +2686,7 @@ namespace PriveVio
         {
             try
             {
-                decimal ToplamTahsilat = 0m, ToplamDovizTahsilat = 0m, Verilen;
+                decimal ToplamTahsilat = 0m, ToplamDovizTahsilat = 0m, EksikTutar;
                 int sy;
                 {
                     var withBlock = GridView1;
@@ -2699,8 +2699,8 @@ namespace PriveVio
                 }
 
                 txtTahsilatTop.EditValue = ToplamTahsilat;
-                Verilen = (decimal.Compare(Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat, 0m) < 0) ? 0m : Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat;
-                txtEksikTutar.EditValue = Verilen;
+                EksikTutar = (decimal.Compare(Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat, 0m) < 0) ? 0m : Conversions.ToDecimal(txtFaturaToplami.EditValue == null ? 0 : txtFaturaToplami.EditValue) - ToplamTahsilat;
+                txtEksikTutar.EditValue = EksikTutar;
                 txtParaUstu.EditValue = (decimal.Compare(Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue), 0m) < 0) ? 0m : Conversions.ToDecimal(txtTahsilatTop.EditValue) - Conversions.ToDecimal(txtFaturaToplami.EditValue);
             }
             catch (Exception ex)
