@@ -2522,15 +2522,15 @@ namespace PriveVio
                     Baglan.Close();
                 Baglan.Open();
                 {
-                    var withBlock = new System.Data.SqlClient.SqlCommand();
-                    withBlock.Connection = Baglan;
-                    withBlock.CommandText = " SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL AS FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo and FFTKONU<>'2000') ";
-                    withBlock.Parameters.AddWithValue("@RefNo", Conversions.ToString(RefNo));
-                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter(withBlock);
-                    var DsFaturaTar = new System.Data.DataTable();
-                    oDataAdapter1.Fill(DsFaturaTar);
-                    foreach (var r in DsFaturaTar.Select("ISNULL(FFTBASLIK, '') = ''")) DsFaturaTar.Rows.Remove(r);
-                    GridControl1.DataSource = DsFaturaTar;
+                    var komut = new System.Data.SqlClient.SqlCommand();
+                    komut.Connection = Baglan;
+                    komut.CommandText = " SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL AS FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo and FFTKONU<>'2000') ";
+                    komut.Parameters.AddWithValue("@RefNo", Conversions.ToString(RefNo));
+                    var oDataAdapter = new System.Data.SqlClient.SqlDataAdapter(komut);
+                    var DtTahsilat = new System.Data.DataTable();
+                    oDataAdapter.Fill(DtTahsilat);
+                    foreach (var r in DtTahsilat.Select("ISNULL(FFTBASLIK, '') = ''")) DtTahsilat.Rows.Remove(r);
+                    GridControl1.DataSource = DtTahsilat;
                     AltToplam();
                 }
             }
@@ -2552,16 +2552,16 @@ namespace PriveVio
                     Baglan.Close();
                 Baglan.Open();
                 {
-                    var withBlock = new System.Data.SqlClient.SqlCommand();
-                    withBlock.Connection = Baglan;
-                    withBlock.CommandText = "SELECT       FFTBASLIK, CASE WHEN SUM(FFTTUTAR) = 0 THEN NULL ELSE SUM(FFTTUTAR) END AS FFTTUTAR, FFTVADESAYI, CASE WHEN FFTONCELIK = 0 THEN NULL ELSE FFTONCELIK END AS FFTONCELIK, \r\n                         FFTDOVKOD, FFTDOVTUR, CASE WHEN SUM(FFTDOVTUTAR) = 0 THEN NULL ELSE SUM(FFTDOVTUTAR) END AS FFTDOVTUTAR, CASE WHEN FFTVADETAR = '1900-01-01 00:00:00.000' THEN NULL \r\n                         ELSE FFTVADETAR END AS FFTVADETAR, MAX(FFTKARTKOD) AS FFTKARTKOD, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, SUM(ODETIPSIRANO) AS ODETIPSIRANO\r\nFROM            (SELECT        ODETIPKOD AS FFTBASLIK, NULL AS FFTTUTAR, 0 AS FFTVADESAYI, '' AS FFTONCELIK, '' AS FFTDOVKOD, '' AS FFTDOVTUR, NULL AS FFTDOVTUTAR, '' AS FFTVADETAR, '' AS FFTKARTKOD, \r\n                                                    ODETIPACIKLAMA AS FFTFORMULL, ODETIPKAPAMAFLAG AS FFTTAMSAYI1, ODETIPISLEMNO AS FFTTAMSAYI2, '' AS FFTKOSUL, ODETIPSIRANO\r\n                          FROM            dbo.ODEMETIP\r\n                          UNION\r\n                          SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo) AND (FFTKONU <> '2000')) AS QQ\r\nGROUP BY FFTBASLIK, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTVADETAR, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL\r\nORDER BY ODETIPSIRANO";
-                    withBlock.Parameters.AddWithValue("@RefNo", Conversions.ToString(FaturaRefNo));
-                    var oDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter(withBlock);
-                    var DsFaturaTar = new System.Data.DataTable();
-                    oDataAdapter1.Fill(DsFaturaTar);
+                    var komut = new System.Data.SqlClient.SqlCommand();
+                    komut.Connection = Baglan;
+                    komut.CommandText = "SELECT       FFTBASLIK, CASE WHEN SUM(FFTTUTAR) = 0 THEN NULL ELSE SUM(FFTTUTAR) END AS FFTTUTAR, FFTVADESAYI, CASE WHEN FFTONCELIK = 0 THEN NULL ELSE FFTONCELIK END AS FFTONCELIK, \r\n                         FFTDOVKOD, FFTDOVTUR, CASE WHEN SUM(FFTDOVTUTAR) = 0 THEN NULL ELSE SUM(FFTDOVTUTAR) END AS FFTDOVTUTAR, CASE WHEN FFTVADETAR = '1900-01-01 00:00:00.000' THEN NULL \r\n                         ELSE FFTVADETAR END AS FFTVADETAR, MAX(FFTKARTKOD) AS FFTKARTKOD, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, SUM(ODETIPSIRANO) AS ODETIPSIRANO\r\nFROM            (SELECT        ODETIPKOD AS FFTBASLIK, NULL AS FFTTUTAR, 0 AS FFTVADESAYI, '' AS FFTONCELIK, '' AS FFTDOVKOD, '' AS FFTDOVTUR, NULL AS FFTDOVTUTAR, '' AS FFTVADETAR, '' AS FFTKARTKOD, \r\n                                                    ODETIPACIKLAMA AS FFTFORMULL, ODETIPKAPAMAFLAG AS FFTTAMSAYI1, ODETIPISLEMNO AS FFTTAMSAYI2, '' AS FFTKOSUL, ODETIPSIRANO\r\n                          FROM            dbo.ODEMETIP\r\n                          UNION\r\n                          SELECT        FFTBASLIK, FFTTUTAR, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTDOVTUTAR, FFTVADETAR, FFTKARTKOD, FFTFORMUL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL, '' AS ODETIPSIRANO\r\n                          FROM            dbo.FATFISTOPLAM\r\n                          WHERE        (FFTREFNO = @RefNo) AND (FFTKONU <> '2000')) AS QQ\r\nGROUP BY FFTBASLIK, FFTVADESAYI, FFTONCELIK, FFTDOVKOD, FFTDOVTUR, FFTVADETAR, FFTFORMULL, FFTTAMSAYI1, FFTTAMSAYI2, FFTKOSUL\r\nORDER BY ODETIPSIRANO";
+                    komut.Parameters.AddWithValue("@RefNo", Conversions.ToString(FaturaRefNo));
+                    var oDataAdapter = new System.Data.SqlClient.SqlDataAdapter(komut);
+                    var DtTahsilat = new System.Data.DataTable();
+                    oDataAdapter.Fill(DtTahsilat);
                     // The invoice's own values (addresses, discount share, ...) in FATFISTOPLAM have no payment type.
-                    foreach (var r in DsFaturaTar.Select("ISNULL(FFTBASLIK, '') = ''")) DsFaturaTar.Rows.Remove(r);
-                    GridControl1.DataSource = DsFaturaTar;
+                    foreach (var r in DtTahsilat.Select("ISNULL(FFTBASLIK, '') = ''")) DtTahsilat.Rows.Remove(r);
+                    GridControl1.DataSource = DtTahsilat;
                     if (Baglan.State == System.Data.ConnectionState.Open)
                         Baglan.Close();
                 }
