@@ -2820,26 +2820,26 @@ namespace PriveVio
                     {
                         if (withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Trim().Length > 0)
                         {
-                            var oEntryFatFis1 = new ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFISTOPLAM();
+                            var oEntryOdeme = new ObredexCommon.Obredex.Data.Eta.Models.ModelFaturaGrup.FATFISTOPLAM();
                             // A saved row that did not merge with its payment type (ODETIPSIRANO 0) takes the type's number, not the header's 2000.
                             string sira = Conversions.ToString(((System.Data.DataTable)GridControl1.DataSource).Compute("MAX(ODETIPSIRANO)", "FFTBASLIK = '" + withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString().Replace("'", "''") + "'"));
-                            oEntryFatFis1.FFTTUTAR = withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : con.StringToDecimal(withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString());
-                            oEntryFatFis1.FFTKAYNAK = 3;
-                            oEntryFatFis1.FFTKONU = sira.Length == 1 ? Conversions.ToInteger("200" + sira) : Conversions.ToInteger("20" + sira);
-                            oEntryFatFis1.FFTBASLIK = withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString();
-                            oEntryFatFis1.FFTONCELIK = withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString());
-                            oEntryFatFis1.FFTFORMUL = withBlock.GetRowCellValue(sy, GridFFTFORMULL.FieldName).ToString();
-                            oEntryFatFis1.FFTDOVKOD = withBlock.GetRowCellValue(sy, GridFFTDOVKOD.FieldName).ToString();
-                            oEntryFatFis1.FFTDOVTUR = withBlock.GetRowCellValue(sy, GridFFTDOVTUR.FieldName).ToString();
-                            oEntryFatFis1.FFTDOVTUTAR = withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString());
-                            oEntryFatFis1.FFTVADETAR = withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString().Length == 0 ? Conversions.ToDate("01.01.1900") : Conversions.ToDate(withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString());
-                            oEntryFatFis1.FFTTAMSAYI1 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString());
-                            oEntryFatFis1.FFTTAMSAYI2 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString());
-                            oEntryFatFis1.FFTKOSUL = withBlock.GetRowCellValue(sy, GridFFTKOSUL.FieldName).ToString();
-                            oEntryFatFis1.FFTSAYI1 = con.StringToDecimal(Conversions.ToString(txtParaUstu.EditValue));
-                            oEntryFatFis1.FFTVADESAYI = withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString());
-                            oEntryFatFis1.FFTKARTKOD = withBlock.GetRowCellValue(sy, GridFFTKARTKOD.FieldName).ToString();
-                            FatFisToplam.Add(oEntryFatFis1);
+                            oEntryOdeme.FFTTUTAR = withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : con.StringToDecimal(withBlock.GetRowCellValue(sy, GridFFTTUTAR.FieldName).ToString());
+                            oEntryOdeme.FFTKAYNAK = 3;
+                            oEntryOdeme.FFTKONU = sira.Length == 1 ? Conversions.ToInteger("200" + sira) : Conversions.ToInteger("20" + sira);
+                            oEntryOdeme.FFTBASLIK = withBlock.GetRowCellValue(sy, GridFFTBASLIK.FieldName).ToString();
+                            oEntryOdeme.FFTONCELIK = withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTONCELIK.FieldName).ToString());
+                            oEntryOdeme.FFTFORMUL = withBlock.GetRowCellValue(sy, GridFFTFORMULL.FieldName).ToString();
+                            oEntryOdeme.FFTDOVKOD = withBlock.GetRowCellValue(sy, GridFFTDOVKOD.FieldName).ToString();
+                            oEntryOdeme.FFTDOVTUR = withBlock.GetRowCellValue(sy, GridFFTDOVTUR.FieldName).ToString();
+                            oEntryOdeme.FFTDOVTUTAR = withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToDecimal(withBlock.GetRowCellValue(sy, GridFFTDOVTUTAR.FieldName).ToString());
+                            oEntryOdeme.FFTVADETAR = withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString().Length == 0 ? Conversions.ToDate("01.01.1900") : Conversions.ToDate(withBlock.GetRowCellValue(sy, GridFFTVADETAR.FieldName).ToString());
+                            oEntryOdeme.FFTTAMSAYI1 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI1.FieldName).ToString());
+                            oEntryOdeme.FFTTAMSAYI2 = withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTTAMSAYI2.FieldName).ToString());
+                            oEntryOdeme.FFTKOSUL = withBlock.GetRowCellValue(sy, GridFFTKOSUL.FieldName).ToString();
+                            oEntryOdeme.FFTSAYI1 = con.StringToDecimal(Conversions.ToString(txtParaUstu.EditValue));
+                            oEntryOdeme.FFTVADESAYI = withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString().Trim().Length == 0 ? 0 : Conversions.ToInteger(withBlock.GetRowCellValue(sy, GridFFTVADESAYI.FieldName).ToString());
+                            oEntryOdeme.FFTKARTKOD = withBlock.GetRowCellValue(sy, GridFFTKARTKOD.FieldName).ToString();
+                            FatFisToplam.Add(oEntryOdeme);
                         }
                     }
                 }
