@@ -38,16 +38,10 @@ namespace PriveVio
                 this.GridViewFaturaKalem.FocusedColumn = this.GridViewFaturaKalem.VisibleColumns[0];
                 this.GridViewFaturaKalem.Focus();
                 int refNo = 0;
-                int muhrefno = 0;
                 int stkRefNo = 0;
-                int banrefno = 0;
 
                 string evraknoAyrac = txtFatFisEvrakNo.Text.Trim();
 
-                DataTable FaturafisToplam = new DataTable();
-                DataTable FaturafisToplamDov = new DataTable();
-
-                int REFKSYNO = 0;
                 int stkfistipi = 0;
                 if (txtFatFisIptalFlag.Checked)
                 {
@@ -103,7 +97,7 @@ namespace PriveVio
                 {
                     var withBlock = new SqlCommand();
                     withBlock.Connection = Baglan;
-                    if (Conversions.ToInteger(txtFatFisKAYNAK.EditValue) != 3)
+                    if (Conversions.ToInteger(txtFatFisKAYNAK.EditValue) != (int)Enums.Moduller.Fatura)
                         if (Msg.Sor("Kaynak Modül Fatura Değil \r\nYinede Kayıt İşlemine Devam Etmek İstediğinizden Emin Misiniz ...", false) == DialogResult.OK)
                         {
                         }
@@ -112,8 +106,6 @@ namespace PriveVio
                             return;
                         }
 
-                    DateTime fatTarih = DateAndTime.Now;
-                    DateTime fatTarihKDV = DateAndTime.Now;
                     this.GridViewFaturaKalem.FocusedRowHandle = -1;
                     this.GridViewFaturaKalem.ClearColumnsFilter();
                     // Closing and reopening gives a fresh connection state for the lookups and the
@@ -249,7 +241,6 @@ namespace PriveVio
                             return;
                         }
 
-                    int FisSayisi = 0;
                     bool E1 = true;
                     int bestKodSayisi = 0;
                     {
@@ -278,7 +269,7 @@ namespace PriveVio
                             if (stokKod != "" & kodTip == "")
                             {
                                 YanBekle = false;
-                                withBlock1.SetRowCellValue(i, "FATHARKODTIP", 1);
+                                withBlock1.SetRowCellValue(i, "FATHARKODTIP", (int)Enums.Eta.KodTipi.Stok);
                                 kodTip = "1";
                                 YanBekle = true;
                             }
@@ -350,7 +341,6 @@ namespace PriveVio
                                         }
 
                                     Reader.Close();
-                                    FisSayisi += 1;
                                 }
                                 else
                                 {
@@ -602,7 +592,6 @@ namespace PriveVio
                     withBlock.Transaction = tran;
                     try
                     {
-                        var ConvertIslemler = new ObredexCommon.Obredex.Convert();
                         var manage = new ManageFatura(Islemler.Command, Islemler.MasterName, Islemler.KulKod);
                         Fis.Clear();
                         Hareket.Clear();
@@ -869,8 +858,8 @@ namespace PriveVio
                         Fisler.FATFISKAYONC = (txtFatFisKAYONC.Text.Trim().Length == 0) ? 0 : Conversions.ToInteger(txtFatFisKAYONC.Text.Trim());
                         Fisler.FATFISKAPFLAG = txtFatFisKapFlag.Checked ? 1 : 0;
                         Fisler.FATFISKDVMATRAHI = (Operators.CompareString(txtFatFisKDVMATRAHI.EditValue.ToString().Trim(), "", false) == 0) | (txtFatFisKDVMATRAHI.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVMATRAHI.EditValue);
-                        Fisler.FATFISKDVALTIEKTOP = (Operators.CompareString(txtFatFisKDVALTIEKTOP.Text.ToString().Trim(), "", false) == 0) | (txtFatFisKDVALTIEKTOP.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVALTIEKTOP.EditValue);
-                        Fisler.FATFISKDVALTIINDTOP = (Operators.CompareString(txtFatFisKDVALTIINDTOP.Text.ToString().Trim(), "", false) == 0) | (txtFatFisKDVALTIINDTOP.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVALTIINDTOP.EditValue);
+                        Fisler.FATFISKDVALTIEKTOP = (Operators.CompareString(txtFatFisKDVALTIEKTOP.Text.Trim(), "", false) == 0) | (txtFatFisKDVALTIEKTOP.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVALTIEKTOP.EditValue);
+                        Fisler.FATFISKDVALTIINDTOP = (Operators.CompareString(txtFatFisKDVALTIINDTOP.Text.Trim(), "", false) == 0) | (txtFatFisKDVALTIINDTOP.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVALTIINDTOP.EditValue);
                         Fisler.FATFISKDVDAHILFLAG = txtFatFisKdvDahilFlag.Checked ? 1 : 0;
                         Fisler.FATFISKDVORANI = (Operators.CompareString(txtFatFisKDVORANI.Text.Trim(), "", false) == 0) | (txtFatFisKDVORANI.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVORANI.EditValue);
                         Fisler.FATFISKDVTUTARI = (Operators.CompareString(txtFatFisKDVTUTARI.Text.Trim(), "", false) == 0) | (txtFatFisKDVTUTARI.EditValue == null) ? 0m : Conversions.ToDecimal(txtFatFisKDVTUTARI.EditValue);
@@ -951,7 +940,7 @@ namespace PriveVio
                             // number, so the notes are tied to this invoice inside the same
                             // transaction.
                             int IrsFisSay = IrsaliyeRefList.Count - 1;
-                            for (int i = 0, loopTo2 = IrsFisSay; i <= loopTo2; i++)
+                            for (int i = 0; i <= IrsFisSay; i++)
                             {
                                 withBlock.CommandText = "update IRSFIS SET IRSFISFATREFNO='" + Conversions.ToString(sonuc[0].RefNo) + "' WHERE  IRSFISREFNO='" + Conversions.ToString(IrsaliyeRefList[i]) + "'";
                                 withBlock.ExecuteNonQuery();
