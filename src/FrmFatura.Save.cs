@@ -40,7 +40,7 @@ namespace PriveVio
                 int refNo = 0;
                 int stkRefNo = 0;
 
-                string evraknoAyrac = txtFatFisEvrakNo.Text.Trim();
+                string evrakNo = txtFatFisEvrakNo.Text.Trim();
 
                 int stkfistipi = 0;
                 if (txtFatFisIptalFlag.Checked)
@@ -95,8 +95,8 @@ namespace PriveVio
                 }
 
                 {
-                    var withBlock = new SqlCommand();
-                    withBlock.Connection = Baglan;
+                    var komut = new SqlCommand();
+                    komut.Connection = Baglan;
                     if (Conversions.ToInteger(txtFatFisKAYNAK.EditValue) != (int)Enums.Moduller.Fatura)
                         if (Msg.Sor("Kaynak Modül Fatura Değil \r\nYinede Kayıt İşlemine Devam Etmek İstediğinizden Emin Misiniz ...", false) == DialogResult.OK)
                         {
@@ -127,10 +127,10 @@ namespace PriveVio
                     // The customer must exist within the CariKisit restriction. Status 0 blocks
                     // the save, 2 needs confirmation, and a blacklisted customer blocks it. A
                     // warning text is shown but does not stop the save.
-                    withBlock.CommandText = "Select top 1 CARKOD, CARUNVAN, CARCALFLAG, CARKARALISTEFLAG, CARUYARI FROM " + Islemler.SirketName + "..CARKART With(NOLOCK) WHERE 1=1 " + CariKisit.Sorgu() + " AND CARKOD=@CARKOD";
-                    withBlock.Parameters.Clear();
-                    withBlock.Parameters.AddWithValue("@CARKOD", txtFatFisCarKod.Text.Trim());
-                    Reader = withBlock.ExecuteReader();
+                    komut.CommandText = "Select top 1 CARKOD, CARUNVAN, CARCALFLAG, CARKARALISTEFLAG, CARUYARI FROM " + Islemler.SirketName + "..CARKART With(NOLOCK) WHERE 1=1 " + CariKisit.Sorgu() + " AND CARKOD=@CARKOD";
+                    komut.Parameters.Clear();
+                    komut.Parameters.AddWithValue("@CARKOD", txtFatFisCarKod.Text.Trim());
+                    Reader = komut.ExecuteReader();
                     if (Reader.Read())
                     {
                         if (Reader["CARCALFLAG"].ToString().Trim() == "0")
@@ -241,7 +241,7 @@ namespace PriveVio
                             return;
                         }
 
-                    bool E1 = true;
+                    bool stokBaglantisiKur = true;
                     int bestKodSayisi = 0;
                     {
                         var withBlock1 = GridViewFaturaKalem;
@@ -294,10 +294,10 @@ namespace PriveVio
                                     return;
                                 }
 
-                                withBlock.CommandText = "SELECT TOP 1 DEPKOD FROM " + Islemler.SirketName + "..DEPO  WITH(NOLOCK) WHERE DEPKOD=@DEPKOD";
-                                withBlock.Parameters.Clear();
-                                withBlock.Parameters.AddWithValue("@DEPKOD", depoKod);
-                                Reader = withBlock.ExecuteReader();
+                                komut.CommandText = "SELECT TOP 1 DEPKOD FROM " + Islemler.SirketName + "..DEPO  WITH(NOLOCK) WHERE DEPKOD=@DEPKOD";
+                                komut.Parameters.Clear();
+                                komut.Parameters.AddWithValue("@DEPKOD", depoKod);
+                                Reader = komut.ExecuteReader();
                                 if (Reader.Read())
                                     Reader.Close();
                                 else
@@ -311,10 +311,10 @@ namespace PriveVio
                                     return;
                                 }
 
-                                withBlock.CommandText = "select TOP 1 STKKOD,STKCALFLAG FROM " + Islemler.SirketName + "..STKKART WITH(NOLOCK) WHERE STKKOD=@STKKOD";
-                                withBlock.Parameters.Clear();
-                                withBlock.Parameters.AddWithValue("@STKKOD", stokKod);
-                                Reader = withBlock.ExecuteReader();
+                                komut.CommandText = "select TOP 1 STKKOD,STKCALFLAG FROM " + Islemler.SirketName + "..STKKART WITH(NOLOCK) WHERE STKKOD=@STKKOD";
+                                komut.Parameters.Clear();
+                                komut.Parameters.AddWithValue("@STKKOD", stokKod);
+                                Reader = komut.ExecuteReader();
                                 if (Reader.Read())
                                 {
                                     if (Reader["STKCALFLAG"].ToString().Trim() == "0")
@@ -348,9 +348,9 @@ namespace PriveVio
                                     // The question about an unknown stock card is asked only once.
                                     // After the first OK, later unknown cards pass silently, and
                                     // the stock link is dropped anyway.
-                                    if (E1)
+                                    if (stokBaglantisiKur)
                                         if (Msg.Sor(Conversions.ToString(i + 1).Trim() + " Nolu Satırda Belirtmiş Olduğunuz Ürün Kartı Listede Kayıtlı Değil.\r\nBu Durumda Stok Fiş Kaydı Yapılamaz.\r\nYinede Kayıt İşlemine Devam Etmek İstediğinizden Emin misiniz ...", true) == DialogResult.OK)
-                                            E1 = false;
+                                            stokBaglantisiKur = false;
                                         else
                                         {
                                             if (Baglan.State == ConnectionState.Open)
@@ -423,10 +423,10 @@ namespace PriveVio
                             }
                             else if (kodTip == "2" & stokKod != "")
                             {
-                                withBlock.CommandText = "select TOP 1 HIZKOD from " + Islemler.SirketName + "..HIZMET WITH(NOLOCK) WHERE HIZKOD=@HIZKOD";
-                                withBlock.Parameters.Clear();
-                                withBlock.Parameters.AddWithValue("@HIZKOD", stokKod);
-                                Reader = withBlock.ExecuteReader();
+                                komut.CommandText = "select TOP 1 HIZKOD from " + Islemler.SirketName + "..HIZMET WITH(NOLOCK) WHERE HIZKOD=@HIZKOD";
+                                komut.Parameters.Clear();
+                                komut.Parameters.AddWithValue("@HIZKOD", stokKod);
+                                Reader = komut.ExecuteReader();
                                 if (Reader.Read())
                                     Reader.Close();
                                 else
@@ -478,10 +478,10 @@ namespace PriveVio
 
                     if (txtFatFisSaat.Text.Trim() == "")
                         txtFatFisSaat.Text = DateAndTime.Now.ToString("HH:mm");
-                    withBlock.CommandText = "select FATFTEVRAKNO,FATFTSTKFTNO from " + Islemler.SirketName + "..FATFISTIP WITH(NOLOCK) " + Constants.vbCrLf + "WHERE FATFTNO=@FATFTNO";
-                    withBlock.Parameters.Clear();
-                    withBlock.Parameters.AddWithValue("@FATFTNO", txtFatFisTIPI.Text.Trim());
-                    Reader = withBlock.ExecuteReader();
+                    komut.CommandText = "select FATFTEVRAKNO,FATFTSTKFTNO from " + Islemler.SirketName + "..FATFISTIP WITH(NOLOCK) " + Constants.vbCrLf + "WHERE FATFTNO=@FATFTNO";
+                    komut.Parameters.Clear();
+                    komut.Parameters.AddWithValue("@FATFTNO", txtFatFisTIPI.Text.Trim());
+                    Reader = komut.ExecuteReader();
                     if (Reader.Read())
                     {
                         int FormatKod = Conversions.ToInteger(Reader["FATFTEVRAKNO"].ToString().Trim());
@@ -492,7 +492,7 @@ namespace PriveVio
                         {
                             Reader.Close();
                             if (Msg.Sor("Dikkat. Fatura Fişinde Stok Fiş Tipi Belirtilmemiş .\r\nStok Fiş Kaydı Yapılamaz.\r\nYinede Fatura Fişi Kaydına Devam Etmek İstediğinizden Emin misiniz ...", true) == DialogResult.OK)
-                                E1 = false;
+                                stokBaglantisiKur = false;
                             else
                             {
                                 if (Baglan.State == ConnectionState.Open)
@@ -503,14 +503,14 @@ namespace PriveVio
                         else
                         {
                             Reader.Close();
-                            withBlock.CommandText = "select STKFTNO from " + Islemler.SirketName + "..STKFISTIP WITH(NOLOCK) WHERE STKFTNO='" + Conversions.ToString(stkfistipi) + "'";
-                            Reader = withBlock.ExecuteReader();
+                            komut.CommandText = "select STKFTNO from " + Islemler.SirketName + "..STKFISTIP WITH(NOLOCK) WHERE STKFTNO='" + Conversions.ToString(stkfistipi) + "'";
+                            Reader = komut.ExecuteReader();
                             if (Reader.Read())
                                 Reader.Close();
                             else
                             {
                                 if (Msg.Sor("Fatura Tipine Ait Belirtilen Stok Fiş Tipi Listede Kayıtlı Değil .\r\nBu Durumda Stok Fiş Kaydı Yapılamaz.\r\nYinede Fatura Kaydına Devam Etmek İstediğinizden Emin misiniz ...", true) == DialogResult.OK)
-                                    E1 = false;
+                                    stokBaglantisiKur = false;
                                 else
                                 {
                                     Reader.Close();
@@ -524,33 +524,33 @@ namespace PriveVio
                         // A number is reserved only when the user left the document number empty.
                         // A typed number is kept as it is, and a format code of 0 means no
                         // numbering.
-                        if (evraknoAyrac == "")
+                        if (evrakNo == "")
                             if (FormatKod == 0)
-                                evraknoAyrac = "";
+                                evrakNo = "";
                             else
                             {
                                 // The document number is the prefix plus the counter, left-padded
                                 // with zeros to EVRHANEBOY digits. If the counter already has more
                                 // digits than that, it is used unpadded. For example, a prefix
                                 // "A", width 6 and counter 42 give "A000042".
-                                withBlock.CommandText = "select LTRIM(RTRIM(EVRONTAKI + CASE WHEN EVRHANEBOY-LEN(EVRNO)<0 THEN  CAST(EVRNO AS VARCHAR) ELSE  REPLICATE('0',EVRHANEBOY-LEN(EVRNO))+CAST(EVRNO AS VARCHAR) END)) AS NO,EVRNO" + Constants.vbCrLf + "from " + Islemler.SirketName + "..EVRAKNO WHERE EVRNOMODUL=3 AND EVRSIRANO='" + Conversions.ToString(FormatKod) + "'";
+                                komut.CommandText = "select LTRIM(RTRIM(EVRONTAKI + CASE WHEN EVRHANEBOY-LEN(EVRNO)<0 THEN  CAST(EVRNO AS VARCHAR) ELSE  REPLICATE('0',EVRHANEBOY-LEN(EVRNO))+CAST(EVRNO AS VARCHAR) END)) AS NO,EVRNO" + Constants.vbCrLf + "from " + Islemler.SirketName + "..EVRAKNO WHERE EVRNOMODUL=3 AND EVRSIRANO='" + Conversions.ToString(FormatKod) + "'";
                                 Reader.Close();
-                                Reader = withBlock.ExecuteReader();
+                                Reader = komut.ExecuteReader();
                                 if (Reader.Read())
                                 {
-                                    evraknoAyrac = Reader["NO"].ToString().Trim();
-                                    int EvrakNoIntV2 = Conversions.ToInteger(Reader["EVRNO"].ToString());
+                                    evrakNo = Reader["NO"].ToString().Trim();
+                                    int evrakSayaci = Conversions.ToInteger(Reader["EVRNO"].ToString());
                                     Reader.Close();
                                     // The counter is raised before the transaction starts. If the
                                     // save later fails or is rolled back, this number stays used
                                     // and the next invoice gets the following one.
-                                    withBlock.CommandText = "update EVRAKNO SET EVRNO='" + Conversions.ToString(EvrakNoIntV2 + 1) + "' WHERE EVRNOMODUL=3 AND EVRSIRANO='" + Conversions.ToString(FormatKod) + "'";
-                                    withBlock.ExecuteNonQuery();
+                                    komut.CommandText = "update EVRAKNO SET EVRNO='" + Conversions.ToString(evrakSayaci + 1) + "' WHERE EVRNOMODUL=3 AND EVRSIRANO='" + Conversions.ToString(FormatKod) + "'";
+                                    komut.ExecuteNonQuery();
                                 }
                                 else
                                 {
                                     Reader.Close();
-                                    evraknoAyrac = "";
+                                    evrakNo = "";
                                 }
                             }
                         Reader.Close();
@@ -584,12 +584,12 @@ namespace PriveVio
                         this.FaturafisToplam.Clear();
                     }
 
-                    withBlock.Parameters.Clear();
+                    komut.Parameters.Clear();
                     // Everything below, including the source delivery-note links and the user
                     // detail record, shares one transaction. It is committed only after all of
                     // them succeed.
                     SqlTransaction tran = Baglan.BeginTransaction();
-                    withBlock.Transaction = tran;
+                    komut.Transaction = tran;
                     try
                     {
                         var manage = new ManageFatura(Islemler.Command, Islemler.MasterName, Islemler.KulKod);
@@ -801,7 +801,7 @@ namespace PriveVio
                         Fisler.FATFISANADEPO = txtFatFisANADEPO.Text.Trim();
                         Fisler.FATFISCARKOD = txtFatFisCarKod.Text.Trim();
                         Fisler.FATFISCARUNVAN = txtFatFisCarUnvan.Text.Trim();
-                        Fisler.FATFISEVRAKNO1 = evraknoAyrac;
+                        Fisler.FATFISEVRAKNO1 = evrakNo;
                         Fisler.FATFISEVRAKNO2 = txtFatFisEvrakNo2.Text.Trim();
                         Fisler.FATFISEVRAKNO3 = txtFatFisEvrakNo3.Text.Trim();
                         Fisler.FATFISIL = txtFatAdrIl.Text.Trim();
@@ -925,10 +925,10 @@ namespace PriveVio
                         Fisler.FATFISADRTAKIPNO = txtAdrTasTakipNo.Text.Trim();
                         Fisler.FATFISEPOSTA = txtEFatEposta.Text.Trim();
                         Fisler.FATFISGONDERIMSEKLI = Conversions.ToString(txtGonderimSekli.EditValue);
-                        // E1 becomes false whenever the user agreed to continue without a valid
+                        // stokBaglantisiKur becomes false whenever the user agreed to continue without a valid
                         // stock card or stock slip type. That flag tells the save not to build the
                         // stock link.
-                        manage.StokBaglantisiKurma = E1;
+                        manage.StokBaglantisiKurma = stokBaglantisiKur;
                         Fis.Add(Fisler);
                         // The result's first element carries the reference numbers written back to
                         // the form. The code reads it without checking the count, so this expects
@@ -942,12 +942,12 @@ namespace PriveVio
                             int IrsFisSay = IrsaliyeRefList.Count - 1;
                             for (int i = 0; i <= IrsFisSay; i++)
                             {
-                                withBlock.CommandText = "update IRSFIS SET IRSFISFATREFNO='" + Conversions.ToString(sonuc[0].RefNo) + "' WHERE  IRSFISREFNO='" + Conversions.ToString(IrsaliyeRefList[i]) + "'";
-                                withBlock.ExecuteNonQuery();
+                                komut.CommandText = "update IRSFIS SET IRSFISFATREFNO='" + Conversions.ToString(sonuc[0].RefNo) + "' WHERE  IRSFISREFNO='" + Conversions.ToString(IrsaliyeRefList[i]) + "'";
+                                komut.ExecuteNonQuery();
                             }
                         }
 
-                        UserDetayTan1.Kaydet(sonuc[0].RefNo, Enums.Moduller.Fatura, "", 1, withBlock);
+                        UserDetayTan1.Kaydet(sonuc[0].RefNo, Enums.Moduller.Fatura, "", 1, komut);
                         tran.Commit();
                         if (Baglan.State == ConnectionState.Open)
                             Baglan.Close();
