@@ -206,83 +206,83 @@ namespace PriveVio
                     int donguustu = dttable.Rows.Count - 1;
                     for (int i = 0; i <= donguustu; i++)
                     {
-                        int field = Conversions.ToInteger(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTKONU"].ToString());
-                        string alan = ((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTACIKLAMA1"].ToString();
-                        string alanS = ((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTTAMSAYI1"].ToString();
+                        int konu = Conversions.ToInteger(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTKONU"].ToString());
+                        string aciklama = dttable.AsEnumerable().ElementAtOrDefault(i)["FFTACIKLAMA1"].ToString();
+                        string tamSayi = dttable.AsEnumerable().ElementAtOrDefault(i)["FFTTAMSAYI1"].ToString();
                         // An empty amount or rate becomes zero instead of failing conversion. A
                         // DBNull value also turns into an empty string here, so it gives zero too.
-                        decimal ObreDexTutar = Operators.CompareString(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTTUTAR"].ToString(), "", false) == 0 ? decimal.Zero : Conversions.ToDecimal(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTTUTAR"].ToString());
-                        decimal ObreDexOran = Operators.CompareString(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTORAN"].ToString(), "", false) == 0 ? decimal.Zero : Conversions.ToDecimal(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTORAN"].ToString());
+                        decimal tutar = Operators.CompareString(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTTUTAR"].ToString(), "", false) == 0 ? decimal.Zero : Conversions.ToDecimal(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTTUTAR"].ToString());
+                        decimal oran = Operators.CompareString(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTORAN"].ToString(), "", false) == 0 ? decimal.Zero : Conversions.ToDecimal(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTORAN"].ToString());
 
                         // FFTKONU selects the target field. Codes not listed are ignored. If two
                         // rows carry the same code, the later row overwrites the earlier one.
-                        switch (field)
+                        switch (konu)
                         {
                             case 80:
                                 // The delivery address number is taken from the integer column,
                                 // not from the text column the other cases use.
-                                txtSevkAdresNo.EditValue = Conversions.ToInteger(alanS.ToString());
+                                txtSevkAdresNo.EditValue = Conversions.ToInteger(tamSayi);
                                 break;
                             case 81:
-                                txtFatAdrYetkili.Text = alan.ToString();
+                                txtFatAdrYetkili.Text = aciklama;
                                 break;
                             case 82:
-                                txtFatAdrTelNo.Text = alan.ToString();
+                                txtFatAdrTelNo.Text = aciklama;
                                 break;
                             case 83:
-                                txtSevkYetkili.Text = alan.ToString();
+                                txtSevkYetkili.Text = aciklama;
                                 break;
                             case 84:
-                                txtSevkAdrTelNo.Text = alan.ToString();
+                                txtSevkAdrTelNo.Text = aciklama;
                                 break;
                             case 85:
-                                txtSevkAdres.Text = alan.ToString();
+                                txtSevkAdres.Text = aciklama;
                                 break;
                             case 86:
-                                txtSevkAdres2.Text = alan.ToString();
+                                txtSevkAdres2.Text = aciklama;
                                 break;
                             case 87:
-                                txtSevkAdres3.Text = alan.ToString();
+                                txtSevkAdres3.Text = aciklama;
                                 break;
                             case 88:
-                                txtSevkUlke.Text = alan.ToString();
+                                txtSevkUlke.Text = aciklama;
                                 break;
                             case 89:
-                                txtSevkIl.Text = alan.ToString();
+                                txtSevkIl.Text = aciklama;
                                 break;
                             case 90:
-                                txtSevkIlce.Text = alan.ToString();
+                                txtSevkIlce.Text = aciklama;
                                 break;
                             case 91:
-                                txtSevkPostaKodu.Text = alan.ToString();
+                                txtSevkPostaKodu.Text = aciklama;
                                 break;
                             case 92:
-                                txtAdrTasKod.Text = alan.ToString();
+                                txtAdrTasKod.Text = aciklama;
                                 break;
                             case 93:
-                                txtAdrTasYetkili.Text = alan.ToString();
+                                txtAdrTasYetkili.Text = aciklama;
                                 break;
                             case 94:
-                                txtAdrTasVerHNo.Text = alan.ToString();
+                                txtAdrTasVerHNo.Text = aciklama;
                                 break;
                             case 95:
                                 // The carrier date comes from the due-date column. A year of 1900
                                 // is shown as an empty editor, the same rule the header dates use.
-                                txtAdrTasTarih.EditValue = Conversions.ToDate(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTVADETAR"].ToString().Trim()).Year == 1900 ? "" : (object)Conversions.ToDate(((IEnumerable<DataRow>)dttable.AsEnumerable()).ElementAtOrDefault<DataRow>(i)["FFTVADETAR"].ToString().Trim());
+                                txtAdrTasTarih.EditValue = Conversions.ToDate(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTVADETAR"].ToString().Trim()).Year == 1900 ? "" : (object)Conversions.ToDate(dttable.AsEnumerable().ElementAtOrDefault(i)["FFTVADETAR"].ToString().Trim());
                                 break;
                             case 96:
-                                txtAdrTasTakipNo.Text = alan.ToString();
+                                txtAdrTasTakipNo.Text = aciklama;
                                 break;
                             // This single row holds both the general discount rate and its amount.
                             case 31:
-                                txtGenelIndirimOrani.EditValue = ObreDexOran;
-                                txtGenelIndirimTutari.EditValue = ObreDexTutar;
+                                txtGenelIndirimOrani.EditValue = oran;
+                                txtGenelIndirimTutari.EditValue = tutar;
                                 break;
                             case 6754:
-                                txtGonderimSekli.EditValue = Conversions.ToInteger(alanS.ToString());
+                                txtGonderimSekli.EditValue = Conversions.ToInteger(tamSayi);
                                 break;
                             case 6755:
-                                txtEFatEposta.Text = alan.ToString();
+                                txtEFatEposta.Text = aciklama;
                                 break;
                         }
                     }
@@ -297,7 +297,7 @@ namespace PriveVio
 
                     // ---------------------------- Carinin Resmi Okunuyor
                     command.Parameters.Clear();
-                    command.Parameters.AddWithValue("@carkod", txtFatFisCarKod.Text.ToString().Trim());
+                    command.Parameters.AddWithValue("@carkod", txtFatFisCarKod.Text.Trim());
                     // The customer code is passed as a parameter. Only the first matching image
                     // row for that customer is used.
                     command.CommandText = @"SELECT TOP 1 RESIMDETAY FROM " + Islemler.SirketName + @"..RESIMLER WHERE RESIMMODUL='" + Conversions.ToString(2) + @"' AND RESIMKONU=1 AND RESIMTIP=1 AND RESIMKOD=@carkod AND RESIMITEMNO=1";
@@ -323,7 +323,6 @@ namespace PriveVio
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var exx = ex;
                                 PictureLogo.Image = ObredexResources.My.Resources.Resources.ResimYok;
                                 ProjectData.ClearProjectError();
                             }
@@ -457,10 +456,10 @@ namespace PriveVio
                 // is in the box at that point.
                 UserCariBakiye1.Getir(txtFatFisCarKod.Text.Trim());
                 // ---------------------------- Sonradan Acilan Fişteki değiştirme ve silme işlemi her zaman acik gelsin diye
-                var evtchng = new SaveRestore(Islemler.LayoutPath, Islemler.KulKod);
+                var saveRestore = new SaveRestore(Islemler.LayoutPath, Islemler.KulKod);
                 // The grid layout key combines the form name with the document type, so each type
                 // keeps its own saved layout and event settings.
-                evtchng.EventObject(GridViewFaturaKalem, Name + txtFatFisTIPI.Text.Trim());
+                saveRestore.EventObject(GridViewFaturaKalem, Name + txtFatFisTIPI.Text.Trim());
 
                 // Alt toplam işlemini güncelle
                 Fatura_alttoplam();
@@ -478,10 +477,9 @@ namespace PriveVio
                 // On any error the connection is closed if it is open, and the error is shown. The
                 // form keeps whatever had already been loaded.
                 ProjectData.SetProjectError(ex);
-                var Hata = ex;
                 if (Baglan.State == ConnectionState.Open)
                     Baglan.Close();
-                Msg.Hata(Hata);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
