@@ -220,10 +220,10 @@ namespace PriveVio {
                 Command.CommandText = "select * from " + SirketName + "..FATHAR WITH(NOLOCK) WHERE 1=0";
                 GridControl1.DataSource = DataFill.Datatable(Command);
                 // A maximum row count of 0 in the type settings falls back to 50. The loop bound
-                // is inclusive, so it adds j + 1 rows: 51 rows for the fallback, or 21 when
+                // is inclusive, so it adds sonSatir + 1 rows: 51 rows for the fallback, or 21 when
                 // FATFTMAXSATIR is 20.
-                int j = Conversions.ToInteger(txtGrdiSatir.Text) == 0 ? 50 : Conversions.ToInteger(txtGrdiSatir.Text);
-                for (int I = 0; I <= j; I += 1) {
+                int sonSatir = Conversions.ToInteger(txtGrdiSatir.Text) == 0 ? 50 : Conversions.ToInteger(txtGrdiSatir.Text);
+                for (int i = 0; i <= sonSatir; i += 1) {
                     GridViewFaturaKalem.AddNewRow();
                 }
                 // Focus moves to the first blank line so entry starts at the top of the grid.
@@ -253,8 +253,7 @@ namespace PriveVio {
                 // again while the invoice is open.
                 btnYeni.Enabled = false;
             } catch (Exception ex) {
-                var Hata = ex;
-                Msg.Hata(Hata);
+                Msg.Hata(ex);
             }
         }
 
@@ -266,8 +265,8 @@ namespace PriveVio {
         public void Degistir(object sender) {
             try {
                 string Kayitname = "";
-                string Kont = "";
-                string Depo = "";
+                string deger = "";
+                string kolon = "";
                 // The sender is matched by its Name property through late binding, so any control
                 // whose name equals one of the five header editors can trigger the copy.
                 if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[] { }, null, null, null), txtFatFisANADEPO.Name, false)) {
@@ -275,9 +274,9 @@ namespace PriveVio {
                         Msg.Mesaj("Lütfen Depo Kodu Girişi Sağlayınız ...", true);
                         return;
                     } else {
-                        Kont = txtFatFisANADEPO.Text.Trim();
+                        deger = txtFatFisANADEPO.Text.Trim();
                         Kayitname = "Depoları";
-                        Depo = "FATHARDEPOKOD";
+                        kolon = "FATHARDEPOKOD";
                     }
                 } else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[] { }, null, null, null), txtFatFisVadeTar.Name, false)) {
                     // Both a null EditValue and empty text count as no value. In that case the
@@ -288,8 +287,8 @@ namespace PriveVio {
                     } else {
                         // The due date is copied as the string form of the editor value, not as a
                         // DateTime.
-                        Kont = txtFatFisVadeTar.EditValue.ToString().Trim();
-                        Depo = "FATHARVADETAR";
+                        deger = txtFatFisVadeTar.EditValue.ToString().Trim();
+                        kolon = "FATHARVADETAR";
                         Kayitname = "Termin Tarihlerini";
                     }
                 } else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[] { }, null, null, null), txtFatFisDOVKOD.Name, false)) {
@@ -297,8 +296,8 @@ namespace PriveVio {
                         Msg.Mesaj("Lütfen Döviz Kodu Girişi Sağlayınız ...", true);
                         return;
                     } else {
-                        Kont = txtFatFisDOVKOD.Text.Trim();
-                        Depo = "FATHARDOVKOD";
+                        deger = txtFatFisDOVKOD.Text.Trim();
+                        kolon = "FATHARDOVKOD";
                         Kayitname = "Döviz Kodlarını";
                     }
                 } else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[] { }, null, null, null), txtFatFisDOVTUR.Name, false)) {
@@ -306,8 +305,8 @@ namespace PriveVio {
                         Msg.Mesaj("Lütfen Döviz Türü Girişi Sağlayınız ...", true);
                         return;
                     } else {
-                        Kont = txtFatFisDOVTUR.Text.Trim();
-                        Depo = "FATHARDOVTUR";
+                        deger = txtFatFisDOVTUR.Text.Trim();
+                        kolon = "FATHARDOVTUR";
                         Kayitname = "Döviz Türlerini";
                     }
                 } else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[] { }, null, null, null), txtFatFisDOVKUR.Name, false)) {
@@ -317,8 +316,8 @@ namespace PriveVio {
                     } else {
                         // The exchange rate is taken from EditValue rather than Text, so display
                         // formatting does not end up in the copied value.
-                        Kont = Conversions.ToString(txtFatFisDOVKUR.EditValue);
-                        Depo = "FATHARDOVKUR";
+                        deger = Conversions.ToString(txtFatFisDOVKUR.EditValue);
+                        kolon = "FATHARDOVKUR";
                         Kayitname = "Döviz Kurlarını";
                     }
                 }
@@ -326,14 +325,14 @@ namespace PriveVio {
                 // value being replaced.
                 if (Msg.Sor("Tüm " + Kayitname + " Değiştirmek İstediğinizden Emin misiniz ...", true) == DialogResult.OK) {
                     // Only data rows are visited, so the grid's new-item row is not touched.
-                    int j = GridViewFaturaKalem.DataRowCount - 1;
-                    for (int I = 0; I <= j; I += 1) {
-                        string StkKod = GridViewFaturaKalem.GetRowCellValue(I, "FATHARSTKKOD").ToString().Trim();
+                    int sonSatir = GridViewFaturaKalem.DataRowCount - 1;
+                    for (int i = 0; i <= sonSatir; i += 1) {
+                        string StkKod = GridViewFaturaKalem.GetRowCellValue(i, "FATHARSTKKOD").ToString().Trim();
 
                         // Lines without a stock code are treated as empty and skipped. This leaves
                         // the blank rows added for a new invoice unchanged.
                         if (Operators.CompareString(StkKod, "", false) != 0)
-                            GridViewFaturaKalem.SetRowCellValue(I, Depo, Kont);
+                            GridViewFaturaKalem.SetRowCellValue(i, kolon, deger);
                     }
                 }
             } catch (Exception) {
