@@ -23,11 +23,11 @@ namespace PriveVio
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
                 cmd.Connection = Baglan;
                 cmd.Parameters.AddWithValue("@REFNO", txtFatFisFATREFNO.Text.Trim());
-                cmd.Parameters.AddWithValue("@GCFLAG", txtFatFisGCFLAG.Text.ToString().Trim());
-                cmd.Parameters.AddWithValue("@IADEFLAG", txtFatFisIADEFLAG.Text.ToString().Trim());
-                cmd.Parameters.AddWithValue("@TIPI", txtFatFisTIPI.Text.ToString().Trim());
+                cmd.Parameters.AddWithValue("@GCFLAG", txtFatFisGCFLAG.Text.Trim());
+                cmd.Parameters.AddWithValue("@IADEFLAG", txtFatFisIADEFLAG.Text.Trim());
+                cmd.Parameters.AddWithValue("@TIPI", txtFatFisTIPI.Text.Trim());
                 System.Data.SqlClient.SqlDataReader dr;
-                string sName = e.Item.Name.ToString().Trim();
+                string sName = e.Item.Name.Trim();
                 if (sName == btnSonra.Name)
                     cmd.CommandText = "select TOP 1 FATFISREFNO FROM " + ObredexCommon.Islemler.SirketName + "..FATFIS WITH(NOLOCK) WHERE 1=1 " + CariKisit.ExistsSorgu("FATFISCARKOD") + " AND FATFISREFNO>@REFNO AND FATFISGCFLAG=@GCFLAG AND FATFISIADEFLAG=@IADEFLAG AND FATFISTIPI=@TIPI ORDER BY FATFISREFNO ASC";
                 else if (sName == btnOnce.Name)
@@ -153,7 +153,7 @@ namespace PriveVio
                         return;
                     }
 
-                var frmList = new ObredexForms.FrmListDizaynTip(ObredexCommon.Obredex.Enums.Design.Moduller.FaturaMaster, txtFatFisFATREFNO.Text.Trim(), "", System.Convert.ToInt32(0).ToString());
+                var frmList = new ObredexForms.FrmListDizaynTip(ObredexCommon.Obredex.Enums.Design.Moduller.FaturaMaster, txtFatFisFATREFNO.Text.Trim(), "", "0");
                 frmList.ShowDialog();
             }
             catch (System.Exception ex)
@@ -169,8 +169,7 @@ namespace PriveVio
                 var frmtip = new FrmFatFisTipList();
                 if (frmtip.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    int FATURAFISTIP = frmtip.Result[0].FisTipNo;
-                    YeniFatura(FATURAFISTIP);
+                    YeniFatura(frmtip.Result[0].FisTipNo);
                 }
             }
             catch (System.Exception ex)
@@ -339,7 +338,7 @@ namespace PriveVio
                     stdTip = ObredexCommon.Obredex.Enums.Eta.StokDetayTip.Benzerkodlar;
                 var frmDet = new ObredexStokForms.FrmListStkDet(sStkKod, stdTip, true);
                 if (frmDet.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                    GridViewFaturaKalem.SetFocusedRowCellValue(sFieldName, frmDet.Result[0].DetayKod.ToString());
+                    GridViewFaturaKalem.SetFocusedRowCellValue(sFieldName, frmDet.Result[0].DetayKod);
             }
             catch (System.Exception ex)
             {
@@ -457,8 +456,7 @@ namespace PriveVio
                 var frmtip = new FrmFatFisTipList();
                 if (frmtip.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    int FATURAFISTIP = frmtip.Result[0].FisTipNo;
-                    YeniFatura(FATURAFISTIP);
+                    YeniFatura(frmtip.Result[0].FisTipNo);
                 }
             }
             catch (System.Exception ex)
@@ -474,8 +472,7 @@ namespace PriveVio
                     GridViewFaturaKalem.AddNewRow();
                 else
                 {
-                    var dtableMaster = new System.Data.DataTable();
-                    dtableMaster = (System.Data.DataTable)GridControl1.DataSource;
+                    var dtableMaster = (System.Data.DataTable)GridControl1.DataSource;
                     var NewRow = dtableMaster.NewRow();
                     dtableMaster.Rows.InsertAt(NewRow, dtableMaster.Rows.IndexOf(GridViewFaturaKalem.GetDataRow(GridViewFaturaKalem.FocusedRowHandle)));
                     GridControl1.DataSource = dtableMaster;
