@@ -50,14 +50,12 @@ namespace PriveVio
                 // the service list, and any other type opens no dialog at all. ToString on the
                 // cell value assumes the cell is not null. A null cell ends up in the catch and is
                 // shown as an error.
-                bool flag = Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "", false) == 0 | Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "1", false) == 0;
-                if (flag)
+                if (Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "", false) == 0 | Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "1", false) == 0)
                 {
                     ObredexStokForms.FrmListStk frmListStk = new ObredexStokForms.FrmListStk(true);
                     GridViewFaturaKalem.FocusedRowHandle = -1;
                     frmListStk.txtAra.Text = GridViewFaturaKalem.GetFocusedRowCellValue("FATHARSTKKOD").ToString().Trim();
-                    bool flag2 = frmListStk.ShowDialog() == DialogResult.OK;
-                    if (flag2)
+                    if (frmListStk.ShowDialog() == DialogResult.OK)
                     {
                         // StokGetir fills the row from the chosen stock code. Only the first
                         // selected result is used, even if the list returns several.
@@ -66,12 +64,10 @@ namespace PriveVio
                 }
                 else
                 {
-                    bool flag3 = Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "2", false) == 0;
-                    if (flag3)
+                    if (Operators.CompareString(GridViewFaturaKalem.GetFocusedRowCellValue("FATHARKODTIP").ToString().Trim(), "2", false) == 0)
                     {
                         ObredexForms.FrmListHizmet frmListHizmet = new ObredexForms.FrmListHizmet(true);
-                        bool flag4 = frmListHizmet.ShowDialog() == DialogResult.OK;
-                        if (flag4)
+                        if (frmListHizmet.ShowDialog() == DialogResult.OK)
                         {
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARSTKKOD", frmListHizmet.Result[0].HizKod);
                             GridViewFaturaKalem.SetFocusedRowCellValue("FATHARSTKCINS", frmListHizmet.Result[0].HizAdi);
@@ -102,8 +98,7 @@ namespace PriveVio
             try
             {
                 ObredexStokForms.FrmListStk frmListStk = new ObredexStokForms.FrmListStk(true);
-                bool flag = frmListStk.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListStk.ShowDialog() == DialogResult.OK)
                 {
                     this.StokGetir(frmListStk.Result[0].StkKod);
                 }
@@ -122,8 +117,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListDepo frmListDepo = new ObredexForms.FrmListDepo();
-                bool flag = frmListDepo.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListDepo.ShowDialog() == DialogResult.OK)
                 {
                     // Each lookup below writes only its own column of the focused line. Values
                     // picked in a dialog are used only when it closes with OK.
@@ -144,8 +138,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListMasMer frmListMasMer = new ObredexForms.FrmListMasMer();
-                bool flag = frmListMasMer.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListMasMer.ShowDialog() == DialogResult.OK)
                 {
                     // The warehouse-expense code is stored as text, so it is turned into a string
                     // before it is written.
@@ -166,8 +159,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListDovizKod frmListDovizKod = new ObredexForms.FrmListDovizKod();
-                bool flag = frmListDovizKod.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListDovizKod.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVKOD", frmListDovizKod.Result[0].DovKod);
                 }
@@ -186,8 +178,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListDovizTur frmListDovizTur = new ObredexForms.FrmListDovizTur();
-                bool flag = frmListDovizTur.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListDovizTur.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARDOVTUR", frmListDovizTur.Result[0].DovTurKod);
                 }
@@ -206,8 +197,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListKDV frmListKDV = new ObredexForms.FrmListKDV();
-                bool flag = frmListKDV.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListKDV.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARKDVYUZ", frmListKDV.Result[0].KdvOran);
                 }
@@ -226,8 +216,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListSatici frmListSatici = new ObredexForms.FrmListSatici();
-                bool flag = frmListSatici.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListSatici.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARSATKOD", frmListSatici.Result[0].SatKod);
                 }
@@ -246,8 +235,7 @@ namespace PriveVio
             try
             {
                 ObredexStokForms.FrmListParti frmListParti = new ObredexStokForms.FrmListParti(true);
-                bool flag = frmListParti.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListParti.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHARPARTINO", frmListParti.Result[0].PartiKod);
                 }
@@ -269,8 +257,7 @@ namespace PriveVio
                 // special-code box can share this one handler. A Tag that cannot be turned into an
                 // integer raises and is reported through Msg.
                 ObredexForms.FrmListOzkod frmListOzkod = new ObredexForms.FrmListOzkod(Conversions.ToInteger((sender as DevExpress.XtraEditors.ButtonEdit).Tag), ObredexCommon.Obredex.Enums.Moduller.Fatura);
-                bool flag = frmListOzkod.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListOzkod.ShowDialog() == DialogResult.OK)
                 {
                     (sender as DevExpress.XtraEditors.ButtonEdit).Text = frmListOzkod.Result[0].OzKod;
                 }
@@ -291,8 +278,7 @@ namespace PriveVio
                 // Line-level special codes always use number 9 of the invoice module, so they are
                 // kept apart from the header codes, which take their number from Tag.
                 ObredexForms.FrmListOzkod frmListOzkod = new ObredexForms.FrmListOzkod(9, ObredexCommon.Obredex.Enums.Moduller.Fatura);
-                bool flag = frmListOzkod.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListOzkod.ShowDialog() == DialogResult.OK)
                 {
                     GridViewFaturaKalem.SetFocusedRowCellValue("FATHAROZKOD", frmListOzkod.Result[0].OzKod);
                 }
@@ -312,20 +298,17 @@ namespace PriveVio
             {
                 // Button 0 opens the lookup and button 1 calls Degistir with the editor. Any other
                 // button index does nothing.
-                bool flag = e.Button.Index == 0;
-                if (flag)
+                if (e.Button.Index == 0)
                 {
                     ObredexForms.FrmListDovizKod frmListDovizKod = new ObredexForms.FrmListDovizKod();
-                    bool flag2 = frmListDovizKod.ShowDialog() == DialogResult.OK;
-                    if (flag2)
+                    if (frmListDovizKod.ShowDialog() == DialogResult.OK)
                     {
                         txtFatFisDOVKOD.Text = frmListDovizKod.Result[0].DovKod;
                     }
                 }
                 else
                 {
-                    bool flag3 = e.Button.Index == 1;
-                    if (flag3)
+                    if (e.Button.Index == 1)
                     {
                         this.Degistir(RuntimeHelpers.GetObjectValue(sender));
                     }
@@ -344,20 +327,17 @@ namespace PriveVio
         {
             try
             {
-                bool flag = e.Button.Index == 0;
-                if (flag)
+                if (e.Button.Index == 0)
                 {
                     ObredexForms.FrmListDovizTur frmListDovizTur = new ObredexForms.FrmListDovizTur();
-                    bool flag2 = frmListDovizTur.ShowDialog() == DialogResult.OK;
-                    if (flag2)
+                    if (frmListDovizTur.ShowDialog() == DialogResult.OK)
                     {
                         txtFatFisDOVTUR.Text = frmListDovizTur.Result[0].DovTurKod;
                     }
                 }
                 else
                 {
-                    bool flag3 = e.Button.Index == 1;
-                    if (flag3)
+                    if (e.Button.Index == 1)
                     {
                         this.Degistir(RuntimeHelpers.GetObjectValue(sender));
                     }
@@ -376,14 +356,12 @@ namespace PriveVio
         {
             try
             {
-                bool flag = e.Button.Index == 0;
-                if (flag)
+                if (e.Button.Index == 0)
                 {
                     // The exchange rate history opens at the header's rate date. When that date is
                     // empty or null it opens at the current date instead.
                     ObredexForms.FrmListDovKurGecmis frmListDovKurGecmis = new ObredexForms.FrmListDovKurGecmis(RuntimeHelpers.GetObjectValue(txtFatFisDOVTAR.EditValue) == null | Operators.CompareString(txtFatFisDOVTAR.Text, "", false) == 0 ? DateAndTime.Now : Conversions.ToDate(RuntimeHelpers.GetObjectValue(txtFatFisDOVTAR.EditValue)));
-                    bool flag2 = frmListDovKurGecmis.ShowDialog() == DialogResult.OK;
-                    if (flag2)
+                    if (frmListDovKurGecmis.ShowDialog() == DialogResult.OK)
                     {
                         // Picking a historical rate sets the date, currency code, rate and rate
                         // type together, so the four header fields always come from one record.
@@ -395,8 +373,7 @@ namespace PriveVio
                 }
                 else
                 {
-                    bool flag3 = e.Button.Index == 1;
-                    if (flag3)
+                    if (e.Button.Index == 1)
                     {
                         this.Degistir(RuntimeHelpers.GetObjectValue(sender));
                     }
@@ -416,8 +393,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListKDV frmListKDV = new ObredexForms.FrmListKDV();
-                bool flag = frmListKDV.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListKDV.ShowDialog() == DialogResult.OK)
                 {
                     // The VAT rate is placed as text in the header box. The line-level VAT lookup
                     // writes the rate value itself into the grid.
@@ -481,11 +457,9 @@ namespace PriveVio
             {
                 // bekle marks unsaved changes. Closing goes ahead only when the user confirms. Any
                 // other answer cancels the close and keeps the form open.
-                bool flag = this.bekle;
-                if (flag)
+                if (this.bekle)
                 {
-                    bool flag2 = this.Msg.Sor(Msg.AskAdd, true) == DialogResult.OK;
-                    if (flag2)
+                    if (this.Msg.Sor(Msg.AskAdd, true) == DialogResult.OK)
                     {
                         e.Cancel = false;
                     }
@@ -516,8 +490,7 @@ namespace PriveVio
                 // Preparer, controller and approver codes are all chosen from the salesperson
                 // list.
                 ObredexForms.FrmListSatici frmListSatici = new ObredexForms.FrmListSatici();
-                bool flag = frmListSatici.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListSatici.ShowDialog() == DialogResult.OK)
                 {
                     txtFatFisHAZKOD.Text = frmListSatici.Result[0].SatKod;
                 }
@@ -536,8 +509,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListSatici frmListSatici = new ObredexForms.FrmListSatici();
-                bool flag = frmListSatici.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListSatici.ShowDialog() == DialogResult.OK)
                 {
                     txtFatFisKONTKOD.Text = frmListSatici.Result[0].SatKod;
                 }
@@ -556,8 +528,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListSatici frmListSatici = new ObredexForms.FrmListSatici();
-                bool flag = frmListSatici.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListSatici.ShowDialog() == DialogResult.OK)
                 {
                     txtFatFisONAYKOD.Text = frmListSatici.Result[0].SatKod;
                 }
@@ -577,21 +548,17 @@ namespace PriveVio
             {
                 // The saved-invoice list opens only when the user has the invoice listing
                 // permission. The true argument is passed to the check along with the permission.
-                bool flag = !Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.FaturaListele, true);
-                if (!flag)
+                if (Yetki.Fatura(ObredexCommon.Obredex.Yetki.Fatura.FaturaListele, true))
                 {
                     FrmListFatura frmListFatura = new FrmListFatura(true, FrmListFatura.Tip.Tumu);
-                    bool flag2 = frmListFatura.ShowDialog() == DialogResult.OK;
-                    if (flag2)
+                    if (frmListFatura.ShowDialog() == DialogResult.OK)
                     {
                         // The discard question is asked only after an invoice has been chosen.
                         // Cancelling at that point keeps the current unsaved entry and loads
                         // nothing.
-                        bool flag3 = this.bekle;
-                        if (flag3)
+                        if (this.bekle)
                         {
-                            bool flag4 = this.Msg.Sor(Msg.AskAdd, false) != DialogResult.OK;
-                            if (flag4)
+                            if (this.Msg.Sor(Msg.AskAdd, false) != DialogResult.OK)
                             {
                                 return;
                             }
@@ -618,8 +585,7 @@ namespace PriveVio
                 // Record history is shown only for an invoice that has a reference number. Empty
                 // text and "0" both count as not saved yet. The text is then turned into an
                 // integer, and text that is not a number raises and is reported.
-                bool flag = Operators.CompareString(txtFatFisFATREFNO.Text, "", false) != 0 & Operators.CompareString(txtFatFisFATREFNO.Text, "0", false) != 0;
-                if (flag)
+                if (Operators.CompareString(txtFatFisFATREFNO.Text, "", false) != 0 & Operators.CompareString(txtFatFisFATREFNO.Text, "0", false) != 0)
                 {
                     ObredexForms.FrmKayitBilgi frmKayitBilgi = new ObredexForms.FrmKayitBilgi(ObredexCommon.Obredex.Enums.Moduller.Fatura, Conversions.ToInteger(txtFatFisFATREFNO.Text), "");
                     frmKayitBilgi.ShowDialog();
@@ -639,8 +605,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListTevkifat frmListTevkifat = new ObredexForms.FrmListTevkifat(ObredexForms.FrmListTevkifat.Tip.Ara);
-                bool flag = frmListTevkifat.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListTevkifat.ShowDialog() == DialogResult.OK)
                 {
                     txtFatFisTEVNO.Text = frmListTevkifat.Result[0].TevKod;
                 }
@@ -661,8 +626,7 @@ namespace PriveVio
                 // Turning withholding off disables the code box and clears the code, rate and
                 // amount. This way no withholding figures stay on an invoice that no longer uses
                 // them.
-                bool flag = txtFatFisTEVKIFATFLAG.Checked;
-                if (flag)
+                if (txtFatFisTEVKIFATFLAG.Checked)
                 {
                     txtFatFisTEVNO.Enabled = true;
                 }
@@ -688,13 +652,11 @@ namespace PriveVio
             DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
             // Only data rows get a number. Negative handles, such as the new-item row or group
             // rows, keep the default indicator.
-            bool flag = e.Info.IsRowIndicator & e.RowHandle >= 0;
-            if (flag)
+            if (e.Info.IsRowIndicator & e.RowHandle >= 0)
             {
                 // Rows are numbered from 1, so handle 0 shows "1" and handle 4 shows "5".
                 e.Info.DisplayText = checked(e.RowHandle + 1).ToString();
-                bool flag2 = !this.indicatorIcon;
-                if (flag2)
+                if (!this.indicatorIcon)
                 {
                     // Unless indicatorIcon is set, the focus arrow image is removed so the row
                     // number can be read.
@@ -710,17 +672,14 @@ namespace PriveVio
             {
                 // Each shortcut is checked on its own rather than as else-if. A key press is still
                 // meant to match only one of them.
-                bool flag = e.Control && e.KeyCode == Keys.Delete;
-                if (flag)
+                if (e.Control && e.KeyCode == Keys.Delete)
                 {
                     // Ctrl+Delete removes the focused line straight away, without asking.
                     GridViewFaturaKalem.DeleteRow(GridViewFaturaKalem.FocusedRowHandle);
                 }
-                bool flag2 = e.KeyCode == Keys.Insert & e.Control;
-                if (flag2)
+                if (e.KeyCode == Keys.Insert & e.Control)
                 {
-                    bool flag3 = GridViewFaturaKalem.DataRowCount == 0;
-                    if (flag3)
+                    if (GridViewFaturaKalem.DataRowCount == 0)
                     {
                         GridViewFaturaKalem.AddNewRow();
                     }
@@ -739,22 +698,19 @@ namespace PriveVio
                         GridControl1.DataSource = dataTable;
                     }
                 }
-                bool flag4 = e.Control && e.KeyCode == Keys.Multiply;
-                if (flag4)
+                if (e.Control && e.KeyCode == Keys.Multiply)
                 {
                     // Ctrl+Multiply copies into the focused cell the value from the same column
                     // one row above. This gives quick repeat entry of a value from the previous
                     // line.
                     GridViewFaturaKalem.SetFocusedRowCellValue(GridViewFaturaKalem.FocusedColumn, RuntimeHelpers.GetObjectValue(GridViewFaturaKalem.GetRowCellValue(checked(GridViewFaturaKalem.FocusedRowHandle - 1), GridViewFaturaKalem.FocusedColumn)));
                 }
-                bool flag5 = e.Control && e.Shift && e.KeyCode == Keys.D;
-                if (flag5)
+                if (e.Control && e.Shift && e.KeyCode == Keys.D)
                 {
                     // Ctrl+Shift+D resizes all line columns to fit their contents.
                     GridViewFaturaKalem.BestFitColumns();
                 }
-                bool flag6 = e.KeyCode == Keys.Return;
-                if (flag6)
+                if (e.KeyCode == Keys.Return)
                 {
                     string fieldName = GridViewFaturaKalem.FocusedColumn.FieldName;
                     string text = fieldName;
@@ -784,8 +740,7 @@ namespace PriveVio
                         // With fast entry checked, Enter on a stock code skips quantity and goes
                         // straight to the next row's stock code. Unchecked, it stops at quantity
                         // first.
-                        bool @checked = checkHizliGiris.Checked;
-                        if (@checked)
+                        if (checkHizliGiris.Checked)
                         {
                             GridViewFaturaKalem.FocusedRowHandle = checked(GridViewFaturaKalem.FocusedRowHandle + 1);
                             GridViewFaturaKalem.FocusedColumn = GridViewFaturaKalem.Columns["FATHARSTKKOD"];
@@ -811,8 +766,7 @@ namespace PriveVio
             try
             {
                 ObredexForms.FrmListIsyeri frmListIsyeri = new ObredexForms.FrmListIsyeri(true);
-                bool flag = frmListIsyeri.ShowDialog() == DialogResult.OK;
-                if (flag)
+                if (frmListIsyeri.ShowDialog() == DialogResult.OK)
                 {
                     txtFatFisISYKOD.Text = frmListIsyeri.Result[0].ISYKOD;
                 }
