@@ -141,8 +141,7 @@ PriveVio
                 // Each handler follows the same pattern: the error is recorded for VB's Err
                 // object, shown to the user, then cleared. The form stays open after a failure.
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -157,8 +156,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -181,8 +179,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -196,8 +193,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -211,8 +207,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -226,8 +221,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -249,8 +243,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -297,10 +290,8 @@ PriveVio
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataTable dtB = new DataTable();
                 da.Fill(dtB);
-                // loopTo1 is Count - 1, so an empty unit table gives -1 and the loop body never
-                // runs.
-                int loopTo1 = dtB.Rows.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                // With an empty unit table Count - 1 is -1, so the loop body never runs.
+                for (int i = 0; i <= dtB.Rows.Count - 1; i++)
                     secbirim.Items.Add(dtB.Rows[i][0].ToString().Trim());
                 // The connection is closed here because the rest of this method only builds
                 // in-memory lists. If an exception is thrown earlier, the close is skipped and
@@ -338,8 +329,7 @@ PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Msg.Hata(exc);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
