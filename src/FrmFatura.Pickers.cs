@@ -140,9 +140,8 @@ namespace PriveVio
                 ObredexForms.FrmListMasMer frmListMasMer = new ObredexForms.FrmListMasMer();
                 if (frmListMasMer.ShowDialog() == DialogResult.OK)
                 {
-                    // The warehouse-expense code is stored as text, so it is turned into a string
-                    // before it is written.
-                    GridViewFaturaKalem.SetFocusedRowCellValue("FATHARMASMER", frmListMasMer.Result[0].MasMerKod.ToString());
+                    // The cost-centre code is written to the line as the list gives it.
+                    GridViewFaturaKalem.SetFocusedRowCellValue("FATHARMASMER", frmListMasMer.Result[0].MasMerKod);
                 }
             }
             catch (Exception ex)
@@ -310,7 +309,7 @@ namespace PriveVio
                 {
                     if (e.Button.Index == 1)
                     {
-                        this.Degistir(RuntimeHelpers.GetObjectValue(sender));
+                        this.Degistir(sender);
                     }
                 }
             }
@@ -339,7 +338,7 @@ namespace PriveVio
                 {
                     if (e.Button.Index == 1)
                     {
-                        this.Degistir(RuntimeHelpers.GetObjectValue(sender));
+                        this.Degistir(sender);
                     }
                 }
             }
@@ -375,7 +374,7 @@ namespace PriveVio
                 {
                     if (e.Button.Index == 1)
                     {
-                        this.Degistir(RuntimeHelpers.GetObjectValue(sender));
+                        this.Degistir(sender);
                     }
                 }
             }
@@ -685,8 +684,7 @@ namespace PriveVio
                     }
                     else
                     {
-                        System.Data.DataTable dataTable = new System.Data.DataTable();
-                        dataTable = (System.Data.DataTable)GridControl1.DataSource;
+                        System.Data.DataTable dataTable = (System.Data.DataTable)GridControl1.DataSource;
                         System.Data.DataRow row = dataTable.NewRow();
                         // The blank row goes in at the focused row's position, so it lands above
                         // the focused line and pushes that line and all after it down by one. With
@@ -713,15 +711,14 @@ namespace PriveVio
                 if (e.KeyCode == Keys.Return)
                 {
                     string fieldName = GridViewFaturaKalem.FocusedColumn.FieldName;
-                    string text = fieldName;
                     // Enter moves through the fast-entry path: stock code, then quantity, then the
                     // stock code of the next row. A stock description also jumps to quantity. Any
                     // other column leaves Enter to the grid's own handling.
-                    if (Operators.CompareString(text, "FATHARSTKKOD", false) != 0)
+                    if (Operators.CompareString(fieldName, "FATHARSTKKOD", false) != 0)
                     {
-                        if (Operators.CompareString(text, "FATHARSTKCINS", false) != 0)
+                        if (Operators.CompareString(fieldName, "FATHARSTKCINS", false) != 0)
                         {
-                            if (Operators.CompareString(text, "FATHARMIKTAR", false) == 0)
+                            if (Operators.CompareString(fieldName, "FATHARMIKTAR", false) == 0)
                             {
                                 // The handle is raised by one to reach the next line. Arithmetic
                                 // is checked, so an overflow raises and ends up in the error
