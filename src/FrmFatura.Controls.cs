@@ -159,18 +159,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            ItemClickEventHandler obj = btnTahsilat_ItemClick;
+            ItemClickEventHandler handler = btnTahsilat_ItemClick;
             BarButtonItem val = _btnTahsilat;
             if (val != null)
             {
-                val.ItemClick -= obj;
+                val.ItemClick -= handler;
             }
 
             _btnTahsilat = value;
             val = _btnTahsilat;
             if (val != null)
             {
-                val.ItemClick += obj;
+                val.ItemClick += handler;
             }
         }
     }
@@ -327,18 +327,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            ItemClickEventHandler obj = btnYukari_ItemClick;
+            ItemClickEventHandler handler = btnYukari_ItemClick;
             BarButtonItem val = _btnYukari;
             if (val != null)
             {
-                val.ItemClick -= obj;
+                val.ItemClick -= handler;
             }
 
             _btnYukari = value;
             val = _btnYukari;
             if (val != null)
             {
-                val.ItemClick += obj;
+                val.ItemClick += handler;
             }
         }
     }
@@ -352,18 +352,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            ItemClickEventHandler obj = btnAsagi_ItemClick;
+            ItemClickEventHandler handler = btnAsagi_ItemClick;
             BarButtonItem val = _btnAsagi;
             if (val != null)
             {
-                val.ItemClick -= obj;
+                val.ItemClick -= handler;
             }
 
             _btnAsagi = value;
             val = _btnAsagi;
             if (val != null)
             {
-                val.ItemClick += obj;
+                val.ItemClick += handler;
             }
         }
     }
@@ -377,18 +377,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            BaseButtonEventHandler obj = GroupControl2_CustomButtonClick;
+            BaseButtonEventHandler handler = GroupControl2_CustomButtonClick;
             GroupControl val = _GroupControl2;
             if (val != null)
             {
-                val.CustomButtonClick -= obj;
+                val.CustomButtonClick -= handler;
             }
 
             _GroupControl2 = value;
             val = _GroupControl2;
             if (val != null)
             {
-                val.CustomButtonClick += obj;
+                val.CustomButtonClick += handler;
             }
         }
     }
@@ -402,18 +402,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            ButtonPressedEventHandler obj = SecFiyatTipi_ButtonClick;
+            ButtonPressedEventHandler handler = SecFiyatTipi_ButtonClick;
             RepositoryItemButtonEdit val = _SecFiyatTipi;
             if (val != null)
             {
-                val.ButtonClick -= obj;
+                val.ButtonClick -= handler;
             }
 
             _SecFiyatTipi = value;
             val = _SecFiyatTipi;
             if (val != null)
             {
-                val.ButtonClick += obj;
+                val.ButtonClick += handler;
             }
         }
     }
@@ -453,18 +453,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            ItemClickEventHandler obj = btnYapistir_ItemClick;
+            ItemClickEventHandler handler = btnYapistir_ItemClick;
             BarButtonItem val = _btnYapistir;
             if (val != null)
             {
-                val.ItemClick -= obj;
+                val.ItemClick -= handler;
             }
 
             _btnYapistir = value;
             val = _btnYapistir;
             if (val != null)
             {
-                val.ItemClick += obj;
+                val.ItemClick += handler;
             }
         }
     }
@@ -920,18 +920,18 @@ public partial class FrmFatura : RibbonForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler obj = txtGenelIndirimTutari_Leave;
+            EventHandler handler = txtGenelIndirimTutari_Leave;
             CalcEdit val = _txtGenelIndirimTutari;
             if (val != null)
             {
-                val.Leave -= obj;
+                val.Leave -= handler;
             }
 
             _txtGenelIndirimTutari = value;
             val = _txtGenelIndirimTutari;
             if (val != null)
             {
-                val.Leave += obj;
+                val.Leave += handler;
             }
         }
     }
