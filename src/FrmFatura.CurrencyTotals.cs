@@ -210,7 +210,7 @@ namespace PriveVio
             }
         }
 
-        private void GridView1_FocusedRowObjectChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowObjectChangedEventArgs e)
+        private void GridViewFaturaKalem_FocusedRowObjectChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowObjectChangedEventArgs e)
         {
             try
             {
@@ -391,7 +391,7 @@ namespace PriveVio
             }
         }
 
-        private void txtFatFisREFNO_TextChanged(object sender, EventArgs e)
+        private void txtFatFisFATREFNO_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -444,7 +444,7 @@ namespace PriveVio
             }
         }
 
-        private void GridView1_PopupMenuShowing(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
+        private void GridViewFaturaKalem_PopupMenuShowing(object sender, DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs e)
         {
             try
             {

@@ -62,7 +62,7 @@ namespace PriveVio
 				Msg.Hata(ex);
 			}
 		}
-		private void GridView1_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
+		private void GridViewFaturaKalem_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
 		{
 			try
 			{

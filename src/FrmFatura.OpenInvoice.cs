@@ -468,7 +468,7 @@ namespace PriveVio
                 FormTahsilat.FaturaRefNo = txtFatFisFATREFNO.Text.Trim().Length == 0 ? -1 : Conversions.ToInteger(txtFatFisFATREFNO.EditValue);
                 // The payment form gets the reference first. With no reference it receives -1, and
                 // then the payment types are loaded for it.
-                FormTahsilat.ODemeTurleriniGetir();
+                FormTahsilat.OdemeTurleriniGetir();
                 btnYeni.Enabled = true;
                 bekle = false;
             }

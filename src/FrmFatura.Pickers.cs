@@ -248,7 +248,7 @@ namespace PriveVio
             }
         }
 
-        private void txtFatFisOZKOD1_ButtonClick(object sender, global::DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void txtFatFisOZKOD_ButtonClick(object sender, global::DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             try
             {
@@ -436,7 +436,7 @@ namespace PriveVio
             }
         }
 
-        private void txtFatFisFATURATAR_ButtonClick(object sender, global::DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void txtFatFisTAR_ButtonClick(object sender, global::DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             try
             {
@@ -646,7 +646,7 @@ namespace PriveVio
             }
         }
 
-        private void gridView1_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
+        private void GridViewFaturaKalem_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
             // Only data rows get a number. Negative handles, such as the new-item row or group

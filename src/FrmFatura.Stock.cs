@@ -355,7 +355,7 @@ namespace PriveVio
         /// After a delete, focus moves to another row. The balance panel then shows that row's
         /// stock, or clears when the new row is a service line or no row is left.
         /// </summary>
-        private void GridView1_RowDeleted(object sender, RowDeletedEventArgs e)
+        private void GridViewFaturaKalem_RowDeleted(object sender, RowDeletedEventArgs e)
         {
             try
             {

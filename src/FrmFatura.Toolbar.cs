@@ -117,7 +117,7 @@ namespace PriveVio
             }
         }
     
-        private void btnYeniStokKarti_ItemClick_1(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void btnYeniStokKarti_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             try
             {
@@ -204,7 +204,7 @@ namespace PriveVio
                 Msg.Hata(ex);
             }
         }
-        private void txtFatFisFATREFNO_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void txtFatFiscarREFNO_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             try
             {

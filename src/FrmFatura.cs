@@ -145,7 +145,7 @@ PriveVio
                 ProjectData.ClearProjectError();
             }
         }
-        private void ButtonEdit2_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void txtFatFisCarKod_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             try
             {
@@ -162,7 +162,7 @@ PriveVio
         }
          
 
-        private void txtirsfisdepokod_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void txtFatFisANADEPO_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             try
             {
@@ -183,7 +183,7 @@ PriveVio
                 ProjectData.ClearProjectError();
             }
         }
-        private void txtirsfissatkod_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void txtFatFisSATKOD_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             try
             {
@@ -197,7 +197,7 @@ PriveVio
                 ProjectData.ClearProjectError();
             }
         }
-        private void txtirsfispartikod_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void txtFatFisPARTIKOD_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             try
             {
@@ -211,7 +211,7 @@ PriveVio
                 ProjectData.ClearProjectError();
             }
         }
-        private void txtirsfismasmer_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void txtFatFisMASMER_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             try
             {
@@ -324,7 +324,7 @@ PriveVio
                 txtFatFisKAYNAK.EditValue = Moduller.Eta;
                 // Payment types for the collection form are loaded at this point, so they are
                 // ready before that form is first shown.
-                FormTahsilat.ODemeTurleriniGetir();
+                FormTahsilat.OdemeTurleriniGetir();
             }
             catch (Exception ex)
             {

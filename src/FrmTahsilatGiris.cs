@@ -2544,7 +2544,7 @@ namespace PriveVio
             }
         }
 
-        public void ODemeTurleriniGetir()
+        public void OdemeTurleriniGetir()
         {
             try
             {

@@ -15,7 +15,7 @@ namespace PriveVio.Tests
         static FrmTahsilatGiris Form(decimal toplam)
         {
             var frm = new FrmTahsilatGiris();
-            frm.ODemeTurleriniGetir();
+            frm.OdemeTurleriniGetir();
             frm.txtCariKod.Text = "120.001";
             frm.txtCariUnvan.Text = "ANADOLU GIDA TİC. LTD. ŞTİ.";
             frm.txtFaturaTarihi.EditValue = new DateTime(2026, 3, 2);
@@ -58,7 +58,7 @@ namespace PriveVio.Tests
             fis.FATFISTIPI = 2; fis.FATFISGCFLAG = 2; fis.FATFISKAYNAK = 3; fis.FATFISTAR = new DateTime(2026, 3, 2); fis.FATFISCARKOD = "120.001";
             fis.FATFISGENTOPLAM = 1180; fis.FATFISKAPFLAG = 1; fis.FATHAREKET = new List<ModelFaturaGrup.FATHAR> { indirim }; fis.FATFISTOPLAMLAR = frm.FatFisToplam;
             frm.FaturaRefNo = new ManageFatura(Islemler.Command, "DEMOMASTER", "ADMIN").CreateFatura("DEMO", new List<ModelFaturaGrup.FATFIS> { fis })[0].RefNo;
-            frm.ODemeTurleriniGetir();
+            frm.OdemeTurleriniGetir();
             frm.FatFisToplam.Clear();
             frm.txtFaturaToplami.EditValue = 1500m;
             Demo.Tus(frm, frm.GridControl1, Keys.F2);
