@@ -252,10 +252,10 @@ namespace PriveVio
                         GridViewFaturaKalem.SetFocusedRowCellValue("FATHARBARKOD", frmListStkBarkod.Result[0].BarkodKod);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -279,10 +279,10 @@ namespace PriveVio
                     Msg.Mesaj("Lütfen Ürün Seçimi Yapınız ...", true);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -297,10 +297,10 @@ namespace PriveVio
                 txtFatFisEKVERGITOP.Text = (Conversions.ToDecimal(txtFatFisTOPOTV.Text.Trim()) + Conversions.ToDecimal(txtFatFisKDVTUTARI.Text.Trim())).ToString("n2");
                 txtodenecekvergi.Text = (Conversions.ToDecimal(txtFatFisTOPOTV.Text.Trim()) + Conversions.ToDecimal(txtFatFisKDVTUTARI.Text.Trim())).ToString("n2");
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -313,10 +313,10 @@ namespace PriveVio
                 // above.
                 Fatura_alttoplam();
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -329,10 +329,10 @@ namespace PriveVio
                 if (frmListStk.ShowDialog() == DialogResult.OK)
                     StokGetir(frmListStk.Result[0].StkKod.Trim());
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -359,10 +359,10 @@ namespace PriveVio
                     }
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -383,10 +383,10 @@ namespace PriveVio
                     Msg.Mesaj("Lütfen Ürün Seçimi Yapınız ...", true);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -418,10 +418,10 @@ namespace PriveVio
                     btnYazdir.Enabled = true;
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -436,10 +436,10 @@ namespace PriveVio
                 else
                     PictureEdit1.Visible = true;
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -458,10 +458,10 @@ namespace PriveVio
                     PopupMenu1.ShowPopup(GridControl1.PointToScreen(e.Point));
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Msg.Hata(ex1);
+                ProjectData.SetProjectError(ex);
+                Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }

@@ -87,8 +87,7 @@ namespace PriveVio
                 // Errors go through the Visual Basic project error state and are shown by
                 // Msg.Hata, so a failed lookup never closes the form.
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -106,8 +105,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -127,8 +125,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -147,8 +144,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -166,8 +162,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -185,8 +180,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -204,8 +198,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -223,8 +216,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -242,8 +234,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -264,8 +255,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -285,8 +275,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -316,8 +305,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -345,8 +333,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -381,8 +368,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -402,8 +388,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -416,8 +401,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -430,8 +414,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -444,8 +427,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -476,8 +458,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -497,8 +478,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -516,8 +496,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -535,8 +514,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -571,8 +549,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -593,8 +570,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -612,8 +588,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -640,8 +615,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -752,8 +726,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -771,8 +744,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                this.Msg.Hata(ex2);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }

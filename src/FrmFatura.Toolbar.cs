@@ -107,13 +107,6 @@ namespace PriveVio
             catch (System.Exception ex)
             {
                 Msg.Hata(ex);
-                try
-                {
-                }
-                catch (System.Exception ex1)
-                {
-                    Msg.Hata(ex1);
-                }
             }
         }
     
@@ -128,13 +121,6 @@ namespace PriveVio
             catch (System.Exception ex)
             {
                 Msg.Hata(ex);
-                try
-                {
-                }
-                catch (System.Exception ex1)
-                {
-                    Msg.Hata(ex1);
-                }
             }
         }
 
