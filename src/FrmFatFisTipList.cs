@@ -405,8 +405,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
             this.Liste();
@@ -437,7 +436,7 @@ namespace PriveVio
                 System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter(command);
                 System.Data.DataTable dataTable = new System.Data.DataTable();
                 sqlDataAdapter.Fill(dataTable);
-                this.GridControl1.DataSource = (object)dataTable;
+                this.GridControl1.DataSource = dataTable;
                 if (this.Baglan.State != System.Data.ConnectionState.Open)
                     return;
                 this.Baglan.Close();
@@ -445,9 +444,8 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 this.Baglan.Close();
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -476,8 +474,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -491,8 +488,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -506,8 +502,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -532,7 +527,7 @@ namespace PriveVio
                 else if ((e.KeyCode == Keys.Down || e.KeyCode == Keys.Next) && this.GridView1.FocusedRowHandle == this.GridView1.DataRowCount - 1)
                     this.GridView1.FocusedRowHandle = 0;
                 else if (e.KeyCode == Keys.Return)
-                    this.GridControl1_DoubleClick(RuntimeHelpers.GetObjectValue(sender), e);
+                    this.GridControl1_DoubleClick(sender, e);
                 else if (e.KeyCode == Keys.Escape)
                     this.Close();
                 else
@@ -548,8 +543,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -571,8 +565,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -589,8 +582,7 @@ namespace PriveVio
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
-                this.Msg.Hata(exception);
+                this.Msg.Hata(ex);
                 ProjectData.ClearProjectError();
             }
         }
