@@ -253,20 +253,20 @@ namespace PriveVio
                 // The designer assigns each control through its property, so this setter moves the
                 // handlers from the old control to the new one. The handlers stay attached exactly
                 // once, even if the control is replaced.
-                ButtonPressedEventHandler eventHandler1 = new ButtonPressedEventHandler(this.txtara_ButtonClick);
-                EventHandler eventHandler2 = new EventHandler(this.txtAra_TextChanged);
+                ButtonPressedEventHandler buttonClickHandler = new ButtonPressedEventHandler(this.txtara_ButtonClick);
+                EventHandler textChangedHandler = new EventHandler(this.txtAra_TextChanged);
                 KeyEventHandler keyEventHandler = new KeyEventHandler(this.txtAra_KeyDown);
                 if (this._txtara != null)
                 {
-                    this._txtara.ButtonClick -= eventHandler1;
-                    this._txtara.TextChanged -= eventHandler2;
+                    this._txtara.ButtonClick -= buttonClickHandler;
+                    this._txtara.TextChanged -= textChangedHandler;
                     this._txtara.KeyDown -= keyEventHandler;
                 }
                 this._txtara = value;
                 if (this._txtara == null)
                     return;
-                this._txtara.ButtonClick += eventHandler1;
-                this._txtara.TextChanged += eventHandler2;
+                this._txtara.ButtonClick += buttonClickHandler;
+                this._txtara.TextChanged += textChangedHandler;
                 this._txtara.KeyDown += keyEventHandler;
             }
         }
@@ -295,17 +295,17 @@ namespace PriveVio
             {
                 // The grid's KeyDown and DoubleClick are wired here, so grid keyboard handling
                 // depends on this setter running from InitializeComponent.
-                EventHandler eventHandler = new EventHandler(this.GridControl1_DoubleClick);
+                EventHandler doubleClickHandler = new EventHandler(this.GridControl1_DoubleClick);
                 KeyEventHandler keyEventHandler = new KeyEventHandler(this.GridControl1_EditorKeyDown);
                 if (this._GridControl1 != null)
                 {
-                    this._GridControl1.DoubleClick -= eventHandler;
+                    this._GridControl1.DoubleClick -= doubleClickHandler;
                     this._GridControl1.KeyDown -= keyEventHandler;
                 }
                 this._GridControl1 = value;
                 if (this._GridControl1 == null)
                     return;
-                this._GridControl1.DoubleClick += eventHandler;
+                this._GridControl1.DoubleClick += doubleClickHandler;
                 this._GridControl1.KeyDown += keyEventHandler;
             }
         }

@@ -1312,10 +1312,10 @@ namespace PriveVio
                 var save = new ObredexCommon.Obredex.Editors.SaveRestore(ObredexCommon.Islemler.LayoutPath, ObredexCommon.Islemler.KulKod);
                 save.EventObject(GridViewKalemListesi, this.Name);
 
-                ObredexCommon.Obredex.Views.Grid x = new ObredexCommon.Obredex.Views.Grid(this.GridViewKalemListesi, this.BarManager1);
-                // x.ListeAyar is given 45 and true; the layout restore above is registered before
+                ObredexCommon.Obredex.Views.Grid grid = new ObredexCommon.Obredex.Views.Grid(this.GridViewKalemListesi, this.BarManager1);
+                // grid.ListeAyar is given 45 and true; the layout restore above is registered before
                 // the data is loaded.
-                x.ListeAyar(45, true);
+                grid.ListeAyar(45, true);
                 // The toolbar is hidden in pick mode, which removes its buttons and their F5 and
                 // Escape shortcuts from view.
                 if(FormDialog)
@@ -1388,8 +1388,8 @@ namespace PriveVio
                     // Reads the raw flag, not the BIT alias, and compares its trimmed text to "1";
                     // a DBNull value gives an empty string and is not highlighted. RowStyle fires
                     // for every painted row, so an error here raises a message for each repaint.
-                    string x = GridViewKalemListesi.GetRowCellValue(e.RowHandle, "FATHARIPTALFLAG").ToString().Trim();
-                    if (x == "1")
+                    string iptalFlag = GridViewKalemListesi.GetRowCellValue(e.RowHandle, "FATHARIPTALFLAG").ToString().Trim();
+                    if (iptalFlag == "1")
                     {
                         e.Appearance.BackColor = DXSkinColors.FillColors.Danger;
                         e.Appearance.ForeColor = Color.White;
@@ -1406,9 +1406,9 @@ namespace PriveVio
         {
             try
             {
-                // The row is fetched before the handle is checked; with no focused row drw1 is
+                // The row is fetched before the handle is checked; with no focused row dataRow is
                 // null but is never used, because the check below fails first.
-                DataRow drw1 = this.GridViewKalemListesi.GetDataRow(GridViewKalemListesi.FocusedRowHandle);
+                DataRow dataRow = this.GridViewKalemListesi.GetDataRow(GridViewKalemListesi.FocusedRowHandle);
                 if (GridViewKalemListesi.FocusedRowHandle >= 0)
                 {
                     if (this.FormDialog)
@@ -1418,10 +1418,10 @@ namespace PriveVio
                         // this form's lifetime.
                         this.Result.Add(new IResult
                         {
-                            FatRefNo = int.Parse(drw1["FATHARREFNO"].ToString()),
-                            KodTipi = int.Parse(drw1["FATHARKODTIP"].ToString()),
-                            Miktar = decimal.Parse(Convert.ToDecimal(drw1["FATHARMIKTAR"]).ToString()),
-                            StkKod = drw1["FATHARSTKKOD"].ToString()
+                            FatRefNo = int.Parse(dataRow["FATHARREFNO"].ToString()),
+                            KodTipi = int.Parse(dataRow["FATHARKODTIP"].ToString()),
+                            Miktar = decimal.Parse(Convert.ToDecimal(dataRow["FATHARMIKTAR"]).ToString()),
+                            StkKod = dataRow["FATHARSTKKOD"].ToString()
                         });
                         this.DialogResult = DialogResult.OK;
                     }
@@ -1430,7 +1430,7 @@ namespace PriveVio
                         // Outside pick mode a non-modal invoice form opens on the line's invoice
                         // reference; each double-click opens another one.
                         FrmFatura Frm = new FrmFatura();
-                        Frm.EskiFatura(int.Parse(drw1["FATHARREFNO"].ToString()));
+                        Frm.EskiFatura(int.Parse(dataRow["FATHARREFNO"].ToString()));
                         Frm.Show();
                     }
                 }
