@@ -106,7 +106,7 @@ namespace PriveVio
             // 
             // GroupControl1
             // 
-            this.GroupControl1.Controls.Add((Control)this.txtara);
+            this.GroupControl1.Controls.Add(this.txtara);
             this.GroupControl1.Dock = DockStyle.Top;
             this.GroupControl1.Location = new System.Drawing.Point(0, 0);
             this.GroupControl1.Name = "GroupControl1";
@@ -131,7 +131,7 @@ namespace PriveVio
             // GroupControl2
             // 
             this.GroupControl2.CaptionImageOptions.Image = (System.Drawing.Image)resources.GetObject("GroupControl2.CaptionImageOptions.Image");
-            this.GroupControl2.Controls.Add((Control)this.GridControl1);
+            this.GroupControl2.Controls.Add(this.GridControl1);
             this.GroupControl2.Dock = DockStyle.Fill;
             this.GroupControl2.Location = new System.Drawing.Point(0, 47);
             this.GroupControl2.Name = "GroupControl2";
@@ -143,13 +143,13 @@ namespace PriveVio
             // 
             this.GridControl1.Dock = DockStyle.Fill;
             this.GridControl1.Location = new System.Drawing.Point(2, 23);
-            this.GridControl1.MainView = (BaseView)this.GridView1;
+            this.GridControl1.MainView = this.GridView1;
             this.GridControl1.Name = "GridControl1";
             this.GridControl1.Size = new System.Drawing.Size(895, 409);
             this.GridControl1.TabIndex = 1;
             this.GridControl1.ViewCollection.AddRange(new BaseView[1]
             {
-        (BaseView) this.GridView1
+        this.GridView1
             });
             // 
             // GridView1
@@ -210,8 +210,8 @@ namespace PriveVio
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(899, 481);
-            this.Controls.Add((Control)this.GroupControl2);
-            this.Controls.Add((Control)this.GroupControl1);
+            this.Controls.Add(this.GroupControl2);
+            this.Controls.Add(this.GroupControl1);
             this.IconOptions.Image = (System.Drawing.Image)resources.GetObject("FrmFatFisTipList.IconOptions.Image");
             this.MaximizeBox = false;
             this.MinimizeBox = false;

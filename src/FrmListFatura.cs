@@ -61,7 +61,7 @@ namespace PriveVio
             // 
             // GroupControl1
             // 
-            this.GroupControl1.Controls.Add((Control)this.txtara);
+            this.GroupControl1.Controls.Add(this.txtara);
             this.GroupControl1.Dock = DockStyle.Top;
             this.GroupControl1.Name = "GroupControl1";
             this.GroupControl1.ShowCaption = false;
@@ -81,7 +81,7 @@ namespace PriveVio
             // 
             // GroupControl2
             // 
-            this.GroupControl2.Controls.Add((Control)this.GridControl1);
+            this.GroupControl2.Controls.Add(this.GridControl1);
             this.GroupControl2.Dock = DockStyle.Fill;
             this.GroupControl2.Name = "GroupControl2";
             this.GroupControl2.Text = "Liste";
@@ -89,7 +89,7 @@ namespace PriveVio
             // GridControl1
             // 
             this.GridControl1.Dock = DockStyle.Fill;
-            this.GridControl1.MainView = (BaseView)this.GridView1;
+            this.GridControl1.MainView = this.GridView1;
             this.GridControl1.Name = "GridControl1";
             this.GridControl1.DoubleClick += new EventHandler(this.GridControl1_DoubleClick);
             this.GridControl1.KeyDown += new KeyEventHandler(this.GridControl1_EditorKeyDown);
@@ -116,8 +116,8 @@ namespace PriveVio
             // FrmListFatura
             // 
             this.ClientSize = new System.Drawing.Size(899, 481);
-            this.Controls.Add((Control)this.GroupControl2);
-            this.Controls.Add((Control)this.GroupControl1);
+            this.Controls.Add(this.GroupControl2);
+            this.Controls.Add(this.GroupControl1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmListFatura";
@@ -176,7 +176,7 @@ namespace PriveVio
                 command.Parameters.AddWithValue("@Ara", this.txtara.Text.Trim().Replace("*", "%"));
                 System.Data.DataTable dataTable = new System.Data.DataTable();
                 new System.Data.SqlClient.SqlDataAdapter(command).Fill(dataTable);
-                this.GridControl1.DataSource = (object)dataTable;
+                this.GridControl1.DataSource = dataTable;
                 this.Baglan.Close();
             }
             catch (Exception ex)
