@@ -409,19 +409,19 @@ namespace PriveVio
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                RowStyleEventHandler hGridView2_RowStyle = GridView2_RowStyle;
-                KeyEventHandler hGridView2_KeyDown = GridView2_KeyDown;
+                RowStyleEventHandler hGridViewKalemListesi_RowStyle = GridViewKalemListesi_RowStyle;
+                KeyEventHandler hGridViewKalemListesi_KeyDown = GridViewKalemListesi_KeyDown;
                 if (_GridViewKalemListesi != null)
                 {
-                    _GridViewKalemListesi.RowStyle -= hGridView2_RowStyle;
-                    _GridViewKalemListesi.KeyDown -= hGridView2_KeyDown;
+                    _GridViewKalemListesi.RowStyle -= hGridViewKalemListesi_RowStyle;
+                    _GridViewKalemListesi.KeyDown -= hGridViewKalemListesi_KeyDown;
                 }
 
                 _GridViewKalemListesi = value;
                 if (_GridViewKalemListesi != null)
                 {
-                    _GridViewKalemListesi.RowStyle += hGridView2_RowStyle;
-                    _GridViewKalemListesi.KeyDown += hGridView2_KeyDown;
+                    _GridViewKalemListesi.RowStyle += hGridViewKalemListesi_RowStyle;
+                    _GridViewKalemListesi.KeyDown += hGridViewKalemListesi_KeyDown;
                 }
             }
         }
@@ -1378,7 +1378,7 @@ namespace PriveVio
             }
         }
 
-        private void GridView2_RowStyle(object sender, RowStyleEventArgs e)
+        private void GridViewKalemListesi_RowStyle(object sender, RowStyleEventArgs e)
         {
             try
             {
@@ -1441,7 +1441,7 @@ namespace PriveVio
             }
         }
 
-        private void GridView2_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void GridViewKalemListesi_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             try
             {
