@@ -918,10 +918,10 @@ namespace PriveVio
             btnKaydetYeni.ItemClick += btnKaydet_ItemClick;
             _btnYeniFatura.ItemClick += btnYeniFatura_ItemClick;
             _btnListe.ItemClick += BarButtonItem5_ItemClick;
-            btnIlkFatura.ItemClick += btnson_ItemClick;
-            btnOnce.ItemClick += btnson_ItemClick;
-            btnSonra.ItemClick += btnson_ItemClick;
-            btnSonFatura.ItemClick += btnson_ItemClick;
+            btnIlkFatura.ItemClick += btnGezinti_ItemClick;
+            btnOnce.ItemClick += btnGezinti_ItemClick;
+            btnSonra.ItemClick += btnGezinti_ItemClick;
+            btnSonFatura.ItemClick += btnGezinti_ItemClick;
             btnYazdir.ItemClick += btnYazdir_ItemClick;
             _BarButtonItem12.ItemClick += BarButtonItem12_ItemClick;
             _btnSeciliCariKarti.ItemClick += btnSeciliCariKarti_ItemClick;

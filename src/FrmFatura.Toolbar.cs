@@ -4,7 +4,7 @@ namespace PriveVio
 {
     public partial class FrmFatura
     {
-        void btnson_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        void btnGezinti_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             try
             {
